@@ -1,0 +1,11 @@
+using MvvmCross.ViewModels;
+
+namespace Shared.Droid.Views.Activities.ActivityViewModels
+{
+    /// <summary>
+    /// Empty view model used as the type argument of EventDetailActivity.
+    /// </summary>
+    public class EventDetailActivityViewModel : MvxViewModel
+    {
+    }
+}

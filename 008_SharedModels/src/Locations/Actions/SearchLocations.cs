@@ -1,0 +1,35 @@
+using System.Net;
+using Newtonsoft.Json;
+using Platform.ICore.Services.Locations;
+
+namespace Shared.Models.Locations.Actions
+{
+    [JsonObject]
+    public class SearchLocations
+    {
+        /// <summary>
+        /// location must not be null, since ToQueryString reads its coordinate and country.
+        /// </summary>
+        public SearchLocations(string query, Location location)
+        {
+            Query = query;
+            Location = location;
+        }
+
+        /// <summary>
+        /// Private and so not serialised by default despite JsonObject; only ToQueryString uses
+        /// these.
+        /// </summary>
+        string Query { get; set; }
+        Location Location { get; set; }
+
+        public string ToQueryString()
+        {
+            // The comma between latitude and longitude is left unencoded; numbers use the current
+            // culture, so a comma-decimal culture gives extra commas.
+            return "q=" + WebUtility.UrlEncode(Query)
+                   + "&geocode=" + WebUtility.UrlEncode(Location.Coordinate.Latitude.ToString()) + "," + WebUtility.UrlEncode(Location.Coordinate.Longitude.ToString())
+                   + "&country=" + WebUtility.UrlEncode(Location.CountryCode);
+        }
+    }
+}
