@@ -58,7 +58,7 @@ namespace Shared.SAL
                     _configurationService.PlannerApiPrivateKey,
                     _configurationService.PlannerApiPublicKey,
                     _configurationService.PlannerApiEnvironmentKey,
-                    _localSettingsService.GetString(LocalSettingsKeys.UserKey))
+                    _localSettingsService.GetString(LocalSettingsKeys.UserToken))
             };
         }
        

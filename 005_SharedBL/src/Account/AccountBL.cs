@@ -6,6 +6,7 @@ using Shared.Core.Exceptions;
 using Shared.Core.Extensions;
 using Shared.IConfiguration;
 using Shared.Models.User.Actions.Password;
+using Password = Shared.Models.User.Actions.Password;
 using Shared.SAL.Interface;
 
 namespace Shared.BL.Account

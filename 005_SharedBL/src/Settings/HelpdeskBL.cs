@@ -41,7 +41,7 @@ namespace Shared.BL.Settings
             // An empty or whitespace-only message is rejected before any user lookup or network
             // call.
             if (string.IsNullOrWhiteSpace(message))
-                throw new ALLEVEXArgumentException("Please_enter_a_comment", nameof(message));
+                throw new DTPArgumentException("Please_enter_a_comment", nameof(message));
 
             var user = await _accountBL.GetUser();
 

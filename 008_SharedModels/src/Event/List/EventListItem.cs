@@ -1,6 +1,5 @@
 using System;
 using Shared.Core.Extensions;
-using Shared.Core.Event;
 using Shared.Models.Event.Date;
 using Shared.Models.Enums;
 using Newtonsoft.Json;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Shared.Core.Event;
 using Shared.Models.Enums.Sort;
 
 namespace Shared.Models.Event.List

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
-using Shared.Core.Event;
 using Shared.Models.Event.Detail;
 using Shared.Models.Enums;
 

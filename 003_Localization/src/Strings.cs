@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+
+namespace Localization
+{
+    /// <summary>
+    /// The app's labels and messages by key. A key without a text comes back as the key itself,
+    /// so a missing text shows up on screen instead of failing.
+    /// </summary>
+    public class Strings
+    {
+        static readonly Dictionary<string, string> English = new Dictionary<string, string>
+        {
+            ["ErrorOccurred"] = "An error occurred, please try again.",
+            ["AccountIsRemoved"] = "This account has been removed.",
+            ["YourAccountIsNotActivated"] = "Your account is not activated yet.",
+            ["DeviceNotActivated"] = "Confirm this device with the code that was mailed to you.",
+            ["LoginSessionInvalid"] = "Your login session is invalid.",
+            ["Your_login_session_is_invalid__you_are_logged_out"] = "Your login session is invalid, you are logged out.",
+            ["Your_credentials_are_invalid"] = "Your e-mail address or password is incorrect.",
+            ["YourEmailRequired"] = "Your e-mail address is required.",
+            ["EmailAddressInvalid"] = "This e-mail address is not valid.",
+            ["EnterPassword"] = "Enter your password.",
+            ["Name_required"] = "Your name is required.",
+            ["CurrentPasswordMessage"] = "Enter your password.",
+            ["NewPasswordMessage"] = "Enter a new password.",
+            ["PasswordMinMessage"] = "The password needs at least 6 characters.",
+            ["PasswordMismatch"] = "The passwords do not match.",
+            ["EventTitleRequiredEmpty"] = "Give the event a title.",
+            ["Select_one_or_more_dates"] = "Select one or more dates.",
+            ["Please_enter_the_name_of_the_participant"] = "Enter the name.",
+            ["Please_enter_a_comment"] = "Please enter a comment."
+        };
+
+        public string this[string key] => key != null && English.TryGetValue(key, out var text) ? text : key;
+    }
+}

@@ -1,0 +1,9 @@
+namespace Shared.Models.Locations
+{
+    public enum VenueImageType
+    {
+        Photo,
+        Logo,
+        Map
+    }
+}
