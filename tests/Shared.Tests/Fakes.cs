@@ -22,7 +22,8 @@ namespace Shared.Tests
     {
         public string Name => "Tests";
         public string PlannerApiUrl { get; set; } = "http://127.0.0.1:1";
-        public string PlannerApiPrivateKey => "local-development-private-key-0123456789abcdef";
+        public string PrivateKey { get; set; } = "local-development-private-key-0123456789abcdef";
+        public string PlannerApiPrivateKey => PrivateKey;
         public string PlannerApiPublicKey => "local-development-public-key";
         public string PlannerApiEnvironmentKey => "development";
         public int DeviceType => 2;
