@@ -28,7 +28,28 @@ namespace Localization
             ["EventTitleRequiredEmpty"] = "Give the event a title.",
             ["Select_one_or_more_dates"] = "Select one or more dates.",
             ["Please_enter_the_name_of_the_participant"] = "Enter the name.",
-            ["Please_enter_a_comment"] = "Please enter a comment."
+            ["Please_enter_a_comment"] = "Please enter a comment.",
+            ["Social_login_unavailable"] = "Signing in with this account is not available right now.",
+            ["Login_with_email"] = "Log in with e-mail",
+            ["Login_with_Google"] = "Continue with Google",
+            ["Login_with_Facebook"] = "Continue with Facebook",
+            ["Sign_up"] = "Sign up",
+            ["or"] = "or",
+            ["Create_event"] = "Create event",
+            ["Home_wizard_plan_title"] = "Plan together",
+            ["Home_wizard_plan_text"] = "Create an event and propose dates and places.",
+            ["Home_wizard_availability_title"] = "Everyone answers",
+            ["Home_wizard_availability_text"] = "Participants say when and where they can.",
+            ["Home_wizard_finalize_title"] = "Pick the best moment",
+            ["Home_wizard_finalize_text"] = "Set the final date and let everyone know.",
+            ["Events"] = "Events",
+            ["Address_book"] = "Address book",
+            ["_settings_"] = "Settings",
+            ["No_events_yet"] = "No events yet",
+            ["Create_your_first_event"] = "Create your first event and invite others.",
+            ["Ok"] = "OK",
+            ["Subscribe_to___"] = "Subscribe to ",
+            ["ExportSendViaEmail"] = "Send via e-mail"
         };
 
         public string this[string key] => key != null && English.TryGetValue(key, out var text) ? text : key;

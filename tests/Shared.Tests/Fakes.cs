@@ -27,5 +27,9 @@ namespace Shared.Tests
         public string PlannerApiPublicKey => "local-development-public-key";
         public string PlannerApiEnvironmentKey => "development";
         public int DeviceType => 2;
+        public string AndroidAdUnitEventTop => null;
+        public string AndroidAdUnitEventMid => null;
+        public string AndroidAd_EVENT_DOWN => null;
+        public string AndroidAdUnitAvailabilityTop => null;
     }
 }

@@ -8,6 +8,8 @@ using Xamarin.Essentials;
 
 namespace Shared.Droid.Converters
 {
+    using Platform = Xamarin.Essentials.Platform;
+
     public class BoolToRippleDrawableConverter : MvxValueConverter<bool, Drawable>
     {
         /// <summary>

@@ -45,7 +45,7 @@ namespace Shared.Droid.Converters
                 // The compact view leaves the remark text out and only marks that one exists.
                 if (value.ShowAllResponses == false && response.HasRemark)
                 {
-                    spanny.Append($" {"1f4ac".ToHex()}", new CustomTypefaceSpan(FontHelper.GetTypeFace(FontHelper.FontName.AllevexImages), null, 0f)); //Speech bubble on Image
+                    spanny.Append($" {"1f4ac".ToHex()}", new CustomTypefaceSpan(FontHelper.GetTypeFace(FontHelper.FontName.DtpImages), null, 0f)); //Speech bubble on Image
                 }
 
                 // Leaves out the separator after the last entry. The check compares references, so

@@ -25,13 +25,13 @@ namespace Shared.Droid.Converters
                     case "Swagger":
                         return FontHelper.GetTypeFace(FontHelper.FontName.Swagger);
                     case "AllevexFontMedium":
-                        return FontHelper.GetTypeFace(FontHelper.FontName.AllevexFontMedium);
+                        return FontHelper.GetTypeFace(FontHelper.FontName.DtpFontMedium);
                     case "AllevexFont":
-                        return FontHelper.GetTypeFace(FontHelper.FontName.AllevexFont);
+                        return FontHelper.GetTypeFace(FontHelper.FontName.DtpFont);
                     case "AllevexImages":
-                        return FontHelper.GetTypeFace(FontHelper.FontName.AllevexImages);
+                        return FontHelper.GetTypeFace(FontHelper.FontName.DtpImages);
                     case "AllevexCategories":
-                        return FontHelper.GetTypeFace(FontHelper.FontName.AllevexCategories);
+                        return FontHelper.GetTypeFace(FontHelper.FontName.DtpCategories);
                     case "LocationSearch":
                         return FontHelper.GetTypeFace(FontHelper.FontName.LocationSearch);
                     default:

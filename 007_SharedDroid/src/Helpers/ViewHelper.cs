@@ -10,7 +10,7 @@ namespace Shared.Droid.Helpers
         /// Hides the soft keyboard through the window token of the view's parent. It does nothing
         /// when there is no current activity.
         /// </summary>
-        public static void HideKeyBoard(View v)
+        public static void HideKeyBoard(this View v)
         {
             Activity? activity = Xamarin.Essentials.Platform.CurrentActivity;
 

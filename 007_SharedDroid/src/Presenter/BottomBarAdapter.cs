@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using AndroidX.Fragment.App;
-using Zenriria.Core.Enumerations;
 using Zenriria.Core.Extensions;
 using Zenriria.Core.ViewModels;
 using MvvmCross;

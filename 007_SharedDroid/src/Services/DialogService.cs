@@ -13,6 +13,8 @@ using Xamarin.Essentials;
 
 namespace Shared.Droid.Services
 {
+    using Platform = Xamarin.Essentials.Platform;
+
     /// <summary>
     /// Implements the Play Core success listener so the result of the review-flow request comes
     /// back to OnSuccess on this same instance.

@@ -1,8 +1,8 @@
 namespace Shared.IConfiguration
 {
     /// <summary>
-    /// The app's fixed settings: where the planner API is, the keys that sign its token and the
-    /// device type sent with every login.
+    /// The app's fixed settings: where the planner API is, the keys that sign its token, the
+    /// device type sent with every login and the ad units of the banners.
     /// </summary>
     public interface IConfigurationService
     {
@@ -12,5 +12,9 @@ namespace Shared.IConfiguration
         string PlannerApiPublicKey { get; }
         string PlannerApiEnvironmentKey { get; }
         int DeviceType { get; }
+        string AndroidAdUnitEventTop { get; }
+        string AndroidAdUnitEventMid { get; }
+        string AndroidAd_EVENT_DOWN { get; }
+        string AndroidAdUnitAvailabilityTop { get; }
     }
 }

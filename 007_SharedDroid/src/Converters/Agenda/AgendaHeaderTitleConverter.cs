@@ -18,8 +18,8 @@ namespace Shared.Droid.Converters.Agenda
         {
             // The comparison uses the full DateTime, so a value with a time part will never match
             // Today.
-            var todayText = new CustomTypefaceSpan(FontHelper.GetTypeFace(FontHelper.FontName.AllevexFontMedium), value == DateTime.Today ? "179fe8".ToColor() : "000000".ToColor(), ContextHelper.GetDimension(Resource.Dimension.text_large));
-            var normalText = new CustomTypefaceSpan(FontHelper.GetTypeFace(FontHelper.FontName.AllevexFontMedium), "000000".ToColor(), ContextHelper.GetDimension(Resource.Dimension.text_large));
+            var todayText = new CustomTypefaceSpan(FontHelper.GetTypeFace(FontHelper.FontName.DtpFontMedium), value == DateTime.Today ? "179fe8".ToColor() : "000000".ToColor(), ContextHelper.GetDimension(Resource.Dimension.text_large));
+            var normalText = new CustomTypefaceSpan(FontHelper.GetTypeFace(FontHelper.FontName.DtpFontMedium), "000000".ToColor(), ContextHelper.GetDimension(Resource.Dimension.text_large));
 
             // Day and month names come from the culture chosen in the app, not from the culture
             // argument of the binding.

@@ -17,8 +17,8 @@ namespace Shared.Droid.Converters.Agenda
     {
         protected override Java.Lang.ICharSequence Convert(EventOccurrenceView value, Type targetType, object parameter, CultureInfo culture)
         {
-            var normalText = new CustomTypefaceSpan(FontHelper.GetTypeFace(FontHelper.FontName.AllevexFontMedium), "999999".ToColor(), ContextHelper.GetDimension(Resource.Dimension.text_xsmall));
-            var muttedText = new CustomTypefaceSpan(FontHelper.GetTypeFace(FontHelper.FontName.AllevexFontMedium), "d8d8d8".ToColor(), ContextHelper.GetDimension(Resource.Dimension.text_xsmall));
+            var normalText = new CustomTypefaceSpan(FontHelper.GetTypeFace(FontHelper.FontName.DtpFontMedium), "999999".ToColor(), ContextHelper.GetDimension(Resource.Dimension.text_xsmall));
+            var muttedText = new CustomTypefaceSpan(FontHelper.GetTypeFace(FontHelper.FontName.DtpFontMedium), "d8d8d8".ToColor(), ContextHelper.GetDimension(Resource.Dimension.text_xsmall));
 
             var spanny = new Spanny();
             // An item that starts before and ends after the day fills the whole day, so it is
@@ -36,7 +36,7 @@ namespace Shared.Droid.Converters.Agenda
                 else
                 {
                     // "HH:mm" gives a 24-hour time, for example 14:05.
-                    spanny.Append($"{value.StartDateTime.ToString("HH:mm")}", new CustomTypefaceSpan(FontHelper.GetTypeFace(FontHelper.FontName.AllevexFontMedium), "999999".ToColor(), ContextHelper.GetDimension(Resource.Dimension.text_xsmall)));
+                    spanny.Append($"{value.StartDateTime.ToString("HH:mm")}", new CustomTypefaceSpan(FontHelper.GetTypeFace(FontHelper.FontName.DtpFontMedium), "999999".ToColor(), ContextHelper.GetDimension(Resource.Dimension.text_xsmall)));
                 }
                 spanny.Append(" - ", normalText);
                 if (value.IsEndingAfterDate)

@@ -28,11 +28,11 @@ namespace Shared.Droid.Converters.Date
 		{
 			Spanny spanny = new Spanny();
 
-			CustomTypefaceSpan titleFontSpan = new CustomTypefaceSpan(FontHelper.GetTypeFace(FontHelper.FontName.AllevexFont), "303030".ToColor().ToNativeColor(), TitleFontSize());
-			CustomTypefaceSpan descriptionFontSpan = new CustomTypefaceSpan(FontHelper.GetTypeFace(FontHelper.FontName.AllevexFontMedium), "999999".ToColor().ToNativeColor(), ContextHelper.GetDimension(Resource.Dimension.text_small));
-			CustomTypefaceSpan countFontSpan = new CustomTypefaceSpan(FontHelper.GetTypeFace(FontHelper.FontName.AllevexFont), "999999".ToColor().ToNativeColor(), ContextHelper.GetDimension(Resource.Dimension.text_xsmall));
-			CustomTypefaceSpan redFontSpan = new CustomTypefaceSpan(FontHelper.GetTypeFace(FontHelper.FontName.AllevexFont), "e64a4a".ToColor().ToNativeColor(), ContextHelper.GetDimension(Resource.Dimension.text_xsmall));
-            CustomTypefaceSpan pinSpan = new CustomTypefaceSpan(FontHelper.GetTypeFace(FontHelper.FontName.AllevexImages), HexColors.Brand.Secondary.ToColor().ToNativeColor(), ContextHelper.GetDimension(Resource.Dimension.text_medium));
+			CustomTypefaceSpan titleFontSpan = new CustomTypefaceSpan(FontHelper.GetTypeFace(FontHelper.FontName.DtpFont), "303030".ToColor().ToNativeColor(), TitleFontSize());
+			CustomTypefaceSpan descriptionFontSpan = new CustomTypefaceSpan(FontHelper.GetTypeFace(FontHelper.FontName.DtpFontMedium), "999999".ToColor().ToNativeColor(), ContextHelper.GetDimension(Resource.Dimension.text_small));
+			CustomTypefaceSpan countFontSpan = new CustomTypefaceSpan(FontHelper.GetTypeFace(FontHelper.FontName.DtpFont), "999999".ToColor().ToNativeColor(), ContextHelper.GetDimension(Resource.Dimension.text_xsmall));
+			CustomTypefaceSpan redFontSpan = new CustomTypefaceSpan(FontHelper.GetTypeFace(FontHelper.FontName.DtpFont), "e64a4a".ToColor().ToNativeColor(), ContextHelper.GetDimension(Resource.Dimension.text_xsmall));
+            CustomTypefaceSpan pinSpan = new CustomTypefaceSpan(FontHelper.GetTypeFace(FontHelper.FontName.DtpImages), HexColors.Brand.Secondary.ToColor().ToNativeColor(), ContextHelper.GetDimension(Resource.Dimension.text_medium));
 
             // The pin is only shown for picked dates in single-date events.
             if (value.EventDetail.EventType == EventType.SelectSingleDate && value.Picked)

@@ -24,8 +24,8 @@ namespace Shared.Droid.Converters.VenueDetail
                 return spanny;
             }
 
-            var normalText = new CustomTypefaceSpan(FontHelper.GetTypeFace(FontHelper.FontName.AllevexFontMedium), "999999".ToColor().ToNativeColor(), ContextHelper.GetDimension(Resource.Dimension.text_xsmall));
-            var valueTypeSpan = new CustomTypefaceSpan(FontHelper.GetTypeFace(FontHelper.FontName.AllevexFont), "d8d8d8".ToColor().ToNativeColor(), ContextHelper.GetDimension(Resource.Dimension.text_xsmall));
+            var normalText = new CustomTypefaceSpan(FontHelper.GetTypeFace(FontHelper.FontName.DtpFontMedium), "999999".ToColor().ToNativeColor(), ContextHelper.GetDimension(Resource.Dimension.text_xsmall));
+            var valueTypeSpan = new CustomTypefaceSpan(FontHelper.GetTypeFace(FontHelper.FontName.DtpFont), "d8d8d8".ToColor().ToNativeColor(), ContextHelper.GetDimension(Resource.Dimension.text_xsmall));
 
             spanny.Append($"{"Description".Localize()}: ", normalText);
             spanny.Append($"{value}", valueTypeSpan);

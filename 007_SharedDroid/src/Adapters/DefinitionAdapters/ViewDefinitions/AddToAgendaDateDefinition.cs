@@ -4,7 +4,6 @@ using Android.Views;
 using Android.Widget;
 using Zenriria.Core.Models.View.Event;
 using MvvmCross.Plugin.Visibility;
-using Shared.Core.Enumerations;
 using Shared.Droid.Converters;
 using Shared.Droid.Views.Components;
 using MvvmCross.Binding.BindingContext;

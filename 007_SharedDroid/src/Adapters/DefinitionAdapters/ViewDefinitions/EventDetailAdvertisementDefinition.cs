@@ -48,7 +48,7 @@ namespace Shared.Droid.Adapters.DefinitionAdapters.ViewDefinitions
                     adUnitId = configService.AndroidAdUnitEventTop;
                     break; // event-detail-top
                 case BannerPosition.EVENT_MID:
-                    adUnitId = configService.AndroidAd_EVENT_MID;
+                    adUnitId = configService.AndroidAdUnitEventMid;
                     break; // event-detail-page
                 case BannerPosition.EVENT_DOWN:
                     adUnitId = configService.AndroidAd_EVENT_DOWN;

@@ -1,5 +1,4 @@
 using Android.Widget;
-using Zenriria.BL.Shared.Extensions;
 using Zenriria.Core.Models.View.Agenda;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Binding.BindingContext;

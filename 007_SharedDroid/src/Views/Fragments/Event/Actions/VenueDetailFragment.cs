@@ -47,7 +47,7 @@ namespace Shared.Droid.Views.Fragments.Event.Actions
         private LinearLayoutManager? _layoutManager;
         private ConstraintLayout? _imageContainer;
         private StyledButton? _actionButton;
-        private AllevexImageView? _logoImage;
+        private ImageLoadingView? _logoImage;
         private MapView? _mapView;
         private GoogleMap? _googleMap;
 
@@ -143,7 +143,7 @@ namespace Shared.Droid.Views.Fragments.Event.Actions
             _descriptionLabel = view!.FindViewById<TextView>(Resource.Id.DescriptionLabel);
             _nameLabel = view!.FindViewById<TextView>(Resource.Id.NameLabel);
             _adresLabel = view!.FindViewById<TextView>(Resource.Id.AdresLabel);
-            _logoImage = view!.FindViewById<AllevexImageView>(Resource.Id.LogoImage);
+            _logoImage = view!.FindViewById<ImageLoadingView>(Resource.Id.LogoImage);
             _actionButton = view!.FindViewById<StyledButton>(Resource.Id.ActionButton);
 
             _previousButton.Click += PreviousButton_Click;

@@ -7,7 +7,6 @@ using FFImageLoading.Transformations;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Binding;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
-using Shared.Core.Helpers;
 using Shared.Droid.Converters;
 
 namespace Shared.Droid.Adapters.DefinitionAdapters.ViewDefinitions.Event.Detail

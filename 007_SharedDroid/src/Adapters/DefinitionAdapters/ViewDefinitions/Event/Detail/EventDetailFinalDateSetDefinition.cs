@@ -16,7 +16,6 @@ using FFImageLoading.Transformations;
 
 using MvvmCross.Binding.BindingContext;
 
-using Shared.Droid.Views.ViewExtensions;
 
 namespace Shared.Droid.Adapters.DefinitionAdapters.ViewDefinitions.Event.Detail
 {

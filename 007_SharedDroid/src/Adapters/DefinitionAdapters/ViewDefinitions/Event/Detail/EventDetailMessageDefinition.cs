@@ -3,7 +3,6 @@ using Android.Widget;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
 using Zenriria.Core.Models.View.Event;
-using Shared.Droid.Adapters.DefinitionAdapters.DefinitionBases;
 using Shared.Droid.Converters;
 using Shared.Droid.Views.Components;
 using MvvmCross.Plugin.Visibility;

@@ -4,7 +4,6 @@ using Android.Widget;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
 using Zenriria.Core.Models.View.Event;
-using Shared.Droid.Adapters.DefinitionAdapters.DefinitionBases;
 using Shared.Droid.Converters;
 using MvvmCross.Plugin.Color.Platforms.Android.Binding;
 using MvvmCross.Plugin.Color;

@@ -17,7 +17,7 @@ namespace Shared.Droid.Adapters.DefinitionAdapters.ViewDefinitions.Event.Detail
         public EventDetailTitleCoverDefinition(View itemView, IMvxAndroidBindingContext context) : base(itemView, context)
         {
             // cover
-            var coverImageView = itemView.FindViewById<DtpImageView>(Resource.Id.CoverImageView);
+            var coverImageView = itemView.FindViewById<ImageLoadingView>(Resource.Id.CoverImageView);
             var gradientMaskView = itemView.FindViewById<View>(Resource.Id.GradientMaskView);
 
             var titleTextView = itemView.FindViewById<TextView>(Resource.Id.TitleTextView);

@@ -1,0 +1,837 @@
+// Stand-in for AndroidX.RecyclerView.Widget: the RecyclerView lays out one child row per
+// adapter item (on the main loop after changes), reusing view holders of the same view type.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.Content;
+using Android.Graphics;
+using Android.Runtime;
+using Android.Util;
+using Android.Views;
+
+namespace AndroidX.RecyclerView.Widget
+{
+    [Register("androidx/recyclerview/widget/RecyclerView")]
+    public partial class RecyclerView : ViewGroup
+    {
+        public const int Horizontal = 0;
+        public const int Vertical = 1;
+        public const int NoPosition = -1;
+        public const long NoId = -1;
+        public const int ScrollStateIdle = 0;
+        public const int ScrollStateDragging = 1;
+        public const int ScrollStateSettling = 2;
+
+        /// <summary>
+        /// Rows beyond this many are not laid out.
+        /// </summary>
+        public static int MaxRows { get; set; } = 300;
+
+        private Adapter _adapter;
+        private LayoutManager _layoutManager;
+        private readonly List<ItemDecoration> _decorations = new List<ItemDecoration>();
+        private readonly List<OnScrollListener> _scrollListeners = new List<OnScrollListener>();
+        private readonly List<IOnItemTouchListener> _touchListeners = new List<IOnItemTouchListener>();
+        private readonly List<ViewHolder> _holders = new List<ViewHolder>();
+        private readonly Observer _observer;
+        private bool _layoutPosted;
+
+        public RecyclerView(Context context) : this(context, null)
+        {
+        }
+
+        public RecyclerView(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+            _observer = new Observer(this);
+        }
+
+        public RecyclerView(Context context, IAttributeSet attrs, int defStyle) : this(context, attrs)
+        {
+        }
+
+        protected RecyclerView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+            _observer = new Observer(this);
+        }
+
+        private ItemAnimator _itemAnimator = new DefaultItemAnimator();
+
+        public ItemAnimator GetItemAnimator() => _itemAnimator;
+
+        public void SetItemAnimator(ItemAnimator animator) => _itemAnimator = animator;
+
+        public bool HasFixedSize { get; private set; }
+
+        public void SetHasFixedSize(bool hasFixedSize) => HasFixedSize = hasFixedSize;
+
+        public int ScrollState { get; private set; }
+
+        public int ItemDecorationCount => _decorations.Count;
+
+        private RecycledViewPool _pool = new RecycledViewPool();
+
+        public RecycledViewPool GetRecycledViewPool() => _pool;
+
+        public void SetRecycledViewPool(RecycledViewPool pool) => _pool = pool;
+
+        public Adapter GetAdapter() => _adapter;
+
+        public virtual void SetAdapter(Adapter adapter)
+        {
+            if (_adapter != null)
+            {
+                _adapter.UnregisterAdapterDataObserver(_observer);
+                _adapter.OnDetachedFromRecyclerView(this);
+                ClearRows();
+            }
+
+            _adapter = adapter;
+            if (adapter != null)
+            {
+                adapter.RegisterAdapterDataObserver(_observer);
+                adapter.OnAttachedToRecyclerView(this);
+            }
+
+            RequestRows();
+        }
+
+        public void SwapAdapter(Adapter adapter, bool removeAndRecycleExistingViews) => SetAdapter(adapter);
+
+        public LayoutManager GetLayoutManager() => _layoutManager;
+
+        public virtual void SetLayoutManager(LayoutManager layout)
+        {
+            _layoutManager = layout;
+            if (layout != null)
+            {
+                layout.RecyclerView = this;
+            }
+
+            RequestRows();
+        }
+
+        public void AddItemDecoration(ItemDecoration decor) => _decorations.Add(decor);
+
+        public void AddItemDecoration(ItemDecoration decor, int index) => _decorations.Insert(Math.Min(index < 0 ? _decorations.Count : index, _decorations.Count), decor);
+
+        public void RemoveItemDecoration(ItemDecoration decor) => _decorations.Remove(decor);
+
+        public ItemDecoration GetItemDecorationAt(int index) => _decorations[index];
+
+        public void AddOnScrollListener(OnScrollListener listener) => _scrollListeners.Add(listener);
+
+        public void RemoveOnScrollListener(OnScrollListener listener) => _scrollListeners.Remove(listener);
+
+        public void ClearOnScrollListeners() => _scrollListeners.Clear();
+
+        public void AddOnItemTouchListener(IOnItemTouchListener listener) => _touchListeners.Add(listener);
+
+        public void RemoveOnItemTouchListener(IOnItemTouchListener listener) => _touchListeners.Remove(listener);
+
+        public event EventHandler<ScrollStateChangedEventArgs> ScrollStateChanged;
+
+        public event EventHandler<ScrolledEventArgs> Scrolled;
+
+        internal int FirstVisible { get; set; }
+
+        public virtual void ScrollToPosition(int position)
+        {
+            FirstVisible = Math.Max(0, position);
+            foreach (var listener in _scrollListeners.ToList())
+            {
+                listener.OnScrolled(this, 0, 0);
+            }
+
+            Scrolled?.Invoke(this, new ScrolledEventArgs(0, 0));
+        }
+
+        public virtual void SmoothScrollToPosition(int position)
+        {
+            ScrollState = ScrollStateSettling;
+            ScrollToPosition(position);
+            ScrollState = ScrollStateIdle;
+            foreach (var listener in _scrollListeners.ToList())
+            {
+                listener.OnScrollStateChanged(this, ScrollStateIdle);
+            }
+
+            ScrollStateChanged?.Invoke(this, new ScrollStateChangedEventArgs(ScrollStateIdle));
+        }
+
+        public void SmoothScrollBy(int dx, int dy)
+        {
+            foreach (var listener in _scrollListeners.ToList())
+            {
+                listener.OnScrolled(this, dx, dy);
+            }
+        }
+
+        public void StopScroll()
+        {
+        }
+
+        public ViewHolder FindViewHolderForAdapterPosition(int position) => _holders.FirstOrDefault(h => h.Position == position);
+
+        public ViewHolder FindViewHolderForLayoutPosition(int position) => FindViewHolderForAdapterPosition(position);
+
+        public ViewHolder FindViewHolderForItemId(long id) => _holders.FirstOrDefault(h => h.ItemId == id);
+
+        public ViewHolder GetChildViewHolder(View child) => _holders.FirstOrDefault(h => h.ItemView == child);
+
+        public ViewHolder FindContainingViewHolder(View view)
+        {
+            while (view != null)
+            {
+                var holder = GetChildViewHolder(view);
+                if (holder != null)
+                {
+                    return holder;
+                }
+
+                view = view.Parent as View;
+            }
+
+            return null;
+        }
+
+        public int GetChildAdapterPosition(View child) => GetChildViewHolder(child)?.Position ?? NoPosition;
+
+        public int GetChildLayoutPosition(View child) => GetChildAdapterPosition(child);
+
+        public long GetChildItemId(View child) => GetChildViewHolder(child)?.ItemId ?? NoId;
+
+        public bool IsComputingLayout => false;
+
+        public bool HasPendingAdapterUpdates => _layoutPosted;
+
+        public void InvalidateItemDecorations()
+        {
+        }
+
+        /// <summary>
+        /// The row holders as laid out (position order).
+        /// </summary>
+        public IReadOnlyList<ViewHolder> Holders => _holders;
+
+        internal void RequestRows()
+        {
+            if (_layoutPosted)
+            {
+                return;
+            }
+
+            _layoutPosted = true;
+            AndroidStub.Device.MainLoop.Post(LayoutRows);
+        }
+
+        private void ClearRows()
+        {
+            foreach (var holder in _holders)
+            {
+                RemoveView(holder.ItemView);
+                _adapter?.OnViewDetachedFromWindow(holder);
+                _adapter?.OnViewRecycled(holder);
+            }
+
+            _holders.Clear();
+        }
+
+        /// <summary>
+        /// Lays out the rows now: one bound view holder per adapter position.
+        /// </summary>
+        public void LayoutRows()
+        {
+            _layoutPosted = false;
+            if (_adapter == null || _layoutManager == null)
+            {
+                ClearRows();
+                return;
+            }
+
+            var count = Math.Min(_adapter.ItemCount, MaxRows);
+            var old = _holders.ToList();
+            var used = new HashSet<ViewHolder>();
+            foreach (var holder in old)
+            {
+                RemoveView(holder.ItemView);
+                _adapter.OnViewDetachedFromWindow(holder);
+            }
+
+            _holders.Clear();
+            for (var i = 0; i < count; i++)
+            {
+                var type = _adapter.GetItemViewType(i);
+                ViewHolder holder = null;
+                if (i < old.Count && old[i].ItemViewType == type && !used.Contains(old[i]) && old[i].IsRecyclable)
+                {
+                    holder = old[i];
+                }
+
+                holder ??= old.FirstOrDefault(h => h.ItemViewType == type && !used.Contains(h) && h.IsRecyclable);
+                if (holder == null)
+                {
+                    holder = _adapter.CreateViewHolder(this, type);
+                }
+                else
+                {
+                    used.Add(holder);
+                }
+
+                used.Add(holder);
+                holder.Position = i;
+                holder.OwnerRecyclerView = this;
+                _holders.Add(holder);
+                _adapter.BindViewHolder(holder, i);
+                if (holder.ItemView.Parent is ViewGroup parent)
+                {
+                    parent.RemoveView(holder.ItemView);
+                }
+
+                AddView(holder.ItemView);
+                _adapter.OnViewAttachedToWindow(holder);
+            }
+
+            foreach (var holder in old.Where(h => !used.Contains(h)))
+            {
+                holder.Position = NoPosition;
+                _adapter.OnViewRecycled(holder);
+            }
+        }
+
+        private class Observer : AdapterDataObserver
+        {
+            private readonly RecyclerView _owner;
+
+            public Observer(RecyclerView owner)
+            {
+                _owner = owner;
+            }
+
+            public override void OnChanged() => _owner.RequestRows();
+
+            public override void OnItemRangeChanged(int positionStart, int itemCount) => _owner.RequestRows();
+
+            public override void OnItemRangeChanged(int positionStart, int itemCount, Java.Lang.Object payload) => _owner.RequestRows();
+
+            public override void OnItemRangeInserted(int positionStart, int itemCount) => _owner.RequestRows();
+
+            public override void OnItemRangeRemoved(int positionStart, int itemCount) => _owner.RequestRows();
+
+            public override void OnItemRangeMoved(int fromPosition, int toPosition, int itemCount) => _owner.RequestRows();
+        }
+
+        public class ScrollStateChangedEventArgs : EventArgs
+        {
+            public ScrollStateChangedEventArgs(int newState)
+            {
+                NewState = newState;
+            }
+
+            public int NewState { get; }
+        }
+
+        public class ScrolledEventArgs : EventArgs
+        {
+            public ScrolledEventArgs(int dx, int dy)
+            {
+                Dx = dx;
+                Dy = dy;
+            }
+
+            public int Dx { get; }
+
+            public int Dy { get; }
+        }
+
+        public abstract class AdapterDataObserver : Java.Lang.Object
+        {
+            public virtual void OnChanged()
+            {
+            }
+
+            public virtual void OnItemRangeChanged(int positionStart, int itemCount)
+            {
+            }
+
+            public virtual void OnItemRangeChanged(int positionStart, int itemCount, Java.Lang.Object payload) => OnItemRangeChanged(positionStart, itemCount);
+
+            public virtual void OnItemRangeInserted(int positionStart, int itemCount)
+            {
+            }
+
+            public virtual void OnItemRangeRemoved(int positionStart, int itemCount)
+            {
+            }
+
+            public virtual void OnItemRangeMoved(int fromPosition, int toPosition, int itemCount)
+            {
+            }
+        }
+
+        public abstract class Adapter : Java.Lang.Object
+        {
+            private readonly List<AdapterDataObserver> _observers = new List<AdapterDataObserver>();
+
+            protected Adapter()
+            {
+            }
+
+            protected Adapter(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+            {
+            }
+
+            public abstract int ItemCount { get; }
+
+            public bool HasStableIds { get; private set; }
+
+            public void SetHasStableIds(bool hasStableIds) => HasStableIds = hasStableIds;
+
+            public abstract ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType);
+
+            public abstract void OnBindViewHolder(ViewHolder holder, int position);
+
+            public virtual void OnBindViewHolder(ViewHolder holder, int position, IList<Java.Lang.Object> payloads) => OnBindViewHolder(holder, position);
+
+            public virtual int GetItemViewType(int position) => 0;
+
+            public virtual long GetItemId(int position) => NoId;
+
+            public ViewHolder CreateViewHolder(ViewGroup parent, int viewType)
+            {
+                var holder = OnCreateViewHolder(parent, viewType) ?? throw new Java.Lang.IllegalStateException("OnCreateViewHolder returned null");
+                holder.ItemViewType = viewType;
+                return holder;
+            }
+
+            public void BindViewHolder(ViewHolder holder, int position)
+            {
+                holder.Position = position;
+                if (HasStableIds)
+                {
+                    holder.ItemId = GetItemId(position);
+                }
+
+                OnBindViewHolder(holder, position, new List<Java.Lang.Object>());
+            }
+
+            public virtual void OnAttachedToRecyclerView(RecyclerView recyclerView)
+            {
+            }
+
+            public virtual void OnDetachedFromRecyclerView(RecyclerView recyclerView)
+            {
+            }
+
+            public virtual void OnViewAttachedToWindow(Java.Lang.Object holder)
+            {
+            }
+
+            public virtual void OnViewDetachedFromWindow(Java.Lang.Object holder)
+            {
+            }
+
+            public virtual void OnViewRecycled(Java.Lang.Object holder)
+            {
+            }
+
+            public virtual bool OnFailedToRecycleView(Java.Lang.Object holder) => false;
+
+            public void RegisterAdapterDataObserver(AdapterDataObserver observer) => _observers.Add(observer);
+
+            public void UnregisterAdapterDataObserver(AdapterDataObserver observer) => _observers.Remove(observer);
+
+            public bool HasObservers => _observers.Count > 0;
+
+            private void Each(Action<AdapterDataObserver> call)
+            {
+                foreach (var observer in _observers.ToList())
+                {
+                    call(observer);
+                }
+            }
+
+            public void NotifyDataSetChanged() => Each(o => o.OnChanged());
+
+            public void NotifyItemChanged(int position) => Each(o => o.OnItemRangeChanged(position, 1));
+
+            public void NotifyItemChanged(int position, Java.Lang.Object payload) => Each(o => o.OnItemRangeChanged(position, 1, payload));
+
+            public void NotifyItemRangeChanged(int positionStart, int itemCount) => Each(o => o.OnItemRangeChanged(positionStart, itemCount));
+
+            public void NotifyItemRangeChanged(int positionStart, int itemCount, Java.Lang.Object payload) => Each(o => o.OnItemRangeChanged(positionStart, itemCount, payload));
+
+            public void NotifyItemInserted(int position) => Each(o => o.OnItemRangeInserted(position, 1));
+
+            public void NotifyItemRangeInserted(int positionStart, int itemCount) => Each(o => o.OnItemRangeInserted(positionStart, itemCount));
+
+            public void NotifyItemRemoved(int position) => Each(o => o.OnItemRangeRemoved(position, 1));
+
+            public void NotifyItemRangeRemoved(int positionStart, int itemCount) => Each(o => o.OnItemRangeRemoved(positionStart, itemCount));
+
+            public void NotifyItemMoved(int fromPosition, int toPosition) => Each(o => o.OnItemRangeMoved(fromPosition, toPosition, 1));
+        }
+
+        public abstract class ViewHolder : Java.Lang.Object
+        {
+            protected ViewHolder(View itemView)
+            {
+                ItemView = itemView ?? throw new Java.Lang.IllegalArgumentException("itemView may not be null");
+            }
+
+            protected ViewHolder(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+            {
+            }
+
+            public View ItemView { get; }
+
+            internal int Position { get; set; } = NoPosition;
+
+            internal RecyclerView OwnerRecyclerView { get; set; }
+
+            public int AdapterPosition => Position;
+
+            public int BindingAdapterPosition => Position;
+
+            public int AbsoluteAdapterPosition => Position;
+
+            public int LayoutPosition => Position;
+
+            public int OldPosition => NoPosition;
+
+            public int ItemViewType { get; internal set; }
+
+            public long ItemId { get; internal set; } = NoId;
+
+            public bool IsRecyclable { get; private set; } = true;
+
+            public void SetIsRecyclable(bool recyclable) => IsRecyclable = recyclable;
+
+            public override string ToString() => GetType().Name + "{position=" + Position + "}";
+        }
+
+        public new class LayoutParams : MarginLayoutParams
+        {
+            public LayoutParams(int width, int height) : base(width, height)
+            {
+            }
+
+            public LayoutParams(ViewGroup.LayoutParams source) : base(source)
+            {
+            }
+        }
+
+        public class RecycledViewPool : Java.Lang.Object
+        {
+            public void SetMaxRecycledViews(int viewType, int max)
+            {
+            }
+
+            public void Clear()
+            {
+            }
+        }
+
+        public class State : Java.Lang.Object
+        {
+            public State(int itemCount)
+            {
+                ItemCount = itemCount;
+            }
+
+            public int ItemCount { get; }
+
+            public bool IsPreLayout => false;
+
+            public bool WillRunPredictiveAnimations() => false;
+        }
+
+        public class Recycler : Java.Lang.Object
+        {
+            public View GetViewForPosition(int position) => null;
+        }
+
+        public abstract class LayoutManager : Java.Lang.Object
+        {
+            internal RecyclerView RecyclerView { get; set; }
+
+            public int ChildCount => RecyclerView?.ChildCount ?? 0;
+
+            public int ItemCount => RecyclerView?.GetAdapter()?.ItemCount ?? 0;
+
+            public int Width => RecyclerView?.Width ?? 0;
+
+            public int Height => RecyclerView?.Height ?? 0;
+
+            public int PaddingLeft => RecyclerView?.PaddingLeft ?? 0;
+
+            public int PaddingRight => RecyclerView?.PaddingRight ?? 0;
+
+            public bool IsSmoothScrolling => false;
+
+            public bool AutoMeasureEnabled { get; set; } = true;
+
+            public View GetChildAt(int index) => RecyclerView?.GetChildAt(index);
+
+            public int GetPosition(View view) => RecyclerView?.GetChildAdapterPosition(view) ?? NoPosition;
+
+            public virtual View FindViewByPosition(int position) => RecyclerView?.FindViewHolderForAdapterPosition(position)?.ItemView;
+
+            public virtual int ScrollHorizontallyBy(int dx, Recycler recycler, State state) => 0;
+
+            public virtual int ScrollVerticallyBy(int dy, Recycler recycler, State state) => 0;
+
+            public virtual RecyclerView.LayoutParams GenerateDefaultLayoutParams() => new RecyclerView.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
+
+            public virtual bool CanScrollHorizontally() => false;
+
+            public virtual bool CanScrollVertically() => true;
+
+            public virtual void ScrollToPosition(int position) => RecyclerView?.ScrollToPosition(position);
+
+            public virtual void SmoothScrollToPosition(RecyclerView recyclerView, State state, int position) => recyclerView?.SmoothScrollToPosition(position);
+
+            public void StartSmoothScroll(SmoothScroller smoothScroller)
+            {
+                if (smoothScroller != null && smoothScroller.TargetPosition >= 0)
+                {
+                    RecyclerView?.SmoothScrollToPosition(smoothScroller.TargetPosition);
+                }
+            }
+
+            public virtual void OnLayoutChildren(Recycler recycler, State state)
+            {
+            }
+
+            public virtual bool SupportsPredictiveItemAnimations() => false;
+
+            public int GetDecoratedLeft(View child) => child.Left;
+
+            public int GetDecoratedRight(View child) => child.Right;
+
+            public int GetDecoratedTop(View child) => child.Top;
+
+            public int GetDecoratedBottom(View child) => child.Bottom;
+        }
+
+        public abstract class SmoothScroller : Java.Lang.Object
+        {
+            public int TargetPosition { get; set; } = NoPosition;
+
+            public bool IsRunning => false;
+
+            public void Stop()
+            {
+            }
+        }
+
+        public abstract class ItemDecoration : Java.Lang.Object
+        {
+            public virtual void GetItemOffsets(Rect outRect, View view, RecyclerView parent, State state)
+            {
+            }
+
+            public virtual void OnDraw(Canvas c, RecyclerView parent, State state)
+            {
+            }
+
+            public virtual void OnDrawOver(Canvas c, RecyclerView parent, State state)
+            {
+            }
+        }
+
+        public abstract class OnScrollListener : Java.Lang.Object
+        {
+            public virtual void OnScrolled(RecyclerView recyclerView, int dx, int dy)
+            {
+            }
+
+            public virtual void OnScrollStateChanged(RecyclerView recyclerView, int newState)
+            {
+            }
+        }
+
+        public interface IOnItemTouchListener : IJavaObject
+        {
+            bool OnInterceptTouchEvent(RecyclerView rv, MotionEvent e);
+
+            void OnRequestDisallowInterceptTouchEvent(bool disallowIntercept);
+
+            void OnTouchEvent(RecyclerView rv, MotionEvent e);
+        }
+
+        public abstract class ItemAnimator : Java.Lang.Object
+        {
+            public long AddDuration { get; set; }
+
+            public long ChangeDuration { get; set; }
+
+            public long MoveDuration { get; set; }
+
+            public long RemoveDuration { get; set; }
+        }
+    }
+
+    public class SimpleItemAnimator : RecyclerView.ItemAnimator
+    {
+        public bool SupportsChangeAnimations { get; set; } = true;
+    }
+
+    public class DefaultItemAnimator : SimpleItemAnimator
+    {
+    }
+
+    public class LinearLayoutManager : RecyclerView.LayoutManager
+    {
+        public const int Horizontal = 0;
+        public const int Vertical = 1;
+
+        public LinearLayoutManager(Context context) : this(context, Vertical, false)
+        {
+        }
+
+        public LinearLayoutManager(Context context, int orientation, bool reverseLayout)
+        {
+            Orientation = orientation;
+            ReverseLayout = reverseLayout;
+        }
+
+        public LinearLayoutManager(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : this(context)
+        {
+        }
+
+        public int Orientation { get; set; }
+
+        public bool ReverseLayout { get; set; }
+
+        public bool StackFromEnd { get; set; }
+
+        public int InitialPrefetchItemCount { get; set; }
+
+        public override bool CanScrollHorizontally() => Orientation == Horizontal;
+
+        public override bool CanScrollVertically() => Orientation == Vertical;
+
+        public int FindFirstVisibleItemPosition() => ItemCount == 0 ? RecyclerView.NoPosition : Math.Min(RecyclerView?.FirstVisible ?? 0, ItemCount - 1);
+
+        public int FindFirstCompletelyVisibleItemPosition() => FindFirstVisibleItemPosition();
+
+        public int FindLastVisibleItemPosition() => ItemCount - 1;
+
+        public int FindLastCompletelyVisibleItemPosition() => ItemCount - 1;
+
+        public void ScrollToPositionWithOffset(int position, int offset) => ScrollToPosition(position);
+    }
+
+    public class GridLayoutManager : LinearLayoutManager
+    {
+        public GridLayoutManager(Context context, int spanCount) : base(context)
+        {
+            SpanCount = spanCount;
+        }
+
+        public GridLayoutManager(Context context, int spanCount, int orientation, bool reverseLayout) : base(context, orientation, reverseLayout)
+        {
+            SpanCount = spanCount;
+        }
+
+        public int SpanCount { get; set; }
+
+        public SpanSizeLookup SpanSizeLookupValue { get; private set; }
+
+        public void SetSpanSizeLookup(SpanSizeLookup lookup) => SpanSizeLookupValue = lookup;
+
+        public abstract class SpanSizeLookup : Java.Lang.Object
+        {
+            public abstract int GetSpanSize(int position);
+        }
+    }
+
+    public class StaggeredGridLayoutManager : RecyclerView.LayoutManager
+    {
+        public StaggeredGridLayoutManager(int spanCount, int orientation)
+        {
+            SpanCount = spanCount;
+        }
+
+        public int SpanCount { get; }
+    }
+
+    public class LinearSmoothScroller : RecyclerView.SmoothScroller
+    {
+        public const int SnapToStart = -1;
+        public const int SnapToEnd = 1;
+        public const int SnapToAny = 0;
+
+        public LinearSmoothScroller(Context context)
+        {
+        }
+
+        protected virtual int HorizontalSnapPreference => SnapToAny;
+
+        protected virtual int VerticalSnapPreference => SnapToAny;
+
+        protected virtual float CalculateSpeedPerPixel(DisplayMetrics displayMetrics) => 25f / (displayMetrics?.DensityDpi != null ? (int)displayMetrics.DensityDpi : 160);
+
+        public virtual int CalculateDtToFit(int viewStart, int viewEnd, int boxStart, int boxEnd, int snapPreference) => 0;
+
+        protected virtual int CalculateTimeForScrolling(int dx) => 0;
+    }
+
+    public abstract class SnapHelper : RecyclerView.OnFlingListener
+    {
+        public RecyclerView AttachedTo { get; private set; }
+
+        public virtual void AttachToRecyclerView(RecyclerView recyclerView) => AttachedTo = recyclerView;
+
+        public virtual View FindSnapView(RecyclerView.LayoutManager layoutManager) => layoutManager?.GetChildAt(0);
+
+        public virtual int[] CalculateDistanceToFinalSnap(RecyclerView.LayoutManager layoutManager, View targetView) => new int[2];
+
+        public virtual int FindTargetSnapPosition(RecyclerView.LayoutManager layoutManager, int velocityX, int velocityY) => RecyclerView.NoPosition;
+    }
+
+    public class PagerSnapHelper : SnapHelper
+    {
+    }
+
+    public class LinearSnapHelper : SnapHelper
+    {
+    }
+
+    public class DividerItemDecoration : RecyclerView.ItemDecoration
+    {
+        public const int Horizontal = 0;
+        public const int Vertical = 1;
+
+        public DividerItemDecoration(Context context, int orientation)
+        {
+        }
+
+        public void SetDrawable(Android.Graphics.Drawables.Drawable drawable)
+        {
+        }
+    }
+
+    public partial class RecyclerView
+    {
+        public abstract class OnFlingListener : Java.Lang.Object
+        {
+            public virtual bool OnFling(int velocityX, int velocityY) => false;
+        }
+    }
+
+    public class ItemTouchHelper : RecyclerView.ItemDecoration
+    {
+        public ItemTouchHelper(Callback callback)
+        {
+        }
+
+        public void AttachToRecyclerView(RecyclerView recyclerView)
+        {
+        }
+
+        public abstract class Callback : Java.Lang.Object
+        {
+        }
+    }
+}
