@@ -68,6 +68,15 @@ namespace Zenriria.Droid
 
 			// aapt resource value: 0x7f080011
 			public const int rounded_white = 2131230737;
+
+			// aapt resource value: 0x7f080012
+			public const int tab_addressbook = 2131230738;
+
+			// aapt resource value: 0x7f080013
+			public const int tab_eventlist = 2131230739;
+
+			// aapt resource value: 0x7f080014
+			public const int tab_settings = 2131230740;
 		}
 
 		public partial class Font

@@ -49,7 +49,12 @@ namespace Localization
             ["Create_your_first_event"] = "Create your first event and invite others.",
             ["Ok"] = "OK",
             ["Subscribe_to___"] = "Subscribe to ",
-            ["ExportSendViaEmail"] = "Send via e-mail"
+            ["ExportSendViaEmail"] = "Send via e-mail",
+            ["My_events"] = "My events",
+            ["Invitations"] = "Invitations",
+            ["Archived"] = "Archived",
+            ["Contacts"] = "Contacts",
+            ["Groups"] = "Groups"
         };
 
         public string this[string key] => key != null && English.TryGetValue(key, out var text) ? text : key;

@@ -637,6 +637,21 @@ namespace Xamarin.Google.UserMesssagingPlatform
     }
 }
 
+namespace Firebase.Analytics
+{
+    /// <summary>
+    /// Stand-in for Firebase Analytics: events go to the device log and nowhere else.
+    /// </summary>
+    public class FirebaseAnalytics : Java.Lang.Object
+    {
+        static readonly FirebaseAnalytics Instance = new FirebaseAnalytics();
+
+        public static FirebaseAnalytics GetInstance(Android.Content.Context context) => Instance;
+
+        public void LogEvent(string name, Android.OS.Bundle parameters) => AndroidStub.Device.Record("analytics", name);
+    }
+}
+
 namespace Firebase.Messaging
 {
     /// <summary>

@@ -124,6 +124,21 @@ namespace MvvmCross.Platforms.Android.Core
         private static Type _setupType;
         private readonly MvxAndroidSetup _setup;
 
+        /// <summary>
+        /// When the device ends the app's process, the setup and everything registered go with it.
+        /// </summary>
+        static MvxAndroidSetupSingleton()
+        {
+            AndroidStub.Device.ProcessRestarting += (sender, args) =>
+            {
+                lock (_lock)
+                {
+                    _instance = null;
+                    Mvx.IoCProvider = null;
+                }
+            };
+        }
+
         private MvxAndroidSetupSingleton(MvxAndroidSetup setup)
         {
             _setup = setup;

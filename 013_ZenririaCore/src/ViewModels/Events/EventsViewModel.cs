@@ -1,17 +1,32 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
+using MvvmCross.ViewModels;
+using Shared.BL.Interfaces;
+using Shared.Models.Event.List;
 using Zenriria.Core.Extensions;
+using Zenriria.Core.Models.Sections;
+using Zenriria.Core.Models.View.Event;
 
 namespace Zenriria.Core.ViewModels.Events
 {
     /// <summary>
-    /// The list of the user's events, the first tab of the main screen.
+    /// The list of the user's events, the first tab of the main screen: the events they organize,
+    /// those they are invited to and the archived ones, each group under its header.
     /// </summary>
     public class EventsViewModel : BaseViewModel
     {
-        public EventsViewModel(IMvxNavigationService navigationService) : base(navigationService)
+        readonly IEventsBL _eventsBL;
+        IEnumerable<Section> _sections;
+        MvxNotifyTask _refreshTask;
+
+        public EventsViewModel(IMvxNavigationService navigationService, IEventsBL eventsBL) : base(navigationService)
         {
+            _eventsBL = eventsBL;
             ViewTitle = "Events".Localize();
+            RefreshCommand = new MvxCommand(() => RefreshTask = MvxNotifyTask.Create(Load, ShowError));
         }
 
         public string NoEventsYetLabel => "No_events_yet".Localize();
@@ -19,5 +34,58 @@ namespace Zenriria.Core.ViewModels.Events
         public string CreateEventLabel => "Create_event".Localize();
 
         public IMvxAsyncCommand CreateEventCommand { get; }
+        public IMvxCommand EventSelectedCommand { get; }
+        public IMvxCommand RefreshCommand { get; }
+
+        public bool RefreshEnabled => true;
+
+        /// <summary>
+        /// Null until the first load has answered; the list shows it is loading till then.
+        /// </summary>
+        public IEnumerable<Section> Sections
+        {
+            get => _sections;
+            set => SetProperty(ref _sections, value);
+        }
+
+        public MvxNotifyTask RefreshTask
+        {
+            get => _refreshTask;
+            set => SetProperty(ref _refreshTask, value);
+        }
+
+        public override Task Initialize() => Run(Load);
+
+        async Task Load()
+        {
+            var events = await _eventsBL.GetEvents();
+
+            Sections = new[]
+                {
+                    Section("My_events", events.OrganizerEvents),
+                    Section("Invitations", events.Invitations),
+                    Section("Archived", events.ArchivedInvitations)
+                }
+                .Where(it => it.Rows.Any())
+                .ToList();
+        }
+
+        static Section Section(string headerKey, IEnumerable<EventListItem> items)
+        {
+            return new EventSection
+            {
+                Header = headerKey.Localize(),
+                Rows = items?.Select(it => (Row)new EventListModel
+                       {
+                           Title = it.Title,
+                           FontCode = it.FontCode,
+                           IsOrganizer = it.IsOrganizer,
+                           OrganizerLabel = it.OrganizerName,
+                           StatusLabel = it.StatusString,
+                           ParticipantCountLabel = it.ParticipantCount,
+                           Data = it
+                       }).ToList() ?? new List<Row>()
+            };
+        }
     }
 }

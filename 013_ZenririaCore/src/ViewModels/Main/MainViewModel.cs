@@ -1,7 +1,9 @@
 using System.Threading.Tasks;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
+using Zenriria.Core.ViewModels.AddressBook;
 using Zenriria.Core.ViewModels.Events;
+using Zenriria.Core.ViewModels.Settings;
 
 namespace Zenriria.Core.ViewModels.Main
 {
@@ -21,9 +23,11 @@ namespace Zenriria.Core.ViewModels.Main
         /// <summary>
         /// Each tab's view model is presented into the bottom bar, in the order of the tabs.
         /// </summary>
-        Task ShowInitialViewModels()
+        async Task ShowInitialViewModels()
         {
-            return NavigationService.Navigate<EventsViewModel>();
+            await NavigationService.Navigate<EventsViewModel>();
+            await NavigationService.Navigate<AddressBookViewModel>();
+            await NavigationService.Navigate<SettingsViewModel>();
         }
     }
 }
