@@ -18,8 +18,7 @@ namespace Android.App
     public enum Result
     {
         Canceled = 0,
-        Ok = -1,
-        FirstUser = 1
+        Ok = -1
     }
 
     public interface IActivityLifecycleCallbacks : IJavaObject
@@ -29,7 +28,6 @@ namespace Android.App
         void OnActivityResumed(Activity activity);
         void OnActivityPaused(Activity activity);
         void OnActivityStopped(Activity activity);
-        void OnActivitySaveInstanceState(Activity activity, Bundle outState);
         void OnActivityDestroyed(Activity activity);
     }
 
@@ -53,8 +51,6 @@ namespace Android.App
         /// </summary>
         public static Context Context => AndroidStub.Device.Application ?? AndroidStub.Device.FallbackApplication;
 
-        public static void SynchronizationContextPost(Action action) => AndroidStub.Device.MainLoop.Post(action);
-
         public virtual void OnCreate()
         {
         }
@@ -62,18 +58,6 @@ namespace Android.App
         public virtual void OnTerminate()
         {
         }
-
-        public virtual void OnConfigurationChanged(Configuration newConfig)
-        {
-        }
-
-        public virtual void OnLowMemory()
-        {
-        }
-
-        public void RegisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback) => Callbacks.Add(callback);
-
-        public void UnregisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback) => Callbacks.Remove(callback);
     }
 
     internal enum ActivityState
@@ -128,19 +112,13 @@ namespace Android.App
 
         public bool IsDestroyed => State == ActivityState.Destroyed;
 
-        public bool HasWindowFocus => State == ActivityState.Resumed;
-
         public ComponentName ComponentName => new ComponentName(this, GetType());
-
-        public ComponentName CallingActivity => Caller == null ? null : new ComponentName(Caller, Caller.GetType());
 
         public virtual LayoutInflater LayoutInflater => LayoutInflater.From(this);
 
         public virtual MenuInflater MenuInflater => new MenuInflater(this);
 
         public View CurrentFocus => Window.CurrentFocus;
-
-        public ScreenOrientation RequestedOrientation { get; set; }
 
         public string Title
         {
@@ -151,14 +129,6 @@ namespace Android.App
                 OnTitleChanged(new Java.Lang.String(value ?? string.Empty), new Android.Graphics.Color(0));
             }
         }
-
-        public Java.Lang.ICharSequence TitleFormatted
-        {
-            get => _title == null ? null : new Java.Lang.String(_title);
-            set => Title = value?.ToString();
-        }
-
-        public void SetTitle(int titleId) => Title = GetString(titleId);
 
         protected virtual void OnTitleChanged(Java.Lang.ICharSequence title, Android.Graphics.Color color)
         {
@@ -182,12 +152,6 @@ namespace Android.App
             OnContentChanged();
         }
 
-        public virtual void SetContentView(View view, ViewGroup.LayoutParams @params)
-        {
-            view.LayoutParameters = @params;
-            SetContentView(view);
-        }
-
         public virtual void OnContentChanged()
         {
         }
@@ -196,13 +160,9 @@ namespace Android.App
 
         public View FindViewById(int id) => Window.DecorView.FindViewById(id);
 
-        public T RequireViewById<T>(int id) where T : View => FindViewById<T>(id) ?? throw new Java.Lang.IllegalArgumentException("ID does not reference a View inside this Activity");
-
         protected virtual void OnCreate(Bundle savedInstanceState)
         {
         }
-
-        protected virtual void OnCreate(Bundle savedInstanceState, PersistableBundle persistentState) => OnCreate(savedInstanceState);
 
         protected virtual void OnPostCreate(Bundle savedInstanceState)
         {
@@ -240,14 +200,6 @@ namespace Android.App
         {
         }
 
-        protected virtual void OnSaveInstanceState(Bundle outState)
-        {
-        }
-
-        protected virtual void OnRestoreInstanceState(Bundle savedInstanceState)
-        {
-        }
-
         protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data)
         {
         }
@@ -255,38 +207,6 @@ namespace Android.App
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults)
         {
         }
-
-        public virtual void OnConfigurationChanged(Configuration newConfig)
-        {
-        }
-
-        public virtual void OnWindowFocusChanged(bool hasFocus)
-        {
-        }
-
-        public virtual void OnAttachedToWindow()
-        {
-        }
-
-        public virtual void OnDetachedFromWindow()
-        {
-        }
-
-        public virtual void OnUserInteraction()
-        {
-        }
-
-        public virtual void OnLowMemory()
-        {
-        }
-
-        public virtual bool DispatchTouchEvent(MotionEvent ev) => Window.DecorView.DispatchTouchEvent(ev);
-
-        public virtual bool DispatchKeyEvent(KeyEvent e) => false;
-
-        public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e) => false;
-
-        public virtual bool OnKeyUp(Keycode keyCode, KeyEvent e) => false;
 
         /// <summary>
         /// Back closes the activity.
@@ -298,8 +218,6 @@ namespace Android.App
         public virtual bool OnPrepareOptionsMenu(IMenu menu) => true;
 
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
-
-        public virtual bool OnMenuItemSelected(int featureId, IMenuItem item) => PerformOptionsItemSelected(item);
 
         public virtual void InvalidateOptionsMenu()
         {
@@ -374,47 +292,9 @@ namespace Android.App
             }
         }
 
-        public void RunOnUiThread(Java.Lang.IRunnable action) => RunOnUiThread(action.Run);
-
         public virtual void Finish() => AndroidStub.ActivityTask.Finish(this);
 
-        public void FinishAffinity() => AndroidStub.ActivityTask.FinishAll();
-
-        public void FinishAndRemoveTask() => AndroidStub.ActivityTask.FinishAll();
-
-        public void FinishAfterTransition() => Finish();
-
         public bool MoveTaskToBack(bool nonRoot) => AndroidStub.ActivityTask.MoveToBack();
-
-        public virtual void StartActivityForResult(Intent intent, int requestCode) => AndroidStub.ActivityTask.Start(intent, this, requestCode, null);
-
-        public virtual void StartActivityForResult(Intent intent, int requestCode, Bundle options) => StartActivityForResult(intent, requestCode);
-
-        public void StartActivityForResult(Type activityType, int requestCode) => StartActivityForResult(new Intent(this, activityType), requestCode);
-
-        public void SetResult(Result resultCode) => SetResult(resultCode, null);
-
-        public void SetResult(Result resultCode, Intent data)
-        {
-            ResultCode = resultCode;
-            ResultData = data;
-        }
-
-        public void OverridePendingTransition(int enterAnim, int exitAnim)
-        {
-        }
-
-        public virtual void Recreate()
-        {
-        }
-
-        public void RequestPermissions(string[] permissions, int requestCode) => AndroidStub.ActivityTask.GrantPermissions(this, permissions, requestCode);
-
-        public bool ShouldShowRequestPermissionRationale(string permission) => false;
-
-        public virtual void OnTrimMemory(TrimMemory level)
-        {
-        }
 
         internal void DeliverNewIntent(Intent intent)
         {
@@ -504,21 +384,6 @@ namespace Android.App
         }
     }
 
-    public enum TrimMemory
-    {
-        Complete = 80,
-        Moderate = 60,
-        Background = 40,
-        UiHidden = 20,
-        RunningCritical = 15,
-        RunningLow = 10,
-        RunningModerate = 5
-    }
-
-    public class ListActivity : Activity
-    {
-    }
-
     public class ActivityNotFoundException : Java.Lang.RuntimeException
     {
         public ActivityNotFoundException(string message) : base(message)
@@ -572,31 +437,9 @@ namespace Android.App
 
         public void SetCancelable(bool flag) => Cancelable = flag;
 
-        public void SetCanceledOnTouchOutside(bool cancel)
-        {
-        }
-
         public virtual void SetTitle(string title) => TitleText = title;
 
-        public virtual void SetTitle(int titleId) => TitleText = Context.GetString(titleId);
-
-        public virtual void SetTitle(Java.Lang.ICharSequence title) => TitleText = title?.ToString();
-
-        public virtual void SetContentView(int layoutResID)
-        {
-            Window.DecorView.RemoveAllViews();
-            LayoutInflater.Inflate(layoutResID, Window.DecorView, true);
-        }
-
         public virtual void SetContentView(View view) => Window.SetContentView(view);
-
-        public virtual void SetContentView(View view, ViewGroup.LayoutParams @params)
-        {
-            view.LayoutParameters = @params;
-            Window.SetContentView(view);
-        }
-
-        public virtual T FindViewById<T>(int id) where T : View => Window.DecorView.FindViewById<T>(id);
 
         public View CurrentFocus => Window.CurrentFocus;
 
@@ -664,8 +507,6 @@ namespace Android.App
         /// </summary>
         protected virtual string Describe() => TitleText ?? AndroidStub.ViewText.AllText(Window.DecorView);
 
-        public void Hide() => IsShowing = false;
-
         public virtual void Dismiss()
         {
             if (!IsShowing)
@@ -696,8 +537,6 @@ namespace Android.App
         public void SetOnDismissListener(IDialogInterfaceOnDismissListener listener) => _dismissListener = listener;
 
         public void SetOnCancelListener(IDialogInterfaceOnCancelListener listener) => _cancelListener = listener;
-
-        public void SetOnShowListener(IDialogInterfaceOnShowListener listener) => _showListener = listener;
     }
 
     /// <summary>
@@ -727,22 +566,6 @@ namespace Android.App
             _content.Title = title;
             _content.Build(this);
         }
-
-        public void SetMessage(string message)
-        {
-            _content.Message = message;
-            _content.Build(this);
-        }
-
-        public void SetView(View view)
-        {
-            _content.CustomView = view;
-            _content.Build(this);
-        }
-
-        public Button GetButton(int whichButton) => _content.GetButton(whichButton);
-
-        public Button GetButton(DialogButtonType whichButton) => _content.GetButton((int)whichButton);
 
         public ListView ListView => null;
 
@@ -801,22 +624,10 @@ namespace Android.App
         }
     }
 
-    public class ProgressDialog : AlertDialog
-    {
-        public ProgressDialog(Context context) : base(context)
-        {
-        }
-
-        public void SetProgressStyle(int style)
-        {
-        }
-    }
-
     public enum NotificationImportance
     {
         None = 0,
         Min = 1,
-        Low = 2,
         Default = 3,
         High = 4,
         Max = 5
@@ -842,52 +653,16 @@ namespace Android.App
         public int LightColor { get; set; }
         public bool ShouldVibrate { get; private set; }
         public bool ShouldShowLights { get; private set; }
-        public int LockscreenVisibility { get; set; }
 
         public void EnableVibration(bool vibration) => ShouldVibrate = vibration;
 
         public void EnableLights(bool lights) => ShouldShowLights = lights;
-
-        public void SetShowBadge(bool showBadge)
-        {
-        }
-
-        public void SetSound(Android.Net.Uri sound, Android.Media.AudioAttributes audioAttributes)
-        {
-        }
-
-        public void SetVibrationPattern(long[] pattern)
-        {
-        }
     }
 
     [Flags]
     public enum NotificationFlags
     {
-        ShowLights = 1,
-        OngoingEvent = 2,
-        Insistent = 4,
-        OnlyAlertOnce = 8,
-        AutoCancel = 16,
-        NoClear = 32
-    }
-
-    [Flags]
-    public enum NotificationDefaults
-    {
-        Sound = 1,
-        Vibrate = 2,
-        Lights = 4,
-        All = -1
-    }
-
-    public enum NotificationPriority
-    {
-        Min = -2,
-        Low = -1,
-        Default = 0,
-        High = 1,
-        Max = 2
+        AutoCancel = 16
     }
 
     public class Notification : Java.Lang.Object
@@ -911,16 +686,6 @@ namespace Android.App
         public class BigTextStyle : Style
         {
             public string Text { get; private set; }
-
-            public BigTextStyle BigText(string text)
-            {
-                Text = text;
-                return this;
-            }
-
-            public BigTextStyle SetSummaryText(string text) => this;
-
-            public BigTextStyle SetBigContentTitle(string title) => this;
         }
 
         public class Builder : Java.Lang.Object
@@ -934,44 +699,6 @@ namespace Android.App
             public Builder(Context context, string channelId)
             {
                 _notification.ChannelId = channelId;
-            }
-
-            public Builder SetContentTitle(string title)
-            {
-                _notification.Title = title;
-                return this;
-            }
-
-            public Builder SetContentText(string text)
-            {
-                _notification.Text = text;
-                return this;
-            }
-
-            public Builder SetSmallIcon(int icon)
-            {
-                _notification.SmallIcon = icon;
-                return this;
-            }
-
-            public Builder SetAutoCancel(bool autoCancel)
-            {
-                _notification.Flags = autoCancel ? _notification.Flags | NotificationFlags.AutoCancel : _notification.Flags & ~NotificationFlags.AutoCancel;
-                return this;
-            }
-
-            public Builder SetContentIntent(PendingIntent intent)
-            {
-                _notification.ContentIntent = intent;
-                return this;
-            }
-
-            public Builder SetStyle(Style style) => this;
-
-            public Builder SetChannelId(string channelId)
-            {
-                _notification.ChannelId = channelId;
-                return this;
             }
 
             public Notification Build() => _notification;
@@ -997,16 +724,6 @@ namespace Android.App
             }
         }
 
-        public NotificationChannel GetNotificationChannel(string channelId)
-        {
-            lock (_channels)
-            {
-                return _channels.TryGetValue(channelId, out var channel) ? channel : null;
-            }
-        }
-
-        public bool AreNotificationsEnabled() => true;
-
         public void Notify(int id, Notification notification) => Notify(null, id, notification);
 
         public void Notify(string tag, int id, Notification notification)
@@ -1028,35 +745,13 @@ namespace Android.App
 
             AndroidStub.Device.Record("notification", notification.Title + ": " + notification.Text, notification);
         }
-
-        public void Cancel(int id) => Cancel(null, id);
-
-        public void Cancel(string tag, int id)
-        {
-            lock (AndroidStub.Device.Notifications)
-            {
-                AndroidStub.Device.Notifications.RemoveAll(n => n.Id == id && n.Tag == tag);
-            }
-        }
-
-        public void CancelAll()
-        {
-            lock (AndroidStub.Device.Notifications)
-            {
-                AndroidStub.Device.Notifications.Clear();
-            }
-        }
     }
 
     [Flags]
     public enum PendingIntentFlags
     {
         OneShot = 1073741824,
-        NoCreate = 536870912,
-        CancelCurrent = 268435456,
-        UpdateCurrent = 134217728,
-        Immutable = 67108864,
-        Mutable = 33554432
+        Immutable = 67108864
     }
 
     public class PendingIntent : Java.Lang.Object
@@ -1074,13 +769,7 @@ namespace Android.App
 
         public string Kind { get; }
 
-        public string CreatorPackage => AndroidStub.Device.PackageName;
-
         public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(context, intent, "activity");
-
-        public static PendingIntent GetBroadcast(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(context, intent, "broadcast");
-
-        public static PendingIntent GetService(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(context, intent, "service");
 
         /// <summary>
         /// Starts the intent as the system would (a new task from outside the app).
@@ -1099,25 +788,6 @@ namespace Android.App
                     break;
             }
         }
-
-        public void Cancel()
-        {
-        }
-    }
-
-    public enum StartCommandResult
-    {
-        StickyCompatibility = 0,
-        Sticky = 1,
-        NotSticky = 2,
-        RedeliverIntent = 3
-    }
-
-    [Flags]
-    public enum StartCommandFlags
-    {
-        Redelivery = 1,
-        Retry = 2
     }
 
     public abstract class Service : ContextWrapper
@@ -1133,68 +803,6 @@ namespace Android.App
         public Application Application => AndroidStub.Device.Application;
 
         public virtual void OnCreate()
-        {
-        }
-
-        public virtual StartCommandResult OnStartCommand(Intent intent, StartCommandFlags flags, int startId) => StartCommandResult.Sticky;
-
-        public virtual IBinder OnBind(Intent intent) => null;
-
-        public virtual void OnDestroy()
-        {
-        }
-
-        public void StopSelf()
-        {
-        }
-
-        public void StartForeground(int id, Notification notification)
-        {
-        }
-
-        public void StopForeground(bool removeNotification)
-        {
-        }
-
-        /// <summary>
-        /// Creates the service with the application as base context and calls OnCreate.
-        /// </summary>
-        public static T Create<T>() where T : Service, new()
-        {
-            var service = new T();
-            service.Attach(AndroidStub.Device.Application);
-            service.OnCreate();
-            return service;
-        }
-    }
-
-    public abstract class IntentService : Service
-    {
-        protected IntentService()
-        {
-        }
-
-        protected IntentService(string name)
-        {
-        }
-
-        protected abstract void OnHandleIntent(Intent intent);
-    }
-
-    public class AlarmManager : Java.Lang.Object
-    {
-        public void Set(int type, long triggerAtMillis, PendingIntent operation)
-        {
-        }
-
-        public void Cancel(PendingIntent operation)
-        {
-        }
-    }
-
-    public class ActivityManager : Java.Lang.Object
-    {
-        public class RunningAppProcessInfo : Java.Lang.Object
         {
         }
     }
@@ -1242,8 +850,6 @@ namespace AndroidStub
 
             Build(dialog);
         }
-
-        public Button GetButton(int which) => _buttonViews.TryGetValue(which, out var button) ? button : null;
 
         internal void Build(Dialog dialog)
         {
@@ -1367,17 +973,11 @@ namespace AndroidStub
 
         private string Text(int resId) => resId == 0 ? null : Context.GetString(resId);
 
-        private static EventHandler<DialogClickEventArgs> Wrap(IDialogInterfaceOnClickListener listener) => listener == null ? null : (s, e) => listener.OnClick((IDialogInterface)s, e.Which);
-
         public TBuilder SetTitle(string title)
         {
             ContentData.Title = title;
             return This;
         }
-
-        public TBuilder SetTitle(int titleId) => SetTitle(Text(titleId));
-
-        public TBuilder SetTitle(Java.Lang.ICharSequence title) => SetTitle(title?.ToString());
 
         public TBuilder SetMessage(string message)
         {
@@ -1385,27 +985,11 @@ namespace AndroidStub
             return This;
         }
 
-        public TBuilder SetMessage(int messageId) => SetMessage(Text(messageId));
-
-        public TBuilder SetMessage(Java.Lang.ICharSequence message) => SetMessage(message?.ToString());
-
         public TBuilder SetView(View view)
         {
             ContentData.CustomView = view;
             return This;
         }
-
-        public TBuilder SetView(int layoutResId)
-        {
-            ContentData.CustomLayout = layoutResId;
-            return This;
-        }
-
-        public TBuilder SetIcon(int iconId) => This;
-
-        public TBuilder SetIcon(Android.Graphics.Drawables.Drawable icon) => This;
-
-        public TBuilder SetCustomTitle(View customTitleView) => This;
 
         public TBuilder SetCancelable(bool cancelable)
         {
@@ -1420,59 +1004,8 @@ namespace AndroidStub
         }
 
         public TBuilder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(DialogInterface.ButtonPositive, text, handler);
-        public TBuilder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) => Button(DialogInterface.ButtonPositive, Text(textId), handler);
-        public TBuilder SetPositiveButton(string text, IDialogInterfaceOnClickListener listener) => Button(DialogInterface.ButtonPositive, text, Wrap(listener));
-        public TBuilder SetPositiveButton(int textId, IDialogInterfaceOnClickListener listener) => Button(DialogInterface.ButtonPositive, Text(textId), Wrap(listener));
         public TBuilder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(DialogInterface.ButtonNegative, text, handler);
-        public TBuilder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) => Button(DialogInterface.ButtonNegative, Text(textId), handler);
-        public TBuilder SetNegativeButton(string text, IDialogInterfaceOnClickListener listener) => Button(DialogInterface.ButtonNegative, text, Wrap(listener));
-        public TBuilder SetNegativeButton(int textId, IDialogInterfaceOnClickListener listener) => Button(DialogInterface.ButtonNegative, Text(textId), Wrap(listener));
         public TBuilder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) => Button(DialogInterface.ButtonNeutral, text, handler);
-        public TBuilder SetNeutralButton(int textId, EventHandler<DialogClickEventArgs> handler) => Button(DialogInterface.ButtonNeutral, Text(textId), handler);
-        public TBuilder SetNeutralButton(string text, IDialogInterfaceOnClickListener listener) => Button(DialogInterface.ButtonNeutral, text, Wrap(listener));
-
-        public TBuilder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler)
-        {
-            ContentData.Items = items;
-            ContentData.ItemHandler = handler;
-            return This;
-        }
-
-        public TBuilder SetItems(string[] items, IDialogInterfaceOnClickListener listener) => SetItems(items, Wrap(listener));
-
-        public TBuilder SetItems(Java.Lang.ICharSequence[] items, EventHandler<DialogClickEventArgs> handler) => SetItems(items?.Select(x => x?.ToString()).ToArray(), handler);
-
-        public TBuilder SetItems(int itemsId, EventHandler<DialogClickEventArgs> handler) => SetItems(Context.Resources.GetStringArray(itemsId), handler);
-
-        public TBuilder SetSingleChoiceItems(string[] items, int checkedItem, EventHandler<DialogClickEventArgs> handler)
-        {
-            ContentData.Items = items;
-            ContentData.CheckedItem = checkedItem;
-            ContentData.SingleChoice = true;
-            ContentData.ItemHandler = handler;
-            return This;
-        }
-
-        public TBuilder SetMultiChoiceItems(string[] items, bool[] checkedItems, EventHandler<DialogMultiChoiceClickEventArgs> handler)
-        {
-            ContentData.Items = items;
-            ContentData.CheckedItems = checkedItems;
-            ContentData.MultiChoice = true;
-            ContentData.MultiHandler = handler;
-            return This;
-        }
-
-        public TBuilder SetOnDismissListener(IDialogInterfaceOnDismissListener listener)
-        {
-            ContentData.DismissHandler = (s, e) => listener?.OnDismiss((IDialogInterface)s);
-            return This;
-        }
-
-        public TBuilder SetOnCancelListener(IDialogInterfaceOnCancelListener listener)
-        {
-            ContentData.CancelHandler = (s, e) => listener?.OnCancel((IDialogInterface)s);
-            return This;
-        }
 
         public TDialog Create() => Make(Context, ContentData);
 
@@ -1714,22 +1247,6 @@ namespace AndroidStub
                     Device.Dialogs.Remove(dialog);
                 }
             }
-        }
-
-        public static void FinishAll()
-        {
-            foreach (var activity in Device.Activities.ToList())
-            {
-                activity.IsFinishing = true;
-            }
-
-            Device.MainLoop.Post(() =>
-            {
-                foreach (var activity in Device.Activities.AsEnumerable().Reverse().ToList())
-                {
-                    Destroy(activity);
-                }
-            });
         }
 
         /// <summary>

@@ -34,8 +34,6 @@ namespace AndroidStub
                 return file;
             }
         }
-
-        public static string DataDirectory { get; set; } = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "androidstub-data");
     }
 }
 
@@ -47,28 +45,8 @@ namespace Android.Content
         NoHistory = 1073741824,
         SingleTop = 536870912,
         NewTask = 268435456,
-        MultipleTask = 134217728,
         ClearTop = 67108864,
-        ForwardResult = 33554432,
-        PreviousIsTop = 16777216,
-        ExcludeFromRecents = 8388608,
-        BroughtToFront = 4194304,
-        ResetTaskIfNeeded = 2097152,
-        LaunchedFromHistory = 1048576,
-        ClearWhenTaskReset = 524288,
-        NewDocument = 524288,
-        NoUserAction = 262144,
-        ReorderToFront = 131072,
-        NoAnimation = 65536,
-        ClearTask = 32768,
-        TaskOnHome = 16384,
-        GrantReadUriPermission = 1
-    }
-
-    public enum FileCreationMode
-    {
-        Private = 0,
-        Append = 32768
+        ClearTask = 32768
     }
 
     /// <summary>
@@ -84,9 +62,6 @@ namespace Android.Content
         public const string ConnectivityService = "connectivity";
         public const string WindowService = "window";
         public const string VibratorService = "vibrator";
-        public const string AlarmService = "alarm";
-        public const string ActivityService = "activity";
-        public const string TelephonyService = "phone";
 
         private static readonly Resources _resources = new Resources();
         private static readonly ContentResolver _contentResolver = new ContentResolver();
@@ -118,34 +93,7 @@ namespace Android.Content
 
         public Looper MainLooper => Looper.MainLooper;
 
-        public Java.IO.File FilesDir => Dir("files");
-
-        public Java.IO.File CacheDir => Dir("cache");
-
-        public Java.IO.File ExternalCacheDir => Dir("cache");
-
-        public Java.IO.File GetExternalFilesDir(string type) => Dir("external");
-
-        public Java.IO.File GetDir(string name, FileCreationMode mode) => Dir(name);
-
-        private static Java.IO.File Dir(string name)
-        {
-            var path = System.IO.Path.Combine(AndroidStub.Storage.DataDirectory, name);
-            System.IO.Directory.CreateDirectory(path);
-            return new Java.IO.File(path);
-        }
-
         public string GetString(int resId) => Resources.GetString(resId);
-
-        public string GetString(int resId, params Java.Lang.Object[] formatArgs) => Resources.GetString(resId, formatArgs);
-
-        public Java.Lang.ICharSequence GetText(int resId) => Resources.GetText(resId);
-
-        public Graphics.Color GetColor(int resId) => new Graphics.Color(Resources.GetColor(resId));
-
-        public Graphics.Drawables.Drawable GetDrawable(int resId) => Resources.GetDrawable(resId);
-
-        public ColorStateList GetColorStateList(int resId) => Resources.GetColorStateList(resId);
 
         /// <summary>
         /// The device's system services by name.
@@ -166,46 +114,7 @@ namespace Android.Content
             }
         }
 
-        public Java.Lang.Object GetSystemService(Java.Lang.Class serviceClass)
-        {
-            if (serviceClass.Type == typeof(NotificationManager))
-            {
-                return NotificationManager.Instance;
-            }
-
-            if (serviceClass.Type == typeof(ClipboardManager))
-            {
-                return ClipboardManager.Instance;
-            }
-
-            return null;
-        }
-
         public virtual void StartActivity(Intent intent) => AndroidStub.ActivityTask.Start(intent, this as Activity, -1, null);
-
-        public virtual void StartActivity(Intent intent, Bundle options) => StartActivity(intent);
-
-        public void StartActivity(Type type) => StartActivity(new Intent(this, type));
-
-        public virtual ComponentName StartService(Intent intent)
-        {
-            AndroidStub.Device.Record("service", intent.ToString());
-            return intent.Component;
-        }
-
-        public virtual void SendBroadcast(Intent intent) => AndroidStub.Broadcasts.Send(this, intent);
-
-        public virtual Intent RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter)
-        {
-            AndroidStub.Broadcasts.Register(receiver, filter);
-            return null;
-        }
-
-        public virtual Intent RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter, ReceiverFlags flags) => RegisterReceiver(receiver, filter);
-
-        public virtual void UnregisterReceiver(BroadcastReceiver receiver) => AndroidStub.Broadcasts.Unregister(receiver);
-
-        public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => new AndroidStub.SharedPreferences(name);
 
         public TypedArray ObtainStyledAttributes(IAttributeSet set, int[] attrs) => new TypedArray(set, attrs);
 
@@ -216,24 +125,6 @@ namespace Android.Content
         public TypedArray ObtainStyledAttributes(int resId, int[] attrs) => new TypedArray(null, attrs);
 
         public Permission CheckSelfPermission(string permission) => Permission.Granted;
-
-        public Permission CheckCallingOrSelfPermission(string permission) => Permission.Granted;
-
-        public virtual Context CreateConfigurationContext(Configuration configuration) => this;
-
-        public virtual void SetTheme(int resId)
-        {
-        }
-
-        public System.IO.Stream OpenFileInput(string name) => System.IO.File.OpenRead(System.IO.Path.Combine(FilesDir.Path, name));
-
-        public System.IO.Stream OpenFileOutput(string name, FileCreationMode mode) => System.IO.File.Create(System.IO.Path.Combine(FilesDir.Path, name));
-    }
-
-    public enum ReceiverFlags
-    {
-        Exported = 2,
-        NotExported = 4
     }
 
     public class ContextWrapper : Context
@@ -244,16 +135,9 @@ namespace Android.Content
         {
         }
 
-        public ContextWrapper(Context baseContext)
-        {
-            _base = baseContext;
-        }
-
         protected ContextWrapper(IntPtr handle, Android.Runtime.JniHandleOwnership transfer) : base(handle, transfer)
         {
         }
-
-        public Context BaseContext => _base;
 
         protected virtual void AttachBaseContext(Context @base) => _base = @base;
 
@@ -269,10 +153,6 @@ namespace Android.Content
             ClassName = Java.Lang.Class.FromType(type).Name;
         }
 
-        public ComponentName(Context context, Java.Lang.Class cls) : this(context, cls.Type)
-        {
-        }
-
         public ComponentName(string packageName, string className)
         {
             PackageName = packageName;
@@ -286,8 +166,6 @@ namespace Android.Content
 
         public string ClassName { get; }
 
-        public string ShortClassName => ClassName;
-
         public override string ToString() => PackageName + "/" + ClassName;
     }
 
@@ -300,30 +178,15 @@ namespace Android.Content
         public const string ActionView = "android.intent.action.VIEW";
         public const string ActionSend = "android.intent.action.SEND";
         public const string ActionSendto = "android.intent.action.SENDTO";
-        public const string ActionSendMultiple = "android.intent.action.SEND_MULTIPLE";
         public const string ActionInsert = "android.intent.action.INSERT";
-        public const string ActionEdit = "android.intent.action.EDIT";
         public const string ActionDial = "android.intent.action.DIAL";
-        public const string ActionCall = "android.intent.action.CALL";
-        public const string ActionPick = "android.intent.action.PICK";
-        public const string ActionGetContent = "android.intent.action.GET_CONTENT";
-        public const string ActionOpenDocument = "android.intent.action.OPEN_DOCUMENT";
         public const string ActionChooser = "android.intent.action.CHOOSER";
-        public const string ActionBootCompleted = "android.intent.action.BOOT_COMPLETED";
-        public const string ActionLocaleChanged = "android.intent.action.LOCALE_CHANGED";
         public const string CategoryLauncher = "android.intent.category.LAUNCHER";
-        public const string CategoryDefault = "android.intent.category.DEFAULT";
-        public const string CategoryBrowsable = "android.intent.category.BROWSABLE";
-        public const string CategoryOpenable = "android.intent.category.OPENABLE";
         public const string ExtraText = "android.intent.extra.TEXT";
         public const string ExtraSubject = "android.intent.extra.SUBJECT";
         public const string ExtraEmail = "android.intent.extra.EMAIL";
-        public const string ExtraCc = "android.intent.extra.CC";
         public const string ExtraTitle = "android.intent.extra.TITLE";
         public const string ExtraIntent = "android.intent.extra.INTENT";
-        public const string ExtraStream = "android.intent.extra.STREAM";
-        public const string ExtraPhoneNumber = "android.intent.extra.PHONE_NUMBER";
-        public const string ExtraAllowMultiple = "android.intent.extra.ALLOW_MULTIPLE";
 
         private readonly List<string> _categories = new List<string>();
 
@@ -345,10 +208,6 @@ namespace Android.Content
         public Intent(Context context, Type type)
         {
             Component = new ComponentName(context, type);
-        }
-
-        public Intent(Context context, Java.Lang.Class cls) : this(context, cls.Type)
-        {
         }
 
         public Intent(Intent other)
@@ -391,12 +250,6 @@ namespace Android.Content
 
         private Bundle EnsureExtras() => Extras ??= new Bundle();
 
-        public Intent SetAction(string action)
-        {
-            Action = action;
-            return this;
-        }
-
         public Intent SetData(Android.Net.Uri data)
         {
             Data = data;
@@ -406,25 +259,6 @@ namespace Android.Content
         public Intent SetType(string type)
         {
             Type = type;
-            return this;
-        }
-
-        public Intent SetDataAndType(Android.Net.Uri data, string type)
-        {
-            Data = data;
-            Type = type;
-            return this;
-        }
-
-        public Intent SetPackage(string package)
-        {
-            Package = package;
-            return this;
-        }
-
-        public Intent SetFlags(ActivityFlags flags)
-        {
-            Flags = flags;
             return this;
         }
 
@@ -440,45 +274,16 @@ namespace Android.Content
             return this;
         }
 
-        public bool HasCategory(string category) => _categories.Contains(category);
-
         public Intent SetClass(Context context, Type type)
         {
             Component = new ComponentName(context, type);
             return this;
         }
 
-        public Intent SetClassName(Context context, string className)
-        {
-            Component = new ComponentName(context?.PackageName, className);
-            return this;
-        }
-
-        public Intent SetClassName(string packageName, string className)
-        {
-            Component = new ComponentName(packageName, className);
-            return this;
-        }
-
-        public Intent SetComponent(ComponentName component)
-        {
-            Component = component;
-            return this;
-        }
-
         public Intent PutExtra(string name, string value) => Put(name, value);
-        public Intent PutExtra(string name, int value) => Put(name, value);
         public Intent PutExtra(string name, long value) => Put(name, value);
         public Intent PutExtra(string name, bool value) => Put(name, value);
-        public Intent PutExtra(string name, double value) => Put(name, value);
-        public Intent PutExtra(string name, float value) => Put(name, value);
         public Intent PutExtra(string name, string[] value) => Put(name, value);
-        public Intent PutExtra(string name, int[] value) => Put(name, value);
-        public Intent PutExtra(string name, long[] value) => Put(name, value);
-        public Intent PutExtra(string name, byte[] value) => Put(name, value);
-        public Intent PutExtra(string name, Bundle value) => Put(name, value);
-        public Intent PutExtra(string name, IParcelable value) => Put(name, value);
-        public Intent PutExtra(string name, Java.Lang.ICharSequence value) => Put(name, value?.ToString());
 
         public Intent PutExtras(Bundle extras)
         {
@@ -489,10 +294,6 @@ namespace Android.Content
 
             return this;
         }
-
-        public Intent PutExtras(Intent src) => PutExtras(src?.Extras);
-
-        public Intent PutStringArrayListExtra(string name, IList<string> value) => Put(name, value);
 
         private Intent Put(string name, object value)
         {
@@ -513,22 +314,8 @@ namespace Android.Content
             return this;
         }
 
-        public bool HasExtra(string name) => Extras?.ContainsKey(name) == true;
-
-        public void RemoveExtra(string name) => Extras?.Remove(name);
-
         public string GetStringExtra(string name) => Extras?.GetString(name);
-        public int GetIntExtra(string name, int defaultValue) => Extras == null ? defaultValue : Extras.GetInt(name, defaultValue);
-        public long GetLongExtra(string name, long defaultValue) => Extras == null ? defaultValue : Extras.GetLong(name, defaultValue);
         public bool GetBooleanExtra(string name, bool defaultValue) => Extras == null ? defaultValue : Extras.GetBoolean(name, defaultValue);
-        public double GetDoubleExtra(string name, double defaultValue) => Extras == null ? defaultValue : Extras.GetDouble(name, defaultValue);
-        public float GetFloatExtra(string name, float defaultValue) => Extras == null ? defaultValue : Extras.GetFloat(name, defaultValue);
-        public string[] GetStringArrayExtra(string name) => Extras?.GetStringArray(name);
-        public IList<string> GetStringArrayListExtra(string name) => Extras?.GetStringArrayList(name);
-        public Bundle GetBundleExtra(string name) => Extras?.GetBundle(name);
-        public Java.Lang.Object GetParcelableExtra(string name) => Extras?.GetParcelable(name);
-        public Java.Lang.Object GetSerializableExtra(string name) => Extras?.GetSerializable(name);
-        public Java.Lang.ICharSequence GetCharSequenceExtra(string name) => Extras?.GetCharSequence(name);
 
         /// <summary>
         /// Every intent resolves on this device (there is an app for everything).
@@ -542,8 +329,6 @@ namespace Android.Content
             chooser.PutExtra(ExtraTitle, title);
             return chooser;
         }
-
-        public static Intent CreateChooser(Intent target, Java.Lang.ICharSequence title) => CreateChooser(target, title?.ToString());
 
         public override string ToString()
         {
@@ -590,43 +375,12 @@ namespace Android.Content
             _actions.Add(action);
         }
 
-        public void AddAction(string action) => _actions.Add(action);
-
         public bool HasAction(string action) => _actions.Contains(action);
-
-        public int Priority { get; set; }
     }
 
     public abstract class BroadcastReceiver : Java.Lang.Object
     {
         public abstract void OnReceive(Context context, Intent intent);
-    }
-
-    public interface ISharedPreferences : Android.Runtime.IJavaObject
-    {
-        IDictionary<string, object> All { get; }
-        bool Contains(string key);
-        ISharedPreferencesEditor Edit();
-        bool GetBoolean(string key, bool defValue);
-        float GetFloat(string key, float defValue);
-        int GetInt(string key, int defValue);
-        long GetLong(string key, long defValue);
-        string GetString(string key, string defValue);
-        ICollection<string> GetStringSet(string key, ICollection<string> defValues);
-    }
-
-    public interface ISharedPreferencesEditor : Android.Runtime.IJavaObject
-    {
-        void Apply();
-        ISharedPreferencesEditor Clear();
-        bool Commit();
-        ISharedPreferencesEditor PutBoolean(string key, bool value);
-        ISharedPreferencesEditor PutFloat(string key, float value);
-        ISharedPreferencesEditor PutInt(string key, int value);
-        ISharedPreferencesEditor PutLong(string key, long value);
-        ISharedPreferencesEditor PutString(string key, string value);
-        ISharedPreferencesEditor PutStringSet(string key, ICollection<string> values);
-        ISharedPreferencesEditor Remove(string key);
     }
 
     public class ClipData : Java.Lang.Object
@@ -643,13 +397,7 @@ namespace Android.Content
 
         public int ItemCount => 1;
 
-        public Item GetItemAt(int index) => new Item(Text);
-
         public static ClipData NewPlainText(string label, string text) => new ClipData(label, text);
-
-        public static ClipData NewPlainText(Java.Lang.ICharSequence label, Java.Lang.ICharSequence text) => new ClipData(label?.ToString(), text?.ToString());
-
-        public static ClipData NewRawUri(string label, Android.Net.Uri uri) => new ClipData(label, uri?.ToString());
 
         public class Item : Java.Lang.Object
         {
@@ -661,8 +409,6 @@ namespace Android.Content
             public string Text { get; }
 
             public Java.Lang.ICharSequence TextFormatted => new Java.Lang.String(Text ?? string.Empty);
-
-            public string CoerceToText(Context context) => Text;
         }
     }
 
@@ -686,26 +432,15 @@ namespace Android.Content
             }
         }
 
-        public bool HasPrimaryClip => _clip != null;
-
         public string Text
         {
             get => _clip?.Text;
             set => PrimaryClip = ClipData.NewPlainText("text", value);
         }
-
-        public void SetPrimaryClip(ClipData clip) => PrimaryClip = clip;
     }
 
     public interface IDialogInterface : Android.Runtime.IJavaObject
     {
-        void Cancel();
-        void Dismiss();
-    }
-
-    public interface IDialogInterfaceOnClickListener : Android.Runtime.IJavaObject
-    {
-        void OnClick(IDialogInterface dialog, int which);
     }
 
     public interface IDialogInterfaceOnDismissListener : Android.Runtime.IJavaObject
@@ -721,11 +456,6 @@ namespace Android.Content
     public interface IDialogInterfaceOnShowListener : Android.Runtime.IJavaObject
     {
         void OnShow(IDialogInterface dialog);
-    }
-
-    public interface IDialogInterfaceOnMultiChoiceClickListener : Android.Runtime.IJavaObject
-    {
-        void OnClick(IDialogInterface dialog, int which, bool isChecked);
     }
 
     public class DialogClickEventArgs : EventArgs
@@ -758,178 +488,20 @@ namespace Android.Content
         public const int ButtonNeutral = -3;
     }
 
-    public enum DialogButtonType
-    {
-        Positive = -1,
-        Negative = -2,
-        Neutral = -3
-    }
-
-    public class ContentValues : Java.Lang.Object
-    {
-        internal readonly Dictionary<string, object> Values = new Dictionary<string, object>();
-
-        public void Put(string key, string value) => Values[key] = value;
-        public void Put(string key, int value) => Values[key] = value;
-        public void Put(string key, long value) => Values[key] = value;
-        public void Put(string key, bool value) => Values[key] = value ? 1 : 0;
-        public void Put(string key, double value) => Values[key] = value;
-        public void Put(string key, float value) => Values[key] = value;
-        public void Put(string key, byte[] value) => Values[key] = value;
-        public void PutNull(string key) => Values[key] = null;
-        public string GetAsString(string key) => Values.TryGetValue(key, out var v) ? v?.ToString() : null;
-        public bool ContainsKey(string key) => Values.ContainsKey(key);
-        public int Size() => Values.Count;
-        public ICollection<string> KeySet() => Values.Keys;
-    }
-
     public static class ContentUris
     {
-        public static Android.Net.Uri WithAppendedId(Android.Net.Uri contentUri, long id) => Android.Net.Uri.WithAppendedPath(contentUri, id.ToString(System.Globalization.CultureInfo.InvariantCulture));
-
         public static Android.Net.Uri.Builder AppendId(Android.Net.Uri.Builder builder, long id) => builder.AppendPath(id.ToString(System.Globalization.CultureInfo.InvariantCulture));
-
-        public static long ParseId(Android.Net.Uri uri) => long.TryParse(uri?.LastPathSegment, out var id) ? id : -1;
     }
 }
 
 namespace AndroidStub
 {
-    public class SharedPreferences : Java.Lang.Object, Android.Content.ISharedPreferences
-    {
-        private readonly Dictionary<string, object> _file;
-
-        public SharedPreferences(string name)
-        {
-            _file = Storage.File(name);
-        }
-
-        public IDictionary<string, object> All
-        {
-            get
-            {
-                lock (_file)
-                {
-                    return new Dictionary<string, object>(_file);
-                }
-            }
-        }
-
-        private T Read<T>(string key, T defValue)
-        {
-            lock (_file)
-            {
-                return _file.TryGetValue(key, out var value) && value is T typed ? typed : defValue;
-            }
-        }
-
-        public bool Contains(string key)
-        {
-            lock (_file)
-            {
-                return _file.ContainsKey(key);
-            }
-        }
-
-        public Android.Content.ISharedPreferencesEditor Edit() => new Editor(_file);
-
-        public bool GetBoolean(string key, bool defValue) => Read(key, defValue);
-        public float GetFloat(string key, float defValue) => Read(key, defValue);
-        public int GetInt(string key, int defValue) => Read(key, defValue);
-        public long GetLong(string key, long defValue) => Read(key, defValue);
-        public string GetString(string key, string defValue) => Read(key, defValue);
-        public ICollection<string> GetStringSet(string key, ICollection<string> defValues) => Read(key, defValues);
-
-        private class Editor : Java.Lang.Object, Android.Content.ISharedPreferencesEditor
-        {
-            private readonly Dictionary<string, object> _file;
-            private readonly Dictionary<string, object> _changes = new Dictionary<string, object>();
-            private readonly HashSet<string> _removed = new HashSet<string>();
-            private bool _clear;
-
-            public Editor(Dictionary<string, object> file)
-            {
-                _file = file;
-            }
-
-            public void Apply() => Commit();
-
-            public Android.Content.ISharedPreferencesEditor Clear()
-            {
-                _clear = true;
-                return this;
-            }
-
-            public bool Commit()
-            {
-                lock (_file)
-                {
-                    if (_clear)
-                    {
-                        _file.Clear();
-                    }
-
-                    foreach (var key in _removed)
-                    {
-                        _file.Remove(key);
-                    }
-
-                    foreach (var pair in _changes)
-                    {
-                        _file[pair.Key] = pair.Value;
-                    }
-                }
-
-                return true;
-            }
-
-            private Android.Content.ISharedPreferencesEditor Put(string key, object value)
-            {
-                _removed.Remove(key);
-                _changes[key] = value;
-                return this;
-            }
-
-            public Android.Content.ISharedPreferencesEditor PutBoolean(string key, bool value) => Put(key, value);
-            public Android.Content.ISharedPreferencesEditor PutFloat(string key, float value) => Put(key, value);
-            public Android.Content.ISharedPreferencesEditor PutInt(string key, int value) => Put(key, value);
-            public Android.Content.ISharedPreferencesEditor PutLong(string key, long value) => Put(key, value);
-
-            public Android.Content.ISharedPreferencesEditor PutString(string key, string value) => value == null ? Remove(key) : Put(key, value);
-
-            public Android.Content.ISharedPreferencesEditor PutStringSet(string key, ICollection<string> values) => Put(key, values?.ToList());
-
-            public Android.Content.ISharedPreferencesEditor Remove(string key)
-            {
-                _changes.Remove(key);
-                _removed.Add(key);
-                return this;
-            }
-        }
-    }
-
     /// <summary>
     /// Receivers registered at run time; broadcasts go to them through the main loop.
     /// </summary>
     public static class Broadcasts
     {
         private static readonly List<(Android.Content.BroadcastReceiver receiver, Android.Content.IntentFilter filter)> _receivers = new List<(Android.Content.BroadcastReceiver, Android.Content.IntentFilter)>();
-
-        public static void Register(Android.Content.BroadcastReceiver receiver, Android.Content.IntentFilter filter)
-        {
-            lock (_receivers)
-            {
-                _receivers.Add((receiver, filter));
-            }
-        }
-
-        public static void Unregister(Android.Content.BroadcastReceiver receiver)
-        {
-            lock (_receivers)
-            {
-                _receivers.RemoveAll(x => x.receiver == receiver);
-            }
-        }
 
         public static void Send(Android.Content.Context context, Android.Content.Intent intent)
         {
@@ -966,14 +538,6 @@ namespace Android.Net
         public static Uri Parse(string uriString) => new Uri(uriString);
 
         public static Uri FromParts(string scheme, string ssp, string fragment) => new Uri(scheme + ":" + ssp + (fragment == null ? string.Empty : "#" + fragment));
-
-        public static Uri FromFile(Java.IO.File file) => new Uri("file://" + file.AbsolutePath);
-
-        public static Uri WithAppendedPath(Uri baseUri, string pathSegment) => new Uri(baseUri._text.TrimEnd('/') + "/" + System.Uri.EscapeDataString(pathSegment));
-
-        public static string Encode(string s) => System.Uri.EscapeDataString(s ?? string.Empty);
-
-        public static string Decode(string s) => System.Uri.UnescapeDataString(s ?? string.Empty);
 
         public string Scheme
         {
@@ -1062,25 +626,6 @@ namespace Android.Net
 
         public IList<string> PathSegments => (Path ?? string.Empty).Split('/', StringSplitOptions.RemoveEmptyEntries).Select(System.Uri.UnescapeDataString).ToList();
 
-        public string LastPathSegment => PathSegments.LastOrDefault();
-
-        public bool IsAbsolute => Scheme != null;
-
-        public string GetQueryParameter(string key)
-        {
-            foreach (var part in (Query ?? string.Empty).Split('&'))
-            {
-                var eq = part.IndexOf('=');
-                var name = eq < 0 ? part : part.Substring(0, eq);
-                if (System.Uri.UnescapeDataString(name) == key)
-                {
-                    return eq < 0 ? string.Empty : System.Uri.UnescapeDataString(part.Substring(eq + 1).Replace('+', ' '));
-                }
-            }
-
-            return null;
-        }
-
         public Builder BuildUpon() => new Builder(_text);
 
         public int CompareTo(object obj) => string.CompareOrdinal(_text, obj?.ToString());
@@ -1112,55 +657,14 @@ namespace Android.Net
                 return this;
             }
 
-            public Builder Authority(string authority)
-            {
-                _text = _text + authority;
-                return this;
-            }
-
             public Builder AppendPath(string segment)
             {
                 _text = _text.TrimEnd('/') + "/" + System.Uri.EscapeDataString(segment);
                 return this;
             }
 
-            public Builder AppendQueryParameter(string key, string value)
-            {
-                _query.Add(System.Uri.EscapeDataString(key) + "=" + System.Uri.EscapeDataString(value ?? string.Empty));
-                return this;
-            }
-
             public Uri Build() => new Uri(_query.Count == 0 ? _text : _text + (_text.Contains('?') ? "&" : "?") + string.Join("&", _query));
         }
-    }
-
-    public enum ConnectivityType
-    {
-        Mobile = 0,
-        Wifi = 1
-    }
-
-    public class NetworkInfo : Java.Lang.Object
-    {
-        public bool IsConnected => true;
-
-        public bool IsConnectedOrConnecting => true;
-
-        public ConnectivityType Type => ConnectivityType.Wifi;
-    }
-
-    public class Network : Java.Lang.Object
-    {
-    }
-
-    public class NetworkCapabilities : Java.Lang.Object
-    {
-        public const int TransportWifi = 1;
-        public const int NetCapabilityInternet = 12;
-
-        public bool HasTransport(int transport) => true;
-
-        public bool HasCapability(int capability) => true;
     }
 
     /// <summary>
@@ -1169,11 +673,5 @@ namespace Android.Net
     public class ConnectivityManager : Java.Lang.Object
     {
         public static ConnectivityManager Instance { get; } = new ConnectivityManager();
-
-        public NetworkInfo ActiveNetworkInfo => new NetworkInfo();
-
-        public Network ActiveNetwork => new Network();
-
-        public NetworkCapabilities GetNetworkCapabilities(Network network) => new NetworkCapabilities();
     }
 }

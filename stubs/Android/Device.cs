@@ -88,8 +88,6 @@ namespace AndroidStub
 
         public static string PackageName { get; set; } = "com.zenriria.app";
 
-        public static string VersionName { get; set; } = "1.0";
-
         public static string AppLabel { get; set; }
 
         /// <summary>
@@ -227,22 +225,6 @@ namespace AndroidStub
         }
 
         private void Touch() => Interlocked.Exchange(ref _lastActivity, Now);
-
-        public bool HasPending
-        {
-            get
-            {
-                if (!_queue.IsEmpty)
-                {
-                    return true;
-                }
-
-                lock (_delayed)
-                {
-                    return _delayed.Any(x => x.due <= Now);
-                }
-            }
-        }
 
         /// <summary>
         /// Runs everything that is due now (including work that this work posts), without waiting

@@ -35,10 +35,6 @@ namespace AndroidX.Activity
         public bool Enabled { get; set; }
 
         public abstract void HandleOnBackPressed();
-
-        public void Remove() => Dispatcher?.Remove(this);
-
-        internal OnBackPressedDispatcher Dispatcher { get; set; }
     }
 
     public class OnBackPressedDispatcher : Java.Lang.Object
@@ -50,16 +46,6 @@ namespace AndroidX.Activity
         {
             _fallback = fallback;
         }
-
-        public void AddCallback(OnBackPressedCallback callback)
-        {
-            callback.Dispatcher = this;
-            _callbacks.Add(callback);
-        }
-
-        public void AddCallback(Java.Lang.Object owner, OnBackPressedCallback callback) => AddCallback(callback);
-
-        internal void Remove(OnBackPressedCallback callback) => _callbacks.Remove(callback);
 
         public bool HasEnabledCallbacks => _callbacks.Any(c => c.Enabled);
 
@@ -174,55 +160,21 @@ namespace AndroidX.Fragment.App
 
         public bool IsHidden { get; internal set; }
 
-        public bool IsResumed => State == FragmentState.Resumed;
-
         public bool IsVisible => IsAdded && !IsHidden && View != null && View.IsAttachedToWindow && View.Visibility == ViewStates.Visible;
-
-        public bool IsInLayout => false;
-
-        public bool IsStateSaved => false;
 
         public bool HasOptionsMenu { get; set; }
 
         public bool MenuVisibility { get; private set; } = true;
 
-        public bool UserVisibleHint { get; set; } = true;
-
-        public bool RetainInstance { get; set; }
-
-        public bool AllowEnterTransitionOverlap { get; set; }
-
-        public Java.Lang.Object EnterTransition { get; set; }
-
-        public Java.Lang.Object ExitTransition { get; set; }
-
-        public Java.Lang.Object ReenterTransition { get; set; }
-
-        public Java.Lang.Object ReturnTransition { get; set; }
-
         public Java.Lang.Object SharedElementEnterTransition { get; set; }
-
-        public Java.Lang.Object SharedElementReturnTransition { get; set; }
 
         internal FragmentManager Manager { get; set; }
 
         public FragmentManager FragmentManager => Manager;
 
-        public FragmentManager ParentFragmentManager => Manager ?? throw new Java.Lang.IllegalStateException("Fragment " + this + " not associated with a fragment manager.");
-
         public FragmentManager ChildFragmentManager => _childManager ??= new FragmentManager(this);
 
         public Fragment ParentFragment => Manager?.ParentFragment;
-
-        public Fragment TargetFragment { get; private set; }
-
-        public int TargetRequestCode { get; private set; }
-
-        public void SetTargetFragment(Fragment fragment, int requestCode)
-        {
-            TargetFragment = fragment;
-            TargetRequestCode = requestCode;
-        }
 
         public Resources Resources => RequireContext().Resources;
 
@@ -230,60 +182,13 @@ namespace AndroidX.Fragment.App
 
         public Android.Arch.Lifecycle.Lifecycle Lifecycle { get; } = new Android.Arch.Lifecycle.Lifecycle();
 
-        public Fragment RequireParentFragment() => ParentFragment ?? throw new Java.Lang.IllegalStateException("Fragment " + this + " is not a child Fragment.");
-
-        public FragmentActivity RequireActivity() => Activity ?? throw new Java.Lang.IllegalStateException("Fragment " + this + " not attached to an activity.");
-
         public Context RequireContext() => Context ?? throw new Java.Lang.IllegalStateException("Fragment " + this + " not attached to a context.");
-
-        public View RequireView() => View ?? throw new Java.Lang.IllegalStateException("Fragment " + this + " did not return a View from onCreateView()");
-
-        public Bundle RequireArguments() => Arguments ?? throw new Java.Lang.IllegalStateException("Fragment " + this + " does not have any arguments.");
-
-        public string GetString(int resId) => Resources.GetString(resId);
-
-        public string GetString(int resId, params Java.Lang.Object[] formatArgs) => Resources.GetString(resId, formatArgs);
-
-        public Java.Lang.ICharSequence GetText(int resId) => Resources.GetText(resId);
-
-        public void SetHasOptionsMenu(bool hasMenu)
-        {
-            HasOptionsMenu = hasMenu;
-            Activity?.InvalidateOptionsMenu();
-        }
-
-        public void SetMenuVisibility(bool menuVisible) => MenuVisibility = menuVisible;
-
-        public void StartActivity(Intent intent) => RequireContext().StartActivity(intent);
-
-        public void StartActivity(Intent intent, Bundle options) => StartActivity(intent);
-
-        public void StartActivityForResult(Intent intent, int requestCode) => RequireActivity().StartActivityForResult(intent, requestCode);
-
-        public void RequestPermissions(string[] permissions, int requestCode)
-        {
-            AndroidStub.Device.MainLoop.Post(() => OnRequestPermissionsResult(requestCode, permissions, permissions.Select(_ => Permission.Granted).ToArray()));
-        }
-
-        public bool ShouldShowRequestPermissionRationale(string permission) => false;
-
-        public void PostponeEnterTransition()
-        {
-        }
-
-        public void StartPostponedEnterTransition()
-        {
-        }
 
         public virtual void OnAttach(Context context)
         {
         }
 
         public virtual void OnAttachFragment(Fragment childFragment)
-        {
-        }
-
-        public virtual void OnInflate(Context context, IAttributeSet attrs, Bundle savedInstanceState)
         {
         }
 
@@ -335,10 +240,6 @@ namespace AndroidX.Fragment.App
         {
         }
 
-        public virtual void OnSaveInstanceState(Bundle outState)
-        {
-        }
-
         public virtual void OnHiddenChanged(bool hidden)
         {
         }
@@ -353,29 +254,9 @@ namespace AndroidX.Fragment.App
 
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
 
-        public virtual void OnDestroyOptionsMenu()
-        {
-        }
-
-        public virtual void OnActivityResult(int requestCode, int resultCode, Intent data)
-        {
-        }
-
-        public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults)
-        {
-        }
-
-        public virtual void OnConfigurationChanged(Configuration newConfig)
-        {
-        }
-
         public virtual void OnLowMemory()
         {
         }
-
-        public virtual Android.Views.Animations.Animation OnCreateAnimation(int transit, bool enter, int nextAnim) => null;
-
-        public virtual Android.Animation.Animator OnCreateAnimator(int transit, bool enter, int nextAnim) => null;
 
         internal bool CreatedOnce
         {
@@ -407,10 +288,6 @@ namespace AndroidX.Fragment.App
         }
 
         public override string ToString() => GetType().Name + "{" + (Tag != null ? "tag=" + Tag + " " : string.Empty) + (ContainerId != 0 ? "id=" + AndroidStub.ResourceTable.IdName(ContainerId) : string.Empty) + "}";
-
-        public class SavedState : Java.Lang.Object
-        {
-        }
     }
 
     public interface IComponentCallbacks : IJavaObject
@@ -435,8 +312,6 @@ namespace AndroidX.Fragment.App
             var type = Java.Lang.Class.TypeOf(className) ?? throw new Fragment.InstantiationException("Unable to instantiate fragment " + className + ": class not found");
             return (Fragment)Activator.CreateInstance(type, true);
         }
-
-        public static Java.Lang.Class LoadFragmentClass(Java.Lang.ClassLoader classLoader, string className) => Java.Lang.Class.ForName(className);
     }
 
     public abstract class FragmentLifecycleCallbacks : Java.Lang.Object
@@ -522,11 +397,7 @@ namespace AndroidX.Fragment.App
 
         public int BackStackEntryCount => _backStack.Count;
 
-        public bool IsStateSaved => false;
-
         public bool IsDestroyed { get; private set; }
-
-        public Fragment PrimaryNavigationFragment { get; internal set; }
 
         public event EventHandler BackStackChanged;
 
@@ -537,14 +408,6 @@ namespace AndroidX.Fragment.App
         public FragmentTransaction BeginTransaction() => new BackStackRecord(this);
 
         public IBackStackEntry GetBackStackEntryAt(int index) => _backStack[index];
-
-        public void AddOnBackStackChangedListener(IOnBackStackChangedListener listener) => _listeners.Add(listener);
-
-        public void RemoveOnBackStackChangedListener(IOnBackStackChangedListener listener) => _listeners.Remove(listener);
-
-        public void RegisterFragmentLifecycleCallbacks(FragmentLifecycleCallbacks callbacks, bool recursive) => _callbacks.Add(callbacks);
-
-        public void UnregisterFragmentLifecycleCallbacks(FragmentLifecycleCallbacks callbacks) => _callbacks.Remove(callbacks);
 
         public Fragment FindFragmentById(int id)
         {
@@ -560,12 +423,6 @@ namespace AndroidX.Fragment.App
             }
 
             return _added.LastOrDefault(f => f.Tag == tag) ?? _active.LastOrDefault(f => f.Tag == tag);
-        }
-
-        public Fragment GetFragment(Bundle bundle, string key) => null;
-
-        public void PutFragment(Bundle bundle, string key, Fragment fragment)
-        {
         }
 
         internal void Enqueue(BackStackRecord record)
@@ -642,17 +499,9 @@ namespace AndroidX.Fragment.App
             BackStackChanged?.Invoke(this, EventArgs.Empty);
         }
 
-        public void PopBackStack() => AndroidStub.Device.MainLoop.Post(() => PopBackStackImmediate());
-
-        public void PopBackStack(string name, int flags) => AndroidStub.Device.MainLoop.Post(() => PopBackStackImmediate(name, flags));
-
-        public void PopBackStack(int id, int flags) => AndroidStub.Device.MainLoop.Post(() => PopBackStackImmediate(id, flags));
-
         public bool PopBackStackImmediate() => Pop(null, -1, 0, true);
 
         public bool PopBackStackImmediate(string name, int flags) => Pop(name, -1, flags, false);
-
-        public bool PopBackStackImmediate(int id, int flags) => Pop(null, id, flags, false);
 
         private bool Pop(string name, int id, int flags, bool topOnly)
         {
@@ -984,11 +833,6 @@ namespace AndroidX.Fragment.App
 
     public abstract class FragmentTransaction : Java.Lang.Object
     {
-        public const int TransitNone = 0;
-        public const int TransitFragmentOpen = 4097;
-        public const int TransitFragmentClose = 8194;
-        public const int TransitFragmentFade = 4099;
-
         public abstract FragmentTransaction Add(Fragment fragment, string tag);
 
         public abstract FragmentTransaction Add(int containerViewId, Fragment fragment);
@@ -1000,14 +844,6 @@ namespace AndroidX.Fragment.App
         public abstract FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag);
 
         public abstract FragmentTransaction Remove(Fragment fragment);
-
-        public abstract FragmentTransaction Hide(Fragment fragment);
-
-        public abstract FragmentTransaction Show(Fragment fragment);
-
-        public abstract FragmentTransaction Detach(Fragment fragment);
-
-        public abstract FragmentTransaction Attach(Fragment fragment);
 
         public abstract FragmentTransaction AddToBackStack(string name);
 
@@ -1026,24 +862,6 @@ namespace AndroidX.Fragment.App
         public bool IsEmpty => Count == 0;
 
         protected abstract int Count { get; }
-
-        public FragmentTransaction SetCustomAnimations(int enter, int exit) => this;
-
-        public FragmentTransaction SetCustomAnimations(int enter, int exit, int popEnter, int popExit) => this;
-
-        public FragmentTransaction SetTransition(int transit) => this;
-
-        public FragmentTransaction SetTransitionStyle(int styleRes) => this;
-
-        public FragmentTransaction SetReorderingAllowed(bool reorderingAllowed) => this;
-
-        public FragmentTransaction SetPrimaryNavigationFragment(Fragment fragment) => this;
-
-        public FragmentTransaction AddSharedElement(View sharedElement, string name) => this;
-
-        public FragmentTransaction SetMaxLifecycle(Fragment fragment, Android.Arch.Lifecycle.Lifecycle.State state) => this;
-
-        public FragmentTransaction RunOnCommit(Java.Lang.IRunnable runnable) => this;
     }
 
     internal sealed class BackStackRecord : FragmentTransaction, IBackStackEntry
@@ -1107,14 +925,6 @@ namespace AndroidX.Fragment.App
         public override FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag) => AddOp(Cmd.Replace, fragment, containerViewId, tag);
 
         public override FragmentTransaction Remove(Fragment fragment) => AddOp(Cmd.Remove, fragment);
-
-        public override FragmentTransaction Hide(Fragment fragment) => AddOp(Cmd.Hide, fragment);
-
-        public override FragmentTransaction Show(Fragment fragment) => AddOp(Cmd.Show, fragment);
-
-        public override FragmentTransaction Detach(Fragment fragment) => AddOp(Cmd.Detach, fragment);
-
-        public override FragmentTransaction Attach(Fragment fragment) => AddOp(Cmd.Attach, fragment);
 
         public override FragmentTransaction AddToBackStack(string name)
         {
@@ -1288,10 +1098,6 @@ namespace AndroidX.Fragment.App
 
         public FragmentManager SupportFragmentManager => _manager ??= new FragmentManager(this);
 
-        public virtual void OnAttachFragment(Fragment fragment)
-        {
-        }
-
         internal override void PerformCreate(Bundle savedInstanceState)
         {
             SupportFragmentManager.DispatchState(FragmentState.Created);
@@ -1405,16 +1211,6 @@ namespace AndroidX.Fragment.App
 
             return false;
         }
-
-        public void SupportFinishAfterTransition() => Finish();
-
-        public void SupportPostponeEnterTransition()
-        {
-        }
-
-        public void SupportStartPostponedEnterTransition()
-        {
-        }
     }
 
     /// <summary>
@@ -1423,9 +1219,6 @@ namespace AndroidX.Fragment.App
     public class DialogFragment : Fragment, IDialogInterfaceOnCancelListener, IDialogInterfaceOnDismissListener
     {
         public const int StyleNormal = 0;
-        public const int StyleNoTitle = 1;
-        public const int StyleNoFrame = 2;
-        public const int StyleNoInput = 3;
 
         private bool _dismissed;
 
@@ -1445,10 +1238,6 @@ namespace AndroidX.Fragment.App
 
         public int Theme { get; private set; }
 
-        public Dialog RequireDialog() => Dialog ?? throw new Java.Lang.IllegalStateException("DialogFragment " + this + " does not have a Dialog.");
-
-        public void SetStyle(int style, int theme) => Theme = theme;
-
         public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(RequireContext(), Theme);
 
         public virtual void SetupDialog(Dialog dialog, int style)
@@ -1461,21 +1250,7 @@ namespace AndroidX.Fragment.App
             manager.BeginTransaction().Add(this, tag).Commit();
         }
 
-        public virtual int Show(FragmentTransaction transaction, string tag)
-        {
-            _dismissed = false;
-            return transaction.Add(this, tag).Commit();
-        }
-
-        public void ShowNow(FragmentManager manager, string tag)
-        {
-            _dismissed = false;
-            manager.BeginTransaction().Add(this, tag).CommitNow();
-        }
-
         public virtual void Dismiss() => DismissInternal();
-
-        public virtual void DismissAllowingStateLoss() => DismissInternal();
 
         private void DismissInternal()
         {
@@ -1576,62 +1351,15 @@ namespace AndroidX.Fragment.App
         }
     }
 
-    public abstract class FragmentPagerAdapter : AndroidX.ViewPager.Widget.PagerAdapter
-    {
-        public const int BehaviorSetUserVisibleHint = 0;
-        public const int BehaviorResumeOnlyCurrentFragment = 1;
-
-        private readonly FragmentManager _manager;
-
-        protected FragmentPagerAdapter(FragmentManager fm) : this(fm, BehaviorSetUserVisibleHint)
-        {
-        }
-
-        protected FragmentPagerAdapter(FragmentManager fm, int behavior)
-        {
-            _manager = fm;
-        }
-
-        public abstract Fragment GetItem(int position);
-
-        public virtual long GetItemId(int position) => position;
-
-        public override Java.Lang.Object InstantiateItem(ViewGroup container, int position)
-        {
-            var fragment = GetItem(position);
-            _manager.BeginTransaction().Add(container.Id, fragment, "android:switcher:" + container.Id + ":" + GetItemId(position)).CommitNowAllowingStateLoss();
-            return fragment;
-        }
-
-        public override void DestroyItem(ViewGroup container, int position, Java.Lang.Object @object)
-        {
-            if (@object is Fragment fragment && fragment.IsAdded)
-            {
-                _manager.BeginTransaction().Remove(fragment).CommitNowAllowingStateLoss();
-            }
-        }
-
-        public override bool IsViewFromObject(View view, Java.Lang.Object @object) => (@object as Fragment)?.View == view;
-    }
-
     public abstract class FragmentStatePagerAdapter : AndroidX.ViewPager.Widget.PagerAdapter
     {
-        public const int BehaviorSetUserVisibleHint = 0;
         public const int BehaviorResumeOnlyCurrentFragment = 1;
 
         private readonly FragmentManager _manager;
-
-        protected FragmentStatePagerAdapter(FragmentManager fm) : this(fm, BehaviorSetUserVisibleHint)
-        {
-        }
 
         protected FragmentStatePagerAdapter(FragmentManager fm, int behavior)
         {
             _manager = fm;
-        }
-
-        protected FragmentStatePagerAdapter(IntPtr javaReference, JniHandleOwnership transfer)
-        {
         }
 
         public abstract Fragment GetItem(int position);
@@ -1652,10 +1380,6 @@ namespace AndroidX.Fragment.App
         }
 
         public override bool IsViewFromObject(View view, Java.Lang.Object @object) => (@object as Fragment)?.View == view;
-    }
-
-    public class ListFragment : Fragment
-    {
     }
 }
 
@@ -1684,7 +1408,5 @@ namespace Android.Arch.Lifecycle
             Started,
             Resumed
         }
-
-        public State CurrentState { get; set; } = State.Initialized;
     }
 }

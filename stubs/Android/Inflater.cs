@@ -72,14 +72,6 @@ namespace AndroidStub
             }
         }
 
-        public static void ClearCache()
-        {
-            lock (_documents)
-            {
-                _documents.Clear();
-            }
-        }
-
         /// <summary>
         /// The .NET view type of a layout tag: plain names are Android.Widget / Android.Views
         /// classes, dotted names are AndroidX / Material / project classes by Java, [Register] or
@@ -189,10 +181,6 @@ namespace Android.Views
         public IFactory Factory { get; set; }
 
         public IFactory2 Factory2 { get; set; }
-
-        public void SetFactory(IFactory factory) => Factory = factory;
-
-        public void SetFactory2(IFactory2 factory) => Factory2 = factory;
 
         public static LayoutInflater From(Context context) => context == null ? null : _byContext.GetValue(context, c => new LayoutInflater(c));
 

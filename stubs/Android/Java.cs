@@ -19,10 +19,7 @@ namespace Android.Runtime
 
     public enum JniHandleOwnership
     {
-        DoNotTransfer = 0,
-        TransferLocalRef = 1,
-        TransferGlobalRef = 2,
-        DoNotRegister = 16
+        DoNotTransfer = 0
     }
 }
 
@@ -78,15 +75,6 @@ namespace Java.Lang
         public static explicit operator bool(Object value) => Convert.ToBoolean(value.Value);
         public static explicit operator double(Object value) => Convert.ToDouble(value.Value);
 
-        public static T GetObject<T>(IntPtr handle, JniHandleOwnership transfer) where T : class => null;
-
-        /// <summary>
-        /// Wraps any .NET object as a Java object (JavaObjectWrapper in Xamarin).
-        /// </summary>
-        public static Object Wrap(object value) => value == null ? null : value as Object ?? (value is string s ? new String(s) : new JavaValue(value));
-
-        public virtual int HashCode() => GetHashCode();
-
         /// <summary>
         /// Java-side equality; by default the .NET equality.
         /// </summary>
@@ -117,14 +105,7 @@ namespace Java.Lang
     public interface ICharSequence : IEnumerable<char>, IJavaObject
     {
         char CharAt(int index);
-        int Length();
-        ICharSequence SubSequenceFormatted(int start, int end);
         string ToString();
-    }
-
-    public static class CharSequence
-    {
-        public static ICharSequence[] ArrayFromStringArray(string[] values) => values?.Select(x => (ICharSequence)new String(x)).ToArray();
     }
 
     public static class CharSequenceExtensions
@@ -149,10 +130,6 @@ namespace Java.Lang
 
         public char CharAt(int index) => _value[index];
 
-        public int Length() => _value.Length;
-
-        public ICharSequence SubSequenceFormatted(int start, int end) => new String(_value.Substring(start, end - start));
-
         public IEnumerator<char> GetEnumerator() => _value.GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
@@ -171,9 +148,6 @@ namespace Java.Lang
     public static class Character
     {
         public static char ToLowerCase(char c) => char.ToLowerInvariant(c);
-        public static char ToUpperCase(char c) => char.ToUpperInvariant(c);
-        public static bool IsDigit(char c) => char.IsDigit(c);
-        public static bool IsLetter(char c) => char.IsLetter(c);
     }
 
     public class Integer : JavaValue
@@ -181,10 +155,6 @@ namespace Java.Lang
         public Integer(int value) : base(value)
         {
         }
-
-        public int IntValue() => (int)Value;
-
-        public static int ParseInt(string s) => int.Parse(s);
     }
 
     public class Long : JavaValue
@@ -192,8 +162,6 @@ namespace Java.Lang
         public Long(long value) : base(value)
         {
         }
-
-        public long LongValue() => (long)Value;
     }
 
     public class Boolean : JavaValue
@@ -201,8 +169,6 @@ namespace Java.Lang
         public Boolean(bool value) : base(value)
         {
         }
-
-        public bool BooleanValue() => (bool)Value;
     }
 
     public class Double : JavaValue
@@ -210,8 +176,6 @@ namespace Java.Lang
         public Double(double value) : base(value)
         {
         }
-
-        public double DoubleValue() => (double)Value;
     }
 
     public class Float : JavaValue
@@ -219,8 +183,6 @@ namespace Java.Lang
         public Float(float value) : base(value)
         {
         }
-
-        public float FloatValue() => (float)Value;
     }
 
     public interface IRunnable : IJavaObject
@@ -252,14 +214,11 @@ namespace Java.Lang
 
     public class Thread : Object
     {
-        public static void Sleep(long millis) => System.Threading.Thread.Sleep((int)millis);
     }
 
     public static class JavaSystem
     {
         public static long CurrentTimeMillis() => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
-
-        public static long NanoTime() => System.Diagnostics.Stopwatch.GetTimestamp() * (1_000_000_000L / System.Diagnostics.Stopwatch.Frequency);
     }
 
     public class ClassLoader : Object
@@ -285,10 +244,6 @@ namespace Java.Lang
 
         public string Name { get; }
 
-        public string SimpleName => Type.Name;
-
-        public string CanonicalName => Name;
-
         public ClassLoader ClassLoader => ClassLoader.SystemClassLoader;
 
         public static Class FromType(Type type)
@@ -301,17 +256,6 @@ namespace Java.Lang
             }
 
             return c;
-        }
-
-        public static Class ForName(string name)
-        {
-            var type = TypeOf(name);
-            if (type == null)
-            {
-                throw new ClassNotFoundException(name);
-            }
-
-            return FromType(type);
         }
 
         /// <summary>
@@ -363,10 +307,6 @@ namespace Java.Lang
         {
         }
 
-        public Throwable(string message, System.Exception inner) : base(message, inner)
-        {
-        }
-
         public string LocalizedMessage => Message;
     }
 
@@ -405,13 +345,6 @@ namespace Java.Lang
         {
         }
     }
-
-    public class ClassNotFoundException : Exception
-    {
-        public ClassNotFoundException(string message) : base(message)
-        {
-        }
-    }
 }
 
 namespace Java.Interop
@@ -422,21 +355,6 @@ namespace Java.Interop
         /// A plain cast here: objects are already their .NET types.
         /// </summary>
         public static T JavaCast<T>(this IJavaObject instance) where T : class, IJavaObject => instance as T;
-    }
-
-    [AttributeUsage(AttributeTargets.Method)]
-    public sealed class ExportAttribute : Attribute
-    {
-        public ExportAttribute()
-        {
-        }
-
-        public ExportAttribute(string name)
-        {
-            Name = name;
-        }
-
-        public string Name { get; set; }
     }
 }
 
@@ -449,15 +367,7 @@ namespace Java.IO
             Path = path;
         }
 
-        public File(File dir, string name) : this(System.IO.Path.Combine(dir.Path, name))
-        {
-        }
-
         public string Path { get; }
-
-        public string AbsolutePath => System.IO.Path.GetFullPath(Path);
-
-        public bool Exists() => System.IO.File.Exists(Path) || System.IO.Directory.Exists(Path);
 
         public bool Delete()
         {
@@ -467,12 +377,6 @@ namespace Java.IO
             }
 
             System.IO.File.Delete(Path);
-            return true;
-        }
-
-        public bool Mkdirs()
-        {
-            System.IO.Directory.CreateDirectory(Path);
             return true;
         }
 
@@ -532,24 +436,7 @@ namespace Java.Util
 
         public static Locale English { get; } = new Locale("en");
 
-        public static Locale Us { get; } = new Locale("en", "US");
-
-        public static void SetDefault(Locale locale) => Default = locale;
-
-        public string DisplayLanguage => Language;
-
-        public string ToLanguageTag() => string.IsNullOrEmpty(Country) ? Language : Language + "-" + Country;
-
         public override string ToString() => string.IsNullOrEmpty(Country) ? Language : Language + "_" + Country;
-    }
-
-    public class TimeZone : Java.Lang.Object
-    {
-        public static TimeZone Default { get; } = new TimeZone();
-
-        public string ID => TimeZoneInfo.Local.Id;
-
-        public static TimeZone GetTimeZone(string id) => Default;
     }
 
     public class Date : Java.Lang.Object
@@ -575,12 +462,10 @@ namespace Java.Util
         public const int Month = 2;
         public const int DayOfMonth = 5;
         public const int Date = 5;
-        public const int DayOfWeek = 7;
         public const int HourOfDay = 11;
         public const int Hour = 10;
         public const int Minute = 12;
         public const int Second = 13;
-        public const int Millisecond = 14;
 
         protected DateTime Local;
 
@@ -590,8 +475,6 @@ namespace Java.Util
         }
 
         public static Calendar Instance => new GregorianCalendar();
-
-        public static Calendar GetInstance(TimeZone zone) => new GregorianCalendar();
 
         public long TimeInMillis
         {
@@ -604,41 +487,6 @@ namespace Java.Util
             get => new Date(TimeInMillis);
             set => TimeInMillis = value.Time;
         }
-
-        public int Get(int field)
-        {
-            switch (field)
-            {
-                case Year: return Local.Year;
-                case Month: return Local.Month - 1;
-                case DayOfMonth: return Local.Day;
-                case DayOfWeek: return (int)Local.DayOfWeek + 1;
-                case HourOfDay: return Local.Hour;
-                case Hour: return Local.Hour % 12;
-                case Minute: return Local.Minute;
-                case Second: return Local.Second;
-                case Millisecond: return Local.Millisecond;
-                default: return 0;
-            }
-        }
-
-        public void Set(int field, int value)
-        {
-            switch (field)
-            {
-                case Year: Local = Local.AddYears(value - Local.Year); break;
-                case Month: Local = Local.AddMonths(value + 1 - Local.Month); break;
-                case DayOfMonth: Local = Local.AddDays(value - Local.Day); break;
-                case HourOfDay: Local = Local.AddHours(value - Local.Hour); break;
-                case Minute: Local = Local.AddMinutes(value - Local.Minute); break;
-                case Second: Local = Local.AddSeconds(value - Local.Second); break;
-                case Millisecond: Local = Local.AddMilliseconds(value - Local.Millisecond); break;
-            }
-        }
-
-        public void Set(int year, int month, int day) => Local = new DateTime(year, 1, 1).AddMonths(month).AddDays(day - 1) + Local.TimeOfDay;
-
-        public void Set(int year, int month, int day, int hour, int minute) => Local = new DateTime(year, 1, 1).AddMonths(month).AddDays(day - 1).AddHours(hour).AddMinutes(minute);
 
         public void Add(int field, int amount)
         {
@@ -660,31 +508,9 @@ namespace Java.Util
         {
         }
 
-        public GregorianCalendar(int year, int month, int dayOfMonth) : this(year, month, dayOfMonth, 0, 0, 0)
-        {
-        }
-
-        public GregorianCalendar(int year, int month, int dayOfMonth, int hourOfDay, int minute) : this(year, month, dayOfMonth, hourOfDay, minute, 0)
-        {
-        }
-
         public GregorianCalendar(int year, int month, int dayOfMonth, int hourOfDay, int minute, int second)
         {
             Local = new DateTime(year, 1, 1).AddMonths(month).AddDays(dayOfMonth - 1).AddHours(hourOfDay).AddMinutes(minute).AddSeconds(second);
         }
-    }
-
-    public class UUID : Java.Lang.Object
-    {
-        private readonly Guid _guid;
-
-        private UUID(Guid guid)
-        {
-            _guid = guid;
-        }
-
-        public static UUID RandomUUID() => new UUID(Guid.NewGuid());
-
-        public override string ToString() => _guid.ToString();
     }
 }

@@ -25,11 +25,6 @@ namespace Google.Android.Material.TextField
         private string _hint;
         private string _error;
 
-        public const int EndIconNone = 0;
-        public const int EndIconPasswordToggle = 1;
-        public const int EndIconClearText = 2;
-        public const int EndIconCustom = -1;
-
         public TextInputLayout(Context context) : base(context)
         {
             Orientation = global::Android.Widget.Orientation.Vertical;
@@ -59,12 +54,6 @@ namespace Google.Android.Material.TextField
             set => _hint = value;
         }
 
-        public Java.Lang.ICharSequence HintFormatted
-        {
-            get => _hint == null ? null : new Java.Lang.String(_hint);
-            set => _hint = value?.ToString();
-        }
-
         public string Error
         {
             get => _error;
@@ -78,41 +67,9 @@ namespace Google.Android.Material.TextField
             }
         }
 
-        public Java.Lang.ICharSequence ErrorFormatted
-        {
-            get => _error == null ? null : new Java.Lang.String(_error);
-            set => Error = value?.ToString();
-        }
-
         public bool ErrorEnabled { get; set; }
 
-        public string HelperText { get; set; }
-
-        public bool HelperTextEnabled { get; set; }
-
-        public bool HintEnabled { get; set; } = true;
-
         public bool HintAnimationEnabled { get; set; } = true;
-
-        public bool CounterEnabled { get; set; }
-
-        public int CounterMaxLength { get; set; }
-
-        public bool PasswordVisibilityToggleEnabled { get; set; }
-
-        public int EndIconMode { get; set; }
-
-        public int BoxBackgroundMode { get; set; }
-
-        public Color BoxStrokeColor { get; set; }
-
-        public ColorStateList DefaultHintTextColor { get; set; }
-
-        public ColorStateList HintTextColor { get; set; }
-
-        public string PrefixText { get; set; }
-
-        public string SuffixText { get; set; }
 
         public string PlaceholderText { get; set; }
 
@@ -150,30 +107,6 @@ namespace Google.Android.Material.TextField
                 _hint ??= edit.Hint;
                 edit.Hint = null;
             }
-        }
-
-        public void SetErrorTextAppearance(int resId)
-        {
-        }
-
-        public void SetHintTextAppearance(int resId)
-        {
-        }
-
-        public void SetEndIconDrawable(int resId)
-        {
-        }
-
-        public void SetEndIconOnClickListener(IOnClickListener listener)
-        {
-        }
-
-        public void SetBoxCornerRadii(float topStart, float topEnd, float bottomStart, float bottomEnd)
-        {
-        }
-
-        public void SetTypeface(Typeface typeface)
-        {
         }
     }
 
@@ -236,39 +169,6 @@ namespace Google.Android.Material.FloatingActionButton
         protected FloatingActionButton(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
-
-        public int Size { get; set; }
-
-        public int CustomSize { get; set; }
-
-        public bool UseCompatPadding { get; set; }
-
-        public void Show() => Visibility = ViewStates.Visible;
-
-        public void Hide() => Visibility = ViewStates.Gone;
-
-        public bool IsOrWillBeShown => Visibility == ViewStates.Visible;
-
-        public bool IsOrWillBeHidden => Visibility != ViewStates.Visible;
-    }
-
-    public class ExtendedFloatingActionButton : global::Android.Widget.Button
-    {
-        public ExtendedFloatingActionButton(Context context) : base(context)
-        {
-        }
-
-        public ExtendedFloatingActionButton(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-
-        public void Extend()
-        {
-        }
-
-        public void Shrink()
-        {
-        }
     }
 }
 
@@ -279,10 +179,6 @@ namespace Google.Android.Material.Snackbar
     /// </summary>
     public class Snackbar : Java.Lang.Object
     {
-        public const int LengthIndefinite = -2;
-        public const int LengthShort = -1;
-        public const int LengthLong = 0;
-
         private Action<View> _action;
 
         private Snackbar(View view, string text, int duration)
@@ -305,62 +201,7 @@ namespace Google.Android.Material.Snackbar
 
         public bool IsShown { get; private set; }
 
-        public static Snackbar Make(View view, string text, int duration) => new Snackbar(view, text, duration);
-
-        public static Snackbar Make(View view, Java.Lang.ICharSequence text, int duration) => new Snackbar(view, text?.ToString(), duration);
-
-        public static Snackbar Make(View view, int resId, int duration) => new Snackbar(view, AndroidStub.ResourceTable.GetString(resId), duration);
-
-        public Snackbar SetText(string message)
-        {
-            Text = message;
-            return this;
-        }
-
-        public Snackbar SetAction(string text, Action<View> clickHandler)
-        {
-            ActionText = text;
-            _action = clickHandler;
-            return this;
-        }
-
-        public Snackbar SetAction(int resId, Action<View> clickHandler) => SetAction(AndroidStub.ResourceTable.GetString(resId), clickHandler);
-
-        public Snackbar SetAction(string text, View.IOnClickListener listener) => SetAction(text, v => listener?.OnClick(v));
-
-        public Snackbar SetActionTextColor(Color color) => this;
-
-        public Snackbar SetActionTextColor(ColorStateList colors) => this;
-
-        public Snackbar SetTextColor(Color color) => this;
-
-        public Snackbar SetBackgroundTint(int color) => this;
-
-        public Snackbar SetAnchorView(View anchorView) => this;
-
-        public Snackbar AddCallback(BaseCallback callback)
-        {
-            _callback = callback;
-            return this;
-        }
-
         private BaseCallback _callback;
-
-        public void Show()
-        {
-            IsShown = true;
-            lock (AndroidStub.Device.Snackbars)
-            {
-                AndroidStub.Device.Snackbars.Add(this);
-            }
-
-            AndroidStub.Device.Record("snackbar", Text + (ActionText == null ? string.Empty : " [" + ActionText + "]"), this);
-            _callback?.OnShown(this);
-            if (Duration != LengthIndefinite)
-            {
-                AndroidStub.Device.MainLoop.PostDelayed(() => Dismiss(0), Duration == LengthShort ? 1500 : Duration == LengthLong ? 2750 : Duration, this);
-            }
-        }
 
         /// <summary>
         /// What tapping the snackbar's action does.
@@ -370,8 +211,6 @@ namespace Google.Android.Material.Snackbar
             _action?.Invoke(View);
             Dismiss(1);
         }
-
-        public void Dismiss() => Dismiss(3);
 
         private void Dismiss(int @event)
         {
@@ -391,10 +230,6 @@ namespace Google.Android.Material.Snackbar
 
         public abstract class BaseCallback : Java.Lang.Object
         {
-            public virtual void OnShown(Java.Lang.Object transientBottomBar)
-            {
-            }
-
             public virtual void OnDismissed(Java.Lang.Object transientBottomBar, int @event)
             {
             }
@@ -408,64 +243,16 @@ namespace Google.Android.Material.Snackbar
 
 namespace Google.Android.Material.BottomSheet
 {
-    public class BottomSheetBehavior : Java.Lang.Object
-    {
-        public const int StateDragging = 1;
-        public const int StateSettling = 2;
-        public const int StateExpanded = 3;
-        public const int StateCollapsed = 4;
-        public const int StateHidden = 5;
-        public const int StateHalfExpanded = 6;
-        public const int PeekHeightAuto = -1;
-
-        public int State { get; set; } = StateCollapsed;
-
-        public int PeekHeight { get; set; }
-
-        public bool Hideable { get; set; } = true;
-
-        public bool SkipCollapsed { get; set; }
-
-        public bool Draggable { get; set; } = true;
-
-        public bool FitToContents { get; set; } = true;
-
-        public static BottomSheetBehavior From(View view) => new BottomSheetBehavior();
-
-        public void AddBottomSheetCallback(BottomSheetCallback callback)
-        {
-        }
-
-        public abstract class BottomSheetCallback : Java.Lang.Object
-        {
-            public abstract void OnSlide(View bottomSheet, float slideOffset);
-
-            public abstract void OnStateChanged(View bottomSheet, int newState);
-        }
-    }
-
     public class BottomSheetDialog : AndroidX.AppCompat.App.AppCompatDialog
     {
-        public BottomSheetDialog(Context context) : base(context)
-        {
-        }
-
         public BottomSheetDialog(Context context, int theme) : base(context, theme)
         {
         }
-
-        public BottomSheetBehavior Behavior { get; } = new BottomSheetBehavior();
-
-        public bool DismissWithAnimation { get; set; }
     }
 
     public class BottomSheetDialogFragment : AndroidX.AppCompat.App.AppCompatDialogFragment
     {
         public BottomSheetDialogFragment()
-        {
-        }
-
-        protected BottomSheetDialogFragment(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
 
@@ -480,12 +267,6 @@ namespace Google.Android.Material.Tabs
     /// </summary>
     public class TabLayout : HorizontalScrollView
     {
-        public const int ModeScrollable = 0;
-        public const int ModeFixed = 1;
-        public const int ModeAuto = 2;
-        public const int GravityFill = 0;
-        public const int GravityCenter = 1;
-
         private readonly List<Tab> _tabs = new List<Tab>();
         private readonly List<IOnTabSelectedListener> _listeners = new List<IOnTabSelectedListener>();
         private readonly LinearLayout _strip;
@@ -505,16 +286,6 @@ namespace Google.Android.Material.Tabs
         {
         }
 
-        public int TabCount => _tabs.Count;
-
-        public int SelectedTabPosition => _tabs.FindIndex(t => t.IsSelected);
-
-        public int TabMode { get; set; }
-
-        public int TabGravity { get; set; }
-
-        public bool TabIndicatorFullWidth { get; set; }
-
         public event EventHandler<TabSelectedEventArgs> TabSelected;
 
         public event EventHandler<TabUnselectedEventArgs> TabUnselected;
@@ -524,8 +295,6 @@ namespace Google.Android.Material.Tabs
         public Tab NewTab() => new Tab(this);
 
         public Tab GetTabAt(int index) => index >= 0 && index < _tabs.Count ? _tabs[index] : null;
-
-        public void AddTab(Tab tab) => AddTab(tab, _tabs.Count == 0);
 
         public void AddTab(Tab tab, bool setSelected) => AddTab(tab, _tabs.Count, setSelected);
 
@@ -539,13 +308,6 @@ namespace Google.Android.Material.Tabs
             {
                 SelectTab(tab);
             }
-        }
-
-        public void RemoveTab(Tab tab)
-        {
-            _tabs.Remove(tab);
-            _strip.RemoveView(tab.View);
-            Renumber();
         }
 
         public void RemoveAllTabs()
@@ -563,19 +325,6 @@ namespace Google.Android.Material.Tabs
         }
 
         public void AddOnTabSelectedListener(IOnTabSelectedListener listener) => _listeners.Add(listener);
-
-        public void RemoveOnTabSelectedListener(IOnTabSelectedListener listener) => _listeners.Remove(listener);
-
-        public void ClearOnTabSelectedListeners() => _listeners.Clear();
-
-        public void SetOnTabSelectedListener(IOnTabSelectedListener listener)
-        {
-            _listeners.Clear();
-            if (listener != null)
-            {
-                _listeners.Add(listener);
-            }
-        }
 
         public void SelectTab(Tab tab)
         {
@@ -620,26 +369,6 @@ namespace Google.Android.Material.Tabs
                     _pager.CurrentItem = tab.Position;
                 }
             }
-        }
-
-        public void SetScrollPosition(int position, float positionOffset, bool updateSelectedText)
-        {
-        }
-
-        public void SetSelectedTabIndicatorColor(Color color)
-        {
-        }
-
-        public void SetSelectedTabIndicatorHeight(int height)
-        {
-        }
-
-        public void SetTabTextColors(Color normalColor, Color selectedColor)
-        {
-        }
-
-        public void SetTabTextColors(ColorStateList textColor)
-        {
         }
 
         public void SetupWithViewPager(AndroidX.ViewPager.Widget.ViewPager viewPager) => SetupWithViewPager(viewPager, true);
@@ -733,47 +462,6 @@ namespace Google.Android.Material.Tabs
                 return this;
             }
 
-            public Tab SetText(int resId) => SetText(AndroidStub.ResourceTable.GetString(resId));
-
-            public Tab SetIcon(int resId)
-            {
-                Icon = resId == 0 ? null : new ResourceDrawable(resId);
-                return this;
-            }
-
-            public Tab SetIcon(Drawable icon)
-            {
-                Icon = icon;
-                return this;
-            }
-
-            public Tab SetTag(Java.Lang.Object tag)
-            {
-                Tag = tag;
-                return this;
-            }
-
-            public Tab SetCustomView(View view)
-            {
-                CustomView = view;
-                if (view != null)
-                {
-                    View.RemoveAllViews();
-                    View.AddView(view);
-                    view.Click += (s, e) => Select();
-                }
-
-                return this;
-            }
-
-            public Tab SetCustomView(int layoutResId) => SetCustomView(LayoutInflater.From(Owner.Context).Inflate(layoutResId, null));
-
-            public Tab SetContentDescription(string description)
-            {
-                ContentDescription = description;
-                return this;
-            }
-
             public void Select() => Owner?.SelectTab(this);
         }
 
@@ -788,53 +476,6 @@ namespace Google.Android.Material.Tabs
 
 namespace Google.Android.Material.AppBar
 {
-    public class AppBarLayout : LinearLayout
-    {
-        public AppBarLayout(Context context) : base(context)
-        {
-        }
-
-        public AppBarLayout(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-
-        public void SetExpanded(bool expanded) => Expanded = expanded;
-
-        public void SetExpanded(bool expanded, bool animate) => Expanded = expanded;
-
-        public bool Expanded { get; private set; } = true;
-
-        public int TotalScrollRange => 0;
-
-        public void AddOnOffsetChangedListener(IOnOffsetChangedListener listener)
-        {
-        }
-
-        public void RemoveOnOffsetChangedListener(IOnOffsetChangedListener listener)
-        {
-        }
-
-        public interface IOnOffsetChangedListener : IJavaObject
-        {
-            void OnOffsetChanged(AppBarLayout appBarLayout, int verticalOffset);
-        }
-    }
-
-    public class CollapsingToolbarLayout : FrameLayout
-    {
-        public CollapsingToolbarLayout(Context context) : base(context)
-        {
-        }
-
-        public CollapsingToolbarLayout(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-
-        public string Title { get; set; }
-
-        public bool TitleEnabled { get; set; }
-    }
-
     public class MaterialToolbar : AndroidX.AppCompat.Widget.Toolbar
     {
         public MaterialToolbar(Context context) : base(context)
@@ -885,46 +526,10 @@ namespace Google.Android.Material.TextView
 
 namespace Google.Android.Material.Button
 {
-    public class MaterialButton : AndroidX.AppCompat.Widget.AppCompatButton
-    {
-        public MaterialButton(Context context) : base(context)
-        {
-        }
-
-        public MaterialButton(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-
-        public MaterialButton(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
-        {
-        }
-
-        public int CornerRadius { get; set; }
-
-        public ColorStateList IconTint { get; set; }
-
-        public Drawable Icon { get; set; }
-    }
 }
 
 namespace Google.Android.Material.Card
 {
-    public class MaterialCardView : AndroidX.CardView.Widget.CardView
-    {
-        public MaterialCardView(Context context) : base(context)
-        {
-        }
-
-        public MaterialCardView(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-
-        public Color StrokeColor { get; set; }
-
-        public int StrokeWidth { get; set; }
-
-        public bool Checkable { get; set; }
-    }
 }
 
 namespace Google.Android.Material.Chip
@@ -938,23 +543,6 @@ namespace Google.Android.Material.Chip
         public Chip(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
-
-        public bool CloseIconVisible { get; set; }
-
-        public event EventHandler CloseIconClick;
-    }
-
-    public class ChipGroup : ViewGroup
-    {
-        public ChipGroup(Context context) : base(context)
-        {
-        }
-
-        public ChipGroup(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-
-        public bool SingleSelection { get; set; }
     }
 }
 
@@ -971,7 +559,5 @@ namespace Google.Android.Material.BottomNavigation
         }
 
         public OptionsMenu Menu { get; } = new OptionsMenu();
-
-        public int SelectedItemId { get; set; }
     }
 }

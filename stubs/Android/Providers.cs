@@ -19,42 +19,22 @@ namespace Android.Database
         Null = 0,
         Integer = 1,
         Float = 2,
-        String = 3,
-        Blob = 4
+        String = 3
     }
 
     public interface ICursor : IJavaObject
     {
         int Count { get; }
         int Position { get; }
-        int ColumnCount { get; }
-        string[] GetColumnNames();
-        bool IsAfterLast { get; }
-        bool IsBeforeFirst { get; }
-        bool IsFirst { get; }
-        bool IsLast { get; }
         bool IsClosed { get; }
         bool MoveToFirst();
-        bool MoveToLast();
         bool MoveToNext();
-        bool MoveToPrevious();
-        bool MoveToPosition(int position);
         bool Move(int offset);
         int GetColumnIndex(string columnName);
-        int GetColumnIndexOrThrow(string columnName);
-        string GetColumnName(int columnIndex);
         string GetString(int columnIndex);
         int GetInt(int columnIndex);
         long GetLong(int columnIndex);
-        short GetShort(int columnIndex);
-        double GetDouble(int columnIndex);
-        float GetFloat(int columnIndex);
-        byte[] GetBlob(int columnIndex);
-        bool IsNull(int columnIndex);
-        FieldType GetType(int columnIndex);
         void Close();
-        void RegisterContentObserver(ContentObserver observer);
-        void UnregisterContentObserver(ContentObserver observer);
     }
 
     /// <summary>
@@ -72,23 +52,9 @@ namespace Android.Database
 
         public void AddRow(object[] columnValues) => _rows.Add(columnValues);
 
-        public void AddRow(IEnumerable<Java.Lang.Object> columnValues) => _rows.Add(columnValues.Cast<object>().ToArray());
-
         public int Count => _rows.Count;
 
         public int Position { get; private set; } = -1;
-
-        public int ColumnCount => _columns.Length;
-
-        public string[] GetColumnNames() => _columns;
-
-        public bool IsAfterLast => Position >= _rows.Count;
-
-        public bool IsBeforeFirst => Position < 0;
-
-        public bool IsFirst => Position == 0;
-
-        public bool IsLast => Position == _rows.Count - 1;
 
         public bool IsClosed { get; private set; }
 
@@ -100,23 +66,11 @@ namespace Android.Database
 
         public bool MoveToFirst() => MoveToPosition(0);
 
-        public bool MoveToLast() => MoveToPosition(_rows.Count - 1);
-
         public bool MoveToNext() => MoveToPosition(Position + 1);
-
-        public bool MoveToPrevious() => MoveToPosition(Position - 1);
 
         public bool Move(int offset) => MoveToPosition(Position + offset);
 
         public int GetColumnIndex(string columnName) => Array.IndexOf(_columns, columnName);
-
-        public int GetColumnIndexOrThrow(string columnName)
-        {
-            var index = GetColumnIndex(columnName);
-            return index >= 0 ? index : throw new Java.Lang.IllegalArgumentException("column '" + columnName + "' does not exist");
-        }
-
-        public string GetColumnName(int columnIndex) => _columns[columnIndex];
 
         private object Value(int columnIndex)
         {
@@ -145,38 +99,7 @@ namespace Android.Database
             }
         }
 
-        public short GetShort(int columnIndex) => (short)GetLong(columnIndex);
-
-        public double GetDouble(int columnIndex) => Value(columnIndex) is object v && !(v is string) ? Convert.ToDouble(v, CultureInfo.InvariantCulture) : 0;
-
-        public float GetFloat(int columnIndex) => (float)GetDouble(columnIndex);
-
-        public byte[] GetBlob(int columnIndex) => Value(columnIndex) as byte[];
-
-        public bool IsNull(int columnIndex) => Value(columnIndex) == null;
-
-        public FieldType GetType(int columnIndex)
-        {
-            switch (Value(columnIndex))
-            {
-                case null: return FieldType.Null;
-                case string _: return FieldType.String;
-                case byte[] _: return FieldType.Blob;
-                case double _:
-                case float _: return FieldType.Float;
-                default: return FieldType.Integer;
-            }
-        }
-
         public void Close() => IsClosed = true;
-
-        public void RegisterContentObserver(ContentObserver observer)
-        {
-        }
-
-        public void UnregisterContentObserver(ContentObserver observer)
-        {
-        }
 
         protected override void Dispose(bool disposing)
         {
@@ -205,8 +128,6 @@ namespace Android.Database
 
         public Handler Handler { get; }
 
-        public virtual bool DeliverSelfNotifications() => false;
-
         public virtual void OnChange(bool selfChange)
         {
         }
@@ -229,17 +150,6 @@ namespace Android.Database
         public virtual void OnChanged()
         {
         }
-
-        public virtual void OnInvalidated()
-        {
-        }
-    }
-
-    public class SQLException : Java.Lang.RuntimeException
-    {
-        public SQLException(string message) : base(message)
-        {
-        }
     }
 }
 
@@ -247,11 +157,6 @@ namespace Android.Provider
 {
     public enum CalendarAccess
     {
-        AccessNone = 0,
-        AccessFreebusy = 100,
-        AccessRead = 200,
-        AccessRespond = 300,
-        AccessOverride = 400,
         AccessContributor = 500,
         AccessEditor = 600,
         AccessOwner = 700,
@@ -260,10 +165,8 @@ namespace Android.Provider
 
     public static class CalendarContract
     {
-        public const string Authority = "com.android.calendar";
         public const string ExtraEventBeginTime = "beginTime";
         public const string ExtraEventEndTime = "endTime";
-        public const string ExtraEventAllDay = "allDay";
 
         public static Uri ContentUri => Uri.Parse("content://com.android.calendar");
 
@@ -280,9 +183,6 @@ namespace Android.Provider
                 public const string CalendarAccessLevel = "calendar_access_level";
                 public const string AccountName = "account_name";
                 public const string AccountType = "account_type";
-                public const string OwnerAccount = "ownerAccount";
-                public const string Visible = "visible";
-                public const string SyncEvents = "sync_events";
             }
         }
 
@@ -301,10 +201,6 @@ namespace Android.Provider
                 public const string Dtend = "dtend";
                 public const string AllDay = "allDay";
                 public const string EventLocation = "eventLocation";
-                public const string EventTimezone = "eventTimezone";
-                public const string HasAlarm = "hasAlarm";
-                public const string Rrule = "rrule";
-                public const string Deleted = "deleted";
             }
         }
 
@@ -315,30 +211,18 @@ namespace Android.Provider
             public static class InterfaceConsts
             {
                 public const string Id = "_id";
-                public const string Begin = "begin";
-                public const string End = "end";
-                public const string EventId = "event_id";
-                public const string CalendarId = "calendar_id";
                 public const string CalendarColor = "calendar_color";
                 public const string Title = "title";
                 public const string Description = "description";
                 public const string Dtstart = "dtstart";
                 public const string Dtend = "dtend";
                 public const string AllDay = "allDay";
-                public const string EventLocation = "eventLocation";
             }
-        }
-
-        public static class Reminders
-        {
-            public static Uri ContentUri => Uri.Parse("content://com.android.calendar/reminders");
         }
     }
 
     public static class ContactsContract
     {
-        public const string Authority = "com.android.contacts";
-
         public static class Contacts
         {
             public static Uri ContentUri => Uri.Parse("content://com.android.contacts/contacts");
@@ -346,11 +230,6 @@ namespace Android.Provider
             public static class InterfaceConsts
             {
                 public const string Id = "_id";
-                public const string DisplayName = "display_name";
-                public const string HasPhoneNumber = "has_phone_number";
-                public const string PhotoThumbnailUri = "photo_thumb_uri";
-                public const string PhotoUri = "photo_uri";
-                public const string LookupKey = "lookup";
             }
         }
 
@@ -361,13 +240,6 @@ namespace Android.Provider
             public static class InterfaceConsts
             {
                 public const string Id = "_id";
-                public const string ContactId = "contact_id";
-                public const string RawContactId = "raw_contact_id";
-                public const string Mimetype = "mimetype";
-                public const string Data1 = "data1";
-                public const string Data2 = "data2";
-                public const string Data3 = "data3";
-                public const string DisplayName = "display_name";
             }
         }
 
@@ -375,25 +247,17 @@ namespace Android.Provider
         {
             public static class Phone
             {
-                public const string ContentItemType = "vnd.android.cursor.item/phone_v2";
-                public const string Number = "data1";
-                public const string NormalizedNumber = "data4";
-
                 public static Uri ContentUri => Uri.Parse("content://com.android.contacts/data/phones");
 
                 public static class InterfaceConsts
                 {
                     public const string Id = "_id";
-                    public const string ContactId = "contact_id";
-                    public const string DisplayName = "display_name";
                     public const string Type = "data2";
-                    public const string Data = "data1";
                 }
             }
 
             public static class Email
             {
-                public const string ContentItemType = "vnd.android.cursor.item/email_v2";
                 public const string Address = "data1";
 
                 public static Uri ContentUri => Uri.Parse("content://com.android.contacts/data/emails");
@@ -401,19 +265,8 @@ namespace Android.Provider
                 public static class InterfaceConsts
                 {
                     public const string Id = "_id";
-                    public const string ContactId = "contact_id";
-                    public const string DisplayName = "display_name";
                     public const string Type = "data2";
-                    public const string Data = "data1";
                 }
-            }
-
-            public static class StructuredName
-            {
-                public const string ContentItemType = "vnd.android.cursor.item/name";
-                public const string GivenName = "data2";
-                public const string FamilyName = "data3";
-                public const string DisplayName = "data1";
             }
         }
     }
@@ -421,32 +274,6 @@ namespace Android.Provider
     public static class Settings
     {
         public const string ActionApplicationDetailsSettings = "android.settings.APPLICATION_DETAILS_SETTINGS";
-        public const string ActionSettings = "android.settings.SETTINGS";
-        public const string ActionAppNotificationSettings = "android.settings.APP_NOTIFICATION_SETTINGS";
-        public const string ExtraAppPackage = "android.provider.extra.APP_PACKAGE";
-
-        public static class Secure
-        {
-            public const string AndroidId = "android_id";
-
-            public static string GetString(ContentResolver resolver, string name) => name == AndroidId ? "headless0device1" : null;
-        }
-    }
-
-    public static class MediaStore
-    {
-        public const string ActionImageCapture = "android.media.action.IMAGE_CAPTURE";
-        public const string ExtraOutput = "output";
-
-        public static class Images
-        {
-            public static class Media
-            {
-                public static Uri ExternalContentUri => Uri.Parse("content://media/external/images/media");
-
-                public static Android.Graphics.Bitmap GetBitmap(ContentResolver resolver, Uri uri) => new Android.Graphics.Bitmap(100, 100);
-            }
-        }
     }
 }
 
@@ -468,21 +295,6 @@ namespace AndroidStub
         private const string NameType = "vnd.android.cursor.item/name";
         private const string PhoneType = "vnd.android.cursor.item/phone_v2";
         private const string EmailType = "vnd.android.cursor.item/email_v2";
-
-        public static List<Dictionary<string, object>> Table(string name)
-        {
-            lock (_tables)
-            {
-                EnsureSeeded();
-                if (!_tables.TryGetValue(name, out var table))
-                {
-                    table = new List<Dictionary<string, object>>();
-                    _tables[name] = table;
-                }
-
-                return table;
-            }
-        }
 
         private static void EnsureSeeded()
         {
@@ -685,41 +497,6 @@ namespace AndroidStub
 
         private static IComparable Key(Dictionary<string, object> row, string column) => row.TryGetValue(column, out var v) ? v is string s ? s : v == null ? (IComparable)string.Empty : Convert.ToDouble(v, CultureInfo.InvariantCulture) : string.Empty;
 
-        public static Uri Insert(Uri uri, ContentValues values)
-        {
-            Rows(uri, out var table);
-            var id = NextId();
-            var row = new Dictionary<string, object>(values.Values) { ["_id"] = id };
-            RawTable(table).Add(row);
-            NotifyChange(uri);
-            return ContentUris.WithAppendedId(uri, id);
-        }
-
-        public static int Update(Uri uri, ContentValues values, string selection, string[] selectionArgs)
-        {
-            var rows = Rows(uri, out var table);
-            var raw = RawTable(table);
-            var count = 0;
-            foreach (var row in rows.Where(r => Selection.Matches(r, selection, selectionArgs)))
-            {
-                var target = raw.FirstOrDefault(r => Equals(r["_id"], row["_id"]));
-                if (target == null)
-                {
-                    continue;
-                }
-
-                foreach (var pair in values.Values)
-                {
-                    target[pair.Key] = pair.Value;
-                }
-
-                count++;
-            }
-
-            NotifyChange(uri);
-            return count;
-        }
-
         public static int Delete(Uri uri, string selection, string[] selectionArgs)
         {
             var rows = Rows(uri, out var table);
@@ -727,22 +504,6 @@ namespace AndroidStub
             var removed = RawTable(table).RemoveAll(r => ids.Any(id => Equals(id, r["_id"])));
             NotifyChange(uri);
             return removed;
-        }
-
-        public static void RegisterObserver(Uri uri, bool descendants, Android.Database.ContentObserver observer)
-        {
-            lock (_observers)
-            {
-                _observers.Add((uri, descendants, observer));
-            }
-        }
-
-        public static void UnregisterObserver(Android.Database.ContentObserver observer)
-        {
-            lock (_observers)
-            {
-                _observers.RemoveAll(x => x.observer == observer);
-            }
         }
 
         public static void NotifyChange(Uri uri)
@@ -973,19 +734,7 @@ namespace Android.Content
 
         public Android.Database.ICursor Query(Uri uri, string[] projection, Bundle queryArgs, CancellationSignal cancellationSignal) => AndroidStub.ContentStore.Query(uri, projection, null, null, null);
 
-        public Uri Insert(Uri url, ContentValues values) => AndroidStub.ContentStore.Insert(url, values);
-
-        public int Update(Uri uri, ContentValues values, string where, string[] selectionArgs) => AndroidStub.ContentStore.Update(uri, values, where, selectionArgs);
-
         public int Delete(Uri url, string where, string[] selectionArgs) => AndroidStub.ContentStore.Delete(url, where, selectionArgs);
-
-        public void RegisterContentObserver(Uri uri, bool notifyForDescendents, Android.Database.ContentObserver observer) => AndroidStub.ContentStore.RegisterObserver(uri, notifyForDescendents, observer);
-
-        public void UnregisterContentObserver(Android.Database.ContentObserver observer) => AndroidStub.ContentStore.UnregisterObserver(observer);
-
-        public void NotifyChange(Uri uri, Android.Database.ContentObserver observer) => AndroidStub.ContentStore.NotifyChange(uri);
-
-        public string GetType(Uri url) => null;
 
         /// <summary>
         /// Files and photos: an empty stream for content URIs, the file for file URIs.
@@ -1004,8 +753,6 @@ namespace Android.Content
 
             return new System.IO.MemoryStream(new byte[0]);
         }
-
-        public System.IO.Stream OpenOutputStream(Uri uri) => new System.IO.MemoryStream();
     }
 }
 
@@ -1024,8 +771,6 @@ namespace Android.Locations
 
         public double Longitude { get; set; }
 
-        public float Accuracy { get; set; } = 10;
-
         public long Time { get; set; } = Java.Lang.JavaSystem.CurrentTimeMillis();
     }
 
@@ -1038,8 +783,6 @@ namespace Android.Locations
         public string CountryCode { get; set; }
         public string CountryName { get; set; }
         public string Locality { get; set; }
-        public string PostalCode { get; set; }
-        public string Thoroughfare { get; set; }
         public double Latitude { get; set; }
         public double Longitude { get; set; }
     }
@@ -1061,24 +804,14 @@ namespace Android.Locations
 
         public IList<string> GetProviders(bool enabledOnly) => new List<string> { PassiveProvider, NetworkProvider, GpsProvider };
 
-        public IList<string> AllProviders => GetProviders(false);
-
-        public bool IsProviderEnabled(string provider) => true;
-
         public Location GetLastKnownLocation(string provider) => new Location(provider) { Latitude = DeviceLatitude, Longitude = DeviceLongitude };
     }
 
     public class Geocoder : Java.Lang.Object
     {
-        public Geocoder(Context context)
-        {
-        }
-
         public Geocoder(Context context, Java.Util.Locale locale)
         {
         }
-
-        public static bool IsPresent => true;
 
         public IList<Address> GetFromLocation(double latitude, double longitude, int maxResults) => new List<Address>
         {
@@ -1086,8 +819,6 @@ namespace Android.Locations
         };
 
         public Task<IList<Address>> GetFromLocationAsync(double latitude, double longitude, int maxResults) => Task.FromResult(GetFromLocation(latitude, longitude, maxResults));
-
-        public IList<Address> GetFromLocationName(string locationName, int maxResults) => GetFromLocation(LocationManager.DeviceLatitude, LocationManager.DeviceLongitude, maxResults);
     }
 }
 
@@ -1095,9 +826,7 @@ namespace Android.Media
 {
     public enum RingtoneType
     {
-        Ringtone = 1,
         Notification = 2,
-        Alarm = 4,
         All = 7
     }
 
@@ -1110,10 +839,6 @@ namespace Android.Media
     {
         public class Builder : Java.Lang.Object
         {
-            public Builder SetUsage(int usage) => this;
-
-            public Builder SetContentType(int contentType) => this;
-
             public AudioAttributes Build() => new AudioAttributes();
         }
     }

@@ -14,7 +14,6 @@ namespace AndroidX.RecyclerView.Widget
     [Register("androidx/recyclerview/widget/RecyclerView")]
     public partial class RecyclerView : ViewGroup
     {
-        public const int Horizontal = 0;
         public const int Vertical = 1;
         public const int NoPosition = -1;
         public const long NoId = -1;
@@ -54,25 +53,7 @@ namespace AndroidX.RecyclerView.Widget
             _observer = new Observer(this);
         }
 
-        private ItemAnimator _itemAnimator = new DefaultItemAnimator();
-
-        public ItemAnimator GetItemAnimator() => _itemAnimator;
-
-        public void SetItemAnimator(ItemAnimator animator) => _itemAnimator = animator;
-
-        public bool HasFixedSize { get; private set; }
-
-        public void SetHasFixedSize(bool hasFixedSize) => HasFixedSize = hasFixedSize;
-
         public int ScrollState { get; private set; }
-
-        public int ItemDecorationCount => _decorations.Count;
-
-        private RecycledViewPool _pool = new RecycledViewPool();
-
-        public RecycledViewPool GetRecycledViewPool() => _pool;
-
-        public void SetRecycledViewPool(RecycledViewPool pool) => _pool = pool;
 
         public Adapter GetAdapter() => _adapter;
 
@@ -95,8 +76,6 @@ namespace AndroidX.RecyclerView.Widget
             RequestRows();
         }
 
-        public void SwapAdapter(Adapter adapter, bool removeAndRecycleExistingViews) => SetAdapter(adapter);
-
         public LayoutManager GetLayoutManager() => _layoutManager;
 
         public virtual void SetLayoutManager(LayoutManager layout)
@@ -114,19 +93,9 @@ namespace AndroidX.RecyclerView.Widget
 
         public void AddItemDecoration(ItemDecoration decor, int index) => _decorations.Insert(Math.Min(index < 0 ? _decorations.Count : index, _decorations.Count), decor);
 
-        public void RemoveItemDecoration(ItemDecoration decor) => _decorations.Remove(decor);
-
-        public ItemDecoration GetItemDecorationAt(int index) => _decorations[index];
-
         public void AddOnScrollListener(OnScrollListener listener) => _scrollListeners.Add(listener);
 
-        public void RemoveOnScrollListener(OnScrollListener listener) => _scrollListeners.Remove(listener);
-
-        public void ClearOnScrollListeners() => _scrollListeners.Clear();
-
         public void AddOnItemTouchListener(IOnItemTouchListener listener) => _touchListeners.Add(listener);
-
-        public void RemoveOnItemTouchListener(IOnItemTouchListener listener) => _touchListeners.Remove(listener);
 
         public event EventHandler<ScrollStateChangedEventArgs> ScrollStateChanged;
 
@@ -158,60 +127,7 @@ namespace AndroidX.RecyclerView.Widget
             ScrollStateChanged?.Invoke(this, new ScrollStateChangedEventArgs(ScrollStateIdle));
         }
 
-        public void SmoothScrollBy(int dx, int dy)
-        {
-            foreach (var listener in _scrollListeners.ToList())
-            {
-                listener.OnScrolled(this, dx, dy);
-            }
-        }
-
-        public void StopScroll()
-        {
-        }
-
         public ViewHolder FindViewHolderForAdapterPosition(int position) => _holders.FirstOrDefault(h => h.Position == position);
-
-        public ViewHolder FindViewHolderForLayoutPosition(int position) => FindViewHolderForAdapterPosition(position);
-
-        public ViewHolder FindViewHolderForItemId(long id) => _holders.FirstOrDefault(h => h.ItemId == id);
-
-        public ViewHolder GetChildViewHolder(View child) => _holders.FirstOrDefault(h => h.ItemView == child);
-
-        public ViewHolder FindContainingViewHolder(View view)
-        {
-            while (view != null)
-            {
-                var holder = GetChildViewHolder(view);
-                if (holder != null)
-                {
-                    return holder;
-                }
-
-                view = view.Parent as View;
-            }
-
-            return null;
-        }
-
-        public int GetChildAdapterPosition(View child) => GetChildViewHolder(child)?.Position ?? NoPosition;
-
-        public int GetChildLayoutPosition(View child) => GetChildAdapterPosition(child);
-
-        public long GetChildItemId(View child) => GetChildViewHolder(child)?.ItemId ?? NoId;
-
-        public bool IsComputingLayout => false;
-
-        public bool HasPendingAdapterUpdates => _layoutPosted;
-
-        public void InvalidateItemDecorations()
-        {
-        }
-
-        /// <summary>
-        /// The row holders as laid out (position order).
-        /// </summary>
-        public IReadOnlyList<ViewHolder> Holders => _holders;
 
         internal void RequestRows()
         {
@@ -311,8 +227,6 @@ namespace AndroidX.RecyclerView.Widget
 
             public override void OnItemRangeChanged(int positionStart, int itemCount) => _owner.RequestRows();
 
-            public override void OnItemRangeChanged(int positionStart, int itemCount, Java.Lang.Object payload) => _owner.RequestRows();
-
             public override void OnItemRangeInserted(int positionStart, int itemCount) => _owner.RequestRows();
 
             public override void OnItemRangeRemoved(int positionStart, int itemCount) => _owner.RequestRows();
@@ -353,8 +267,6 @@ namespace AndroidX.RecyclerView.Widget
             {
             }
 
-            public virtual void OnItemRangeChanged(int positionStart, int itemCount, Java.Lang.Object payload) => OnItemRangeChanged(positionStart, itemCount);
-
             public virtual void OnItemRangeInserted(int positionStart, int itemCount)
             {
             }
@@ -376,15 +288,9 @@ namespace AndroidX.RecyclerView.Widget
             {
             }
 
-            protected Adapter(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-            {
-            }
-
             public abstract int ItemCount { get; }
 
             public bool HasStableIds { get; private set; }
-
-            public void SetHasStableIds(bool hasStableIds) => HasStableIds = hasStableIds;
 
             public abstract ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType);
 
@@ -434,13 +340,9 @@ namespace AndroidX.RecyclerView.Widget
             {
             }
 
-            public virtual bool OnFailedToRecycleView(Java.Lang.Object holder) => false;
-
             public void RegisterAdapterDataObserver(AdapterDataObserver observer) => _observers.Add(observer);
 
             public void UnregisterAdapterDataObserver(AdapterDataObserver observer) => _observers.Remove(observer);
-
-            public bool HasObservers => _observers.Count > 0;
 
             private void Each(Action<AdapterDataObserver> call)
             {
@@ -452,19 +354,9 @@ namespace AndroidX.RecyclerView.Widget
 
             public void NotifyDataSetChanged() => Each(o => o.OnChanged());
 
-            public void NotifyItemChanged(int position) => Each(o => o.OnItemRangeChanged(position, 1));
-
-            public void NotifyItemChanged(int position, Java.Lang.Object payload) => Each(o => o.OnItemRangeChanged(position, 1, payload));
-
             public void NotifyItemRangeChanged(int positionStart, int itemCount) => Each(o => o.OnItemRangeChanged(positionStart, itemCount));
 
-            public void NotifyItemRangeChanged(int positionStart, int itemCount, Java.Lang.Object payload) => Each(o => o.OnItemRangeChanged(positionStart, itemCount, payload));
-
-            public void NotifyItemInserted(int position) => Each(o => o.OnItemRangeInserted(position, 1));
-
             public void NotifyItemRangeInserted(int positionStart, int itemCount) => Each(o => o.OnItemRangeInserted(positionStart, itemCount));
-
-            public void NotifyItemRemoved(int position) => Each(o => o.OnItemRangeRemoved(position, 1));
 
             public void NotifyItemRangeRemoved(int positionStart, int itemCount) => Each(o => o.OnItemRangeRemoved(positionStart, itemCount));
 
@@ -488,23 +380,11 @@ namespace AndroidX.RecyclerView.Widget
 
             internal RecyclerView OwnerRecyclerView { get; set; }
 
-            public int AdapterPosition => Position;
-
-            public int BindingAdapterPosition => Position;
-
-            public int AbsoluteAdapterPosition => Position;
-
-            public int LayoutPosition => Position;
-
-            public int OldPosition => NoPosition;
-
             public int ItemViewType { get; internal set; }
 
             public long ItemId { get; internal set; } = NoId;
 
             public bool IsRecyclable { get; private set; } = true;
-
-            public void SetIsRecyclable(bool recyclable) => IsRecyclable = recyclable;
 
             public override string ToString() => GetType().Name + "{position=" + Position + "}";
         }
@@ -512,21 +392,6 @@ namespace AndroidX.RecyclerView.Widget
         public new class LayoutParams : MarginLayoutParams
         {
             public LayoutParams(int width, int height) : base(width, height)
-            {
-            }
-
-            public LayoutParams(ViewGroup.LayoutParams source) : base(source)
-            {
-            }
-        }
-
-        public class RecycledViewPool : Java.Lang.Object
-        {
-            public void SetMaxRecycledViews(int viewType, int max)
-            {
-            }
-
-            public void Clear()
             {
             }
         }
@@ -539,10 +404,6 @@ namespace AndroidX.RecyclerView.Widget
             }
 
             public int ItemCount { get; }
-
-            public bool IsPreLayout => false;
-
-            public bool WillRunPredictiveAnimations() => false;
         }
 
         public class Recycler : Java.Lang.Object
@@ -562,33 +423,13 @@ namespace AndroidX.RecyclerView.Widget
 
             public int Height => RecyclerView?.Height ?? 0;
 
-            public int PaddingLeft => RecyclerView?.PaddingLeft ?? 0;
-
-            public int PaddingRight => RecyclerView?.PaddingRight ?? 0;
-
-            public bool IsSmoothScrolling => false;
-
-            public bool AutoMeasureEnabled { get; set; } = true;
-
             public View GetChildAt(int index) => RecyclerView?.GetChildAt(index);
-
-            public int GetPosition(View view) => RecyclerView?.GetChildAdapterPosition(view) ?? NoPosition;
-
-            public virtual View FindViewByPosition(int position) => RecyclerView?.FindViewHolderForAdapterPosition(position)?.ItemView;
 
             public virtual int ScrollHorizontallyBy(int dx, Recycler recycler, State state) => 0;
 
-            public virtual int ScrollVerticallyBy(int dy, Recycler recycler, State state) => 0;
-
-            public virtual RecyclerView.LayoutParams GenerateDefaultLayoutParams() => new RecyclerView.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
-
             public virtual bool CanScrollHorizontally() => false;
 
-            public virtual bool CanScrollVertically() => true;
-
             public virtual void ScrollToPosition(int position) => RecyclerView?.ScrollToPosition(position);
-
-            public virtual void SmoothScrollToPosition(RecyclerView recyclerView, State state, int position) => recyclerView?.SmoothScrollToPosition(position);
 
             public void StartSmoothScroll(SmoothScroller smoothScroller)
             {
@@ -602,38 +443,16 @@ namespace AndroidX.RecyclerView.Widget
             {
             }
 
-            public virtual bool SupportsPredictiveItemAnimations() => false;
-
             public int GetDecoratedLeft(View child) => child.Left;
-
-            public int GetDecoratedRight(View child) => child.Right;
-
-            public int GetDecoratedTop(View child) => child.Top;
-
-            public int GetDecoratedBottom(View child) => child.Bottom;
         }
 
         public abstract class SmoothScroller : Java.Lang.Object
         {
             public int TargetPosition { get; set; } = NoPosition;
-
-            public bool IsRunning => false;
-
-            public void Stop()
-            {
-            }
         }
 
         public abstract class ItemDecoration : Java.Lang.Object
         {
-            public virtual void GetItemOffsets(Rect outRect, View view, RecyclerView parent, State state)
-            {
-            }
-
-            public virtual void OnDraw(Canvas c, RecyclerView parent, State state)
-            {
-            }
-
             public virtual void OnDrawOver(Canvas c, RecyclerView parent, State state)
             {
             }
@@ -658,26 +477,6 @@ namespace AndroidX.RecyclerView.Widget
 
             void OnTouchEvent(RecyclerView rv, MotionEvent e);
         }
-
-        public abstract class ItemAnimator : Java.Lang.Object
-        {
-            public long AddDuration { get; set; }
-
-            public long ChangeDuration { get; set; }
-
-            public long MoveDuration { get; set; }
-
-            public long RemoveDuration { get; set; }
-        }
-    }
-
-    public class SimpleItemAnimator : RecyclerView.ItemAnimator
-    {
-        public bool SupportsChangeAnimations { get; set; } = true;
-    }
-
-    public class DefaultItemAnimator : SimpleItemAnimator
-    {
     }
 
     public class LinearLayoutManager : RecyclerView.LayoutManager
@@ -703,63 +502,18 @@ namespace AndroidX.RecyclerView.Widget
 
         public bool ReverseLayout { get; set; }
 
-        public bool StackFromEnd { get; set; }
-
-        public int InitialPrefetchItemCount { get; set; }
-
         public override bool CanScrollHorizontally() => Orientation == Horizontal;
-
-        public override bool CanScrollVertically() => Orientation == Vertical;
 
         public int FindFirstVisibleItemPosition() => ItemCount == 0 ? RecyclerView.NoPosition : Math.Min(RecyclerView?.FirstVisible ?? 0, ItemCount - 1);
 
-        public int FindFirstCompletelyVisibleItemPosition() => FindFirstVisibleItemPosition();
-
         public int FindLastVisibleItemPosition() => ItemCount - 1;
 
-        public int FindLastCompletelyVisibleItemPosition() => ItemCount - 1;
-
         public void ScrollToPositionWithOffset(int position, int offset) => ScrollToPosition(position);
-    }
-
-    public class GridLayoutManager : LinearLayoutManager
-    {
-        public GridLayoutManager(Context context, int spanCount) : base(context)
-        {
-            SpanCount = spanCount;
-        }
-
-        public GridLayoutManager(Context context, int spanCount, int orientation, bool reverseLayout) : base(context, orientation, reverseLayout)
-        {
-            SpanCount = spanCount;
-        }
-
-        public int SpanCount { get; set; }
-
-        public SpanSizeLookup SpanSizeLookupValue { get; private set; }
-
-        public void SetSpanSizeLookup(SpanSizeLookup lookup) => SpanSizeLookupValue = lookup;
-
-        public abstract class SpanSizeLookup : Java.Lang.Object
-        {
-            public abstract int GetSpanSize(int position);
-        }
-    }
-
-    public class StaggeredGridLayoutManager : RecyclerView.LayoutManager
-    {
-        public StaggeredGridLayoutManager(int spanCount, int orientation)
-        {
-            SpanCount = spanCount;
-        }
-
-        public int SpanCount { get; }
     }
 
     public class LinearSmoothScroller : RecyclerView.SmoothScroller
     {
         public const int SnapToStart = -1;
-        public const int SnapToEnd = 1;
         public const int SnapToAny = 0;
 
         public LinearSmoothScroller(Context context)
@@ -767,14 +521,6 @@ namespace AndroidX.RecyclerView.Widget
         }
 
         protected virtual int HorizontalSnapPreference => SnapToAny;
-
-        protected virtual int VerticalSnapPreference => SnapToAny;
-
-        protected virtual float CalculateSpeedPerPixel(DisplayMetrics displayMetrics) => 25f / (displayMetrics?.DensityDpi != null ? (int)displayMetrics.DensityDpi : 160);
-
-        public virtual int CalculateDtToFit(int viewStart, int viewEnd, int boxStart, int boxEnd, int snapPreference) => 0;
-
-        protected virtual int CalculateTimeForScrolling(int dx) => 0;
     }
 
     public abstract class SnapHelper : RecyclerView.OnFlingListener
@@ -782,32 +528,17 @@ namespace AndroidX.RecyclerView.Widget
         public RecyclerView AttachedTo { get; private set; }
 
         public virtual void AttachToRecyclerView(RecyclerView recyclerView) => AttachedTo = recyclerView;
-
-        public virtual View FindSnapView(RecyclerView.LayoutManager layoutManager) => layoutManager?.GetChildAt(0);
-
-        public virtual int[] CalculateDistanceToFinalSnap(RecyclerView.LayoutManager layoutManager, View targetView) => new int[2];
-
-        public virtual int FindTargetSnapPosition(RecyclerView.LayoutManager layoutManager, int velocityX, int velocityY) => RecyclerView.NoPosition;
     }
 
     public class PagerSnapHelper : SnapHelper
     {
     }
 
-    public class LinearSnapHelper : SnapHelper
-    {
-    }
-
     public class DividerItemDecoration : RecyclerView.ItemDecoration
     {
-        public const int Horizontal = 0;
         public const int Vertical = 1;
 
         public DividerItemDecoration(Context context, int orientation)
-        {
-        }
-
-        public void SetDrawable(Android.Graphics.Drawables.Drawable drawable)
         {
         }
     }
@@ -816,17 +547,12 @@ namespace AndroidX.RecyclerView.Widget
     {
         public abstract class OnFlingListener : Java.Lang.Object
         {
-            public virtual bool OnFling(int velocityX, int velocityY) => false;
         }
     }
 
     public class ItemTouchHelper : RecyclerView.ItemDecoration
     {
         public ItemTouchHelper(Callback callback)
-        {
-        }
-
-        public void AttachToRecyclerView(RecyclerView recyclerView)
         {
         }
 

@@ -432,7 +432,6 @@ namespace Android.Util
 {
     public enum ComplexUnitType
     {
-        Px = 0,
         Dip = 1,
         Sp = 2,
         Pt = 3,
@@ -445,20 +444,11 @@ namespace Android.Util
     /// </summary>
     public interface IAttributeSet : Android.Runtime.IJavaObject
     {
-        int AttributeCount { get; }
         string IdAttribute { get; }
         string ClassAttribute { get; }
         int StyleAttribute { get; }
         string PositionDescription { get; }
-        string GetAttributeName(int index);
-        string GetAttributeNamespace(int index);
-        string GetAttributeValue(int index);
         string GetAttributeValue(string namespaceUri, string name);
-        bool GetAttributeBooleanValue(string namespaceUri, string attribute, bool defaultValue);
-        int GetAttributeIntValue(string namespaceUri, string attribute, int defaultValue);
-        float GetAttributeFloatValue(string namespaceUri, string attribute, float defaultValue);
-        int GetAttributeResourceValue(string namespaceUri, string attribute, int defaultValue);
-        int GetAttributeNameResource(int index);
     }
 
     /// <summary>
@@ -486,8 +476,6 @@ namespace Android.Util
 
         public string TagName { get; }
 
-        public int AttributeCount => _attributes.Count;
-
         public string IdAttribute => GetAttributeValue(AndroidNamespace, "id");
 
         public string ClassAttribute => GetAttributeValue(null, "class");
@@ -495,12 +483,6 @@ namespace Android.Util
         public int StyleAttribute => 0;
 
         public string PositionDescription { get; }
-
-        public string GetAttributeName(int index) => _attributes[index].name;
-
-        public string GetAttributeNamespace(int index) => _attributes[index].ns;
-
-        public string GetAttributeValue(int index) => _attributes[index].value;
 
         public string GetAttributeValue(string namespaceUri, string name)
         {
@@ -519,45 +501,6 @@ namespace Android.Util
         /// The value of an android: attribute (or one without namespace), null when absent.
         /// </summary>
         public string Android(string name) => GetAttributeValue(AndroidNamespace, name) ?? _attributes.FirstOrDefault(a => a.name == name && a.ns == string.Empty).value;
-
-        public bool GetAttributeBooleanValue(string namespaceUri, string attribute, bool defaultValue)
-        {
-            var value = AndroidStub.ResourceTable.Resolve(GetAttributeValue(namespaceUri, attribute));
-            return bool.TryParse(value, out var result) ? result : defaultValue;
-        }
-
-        public int GetAttributeIntValue(string namespaceUri, string attribute, int defaultValue)
-        {
-            var value = AndroidStub.ResourceTable.Resolve(GetAttributeValue(namespaceUri, attribute));
-            return int.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out var result) ? result : defaultValue;
-        }
-
-        public float GetAttributeFloatValue(string namespaceUri, string attribute, float defaultValue)
-        {
-            var value = AndroidStub.ResourceTable.Resolve(GetAttributeValue(namespaceUri, attribute));
-            return float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out var result) ? result : defaultValue;
-        }
-
-        public int GetAttributeResourceValue(string namespaceUri, string attribute, int defaultValue)
-        {
-            var value = GetAttributeValue(namespaceUri, attribute);
-            if (value == null || !value.StartsWith("@"))
-            {
-                return defaultValue;
-            }
-
-            var reference = value.TrimStart('@', '+');
-            var slash = reference.IndexOf('/');
-            if (slash < 0)
-            {
-                return defaultValue;
-            }
-
-            var id = AndroidStub.ResourceTable.GetId(reference.Substring(0, slash), reference.Substring(slash + 1));
-            return id == 0 ? defaultValue : id;
-        }
-
-        public int GetAttributeNameResource(int index) => 0;
     }
 
     public class DisplayMetrics : Java.Lang.Object
@@ -568,25 +511,11 @@ namespace Android.Util
 
         public float ScaledDensity { get; set; } = 2f;
 
-        public DisplayMetricsDensity DensityDpi { get; set; } = DisplayMetricsDensity.Xhigh;
-
         public int WidthPixels { get; set; } = 1080;
 
         public int HeightPixels { get; set; } = 1920;
 
         public float Xdpi { get; set; } = 320;
-
-        public float Ydpi { get; set; } = 320;
-    }
-
-    public enum DisplayMetricsDensity
-    {
-        Low = 120,
-        Medium = 160,
-        High = 240,
-        Xhigh = 320,
-        Xxhigh = 480,
-        Xxxhigh = 640
     }
 
     public class TypedValue : Java.Lang.Object
@@ -610,18 +539,12 @@ namespace Android.Util
                 default: return value;
             }
         }
-
-        public static int ComplexToDimensionPixelSize(int data, DisplayMetrics metrics) => data;
     }
 
     public static class Log
     {
         public static int Debug(string tag, string message) => Write("D", tag, message);
-        public static int Info(string tag, string message) => Write("I", tag, message);
-        public static int Warn(string tag, string message) => Write("W", tag, message);
         public static int Error(string tag, string message) => Write("E", tag, message);
-        public static int Verbose(string tag, string message) => Write("V", tag, message);
-        public static int Wtf(string tag, string message) => Write("F", tag, message);
 
         /// <summary>
         /// Log output goes to stderr only when AndroidStub.Device logging is wanted (DEVICE_LOG=1).
@@ -636,32 +559,6 @@ namespace Android.Util
             return 0;
         }
     }
-
-    public class SparseArray : Java.Lang.Object
-    {
-        private readonly SortedDictionary<int, Java.Lang.Object> _items = new SortedDictionary<int, Java.Lang.Object>();
-
-        public Java.Lang.Object Get(int key) => _items.TryGetValue(key, out var value) ? value : null;
-
-        public void Put(int key, Java.Lang.Object value) => _items[key] = value;
-
-        public void Remove(int key) => _items.Remove(key);
-
-        public int Size() => _items.Count;
-    }
-
-    public class Size : Java.Lang.Object
-    {
-        public Size(int width, int height)
-        {
-            Width = width;
-            Height = height;
-        }
-
-        public int Width { get; }
-
-        public int Height { get; }
-    }
 }
 
 namespace Android.Content.Res
@@ -672,42 +569,15 @@ namespace Android.Content.Res
         {
         }
 
-        public Configuration(Configuration other)
-        {
-            Locale = other?.Locale;
-            Orientation = other?.Orientation ?? Orientation.Portrait;
-        }
-
         public Java.Util.Locale Locale { get; set; } = Java.Util.Locale.Default;
 
         public Orientation Orientation { get; set; } = Orientation.Portrait;
-
-        public UiMode UiMode { get; set; } = UiMode.NightNo;
-
-        public float FontScale { get; set; } = 1f;
-
-        public int ScreenWidthDp { get; set; } = 540;
-
-        public int ScreenHeightDp { get; set; } = 960;
-
-        public void SetLocale(Java.Util.Locale locale) => Locale = locale;
-
-        public Android.OS.LocaleList Locales => new Android.OS.LocaleList(Locale);
     }
 
     public enum Orientation
     {
         Undefined = 0,
-        Portrait = 1,
-        Landscape = 2
-    }
-
-    [Flags]
-    public enum UiMode
-    {
-        NightNo = 16,
-        NightYes = 32,
-        NightMask = 48
+        Portrait = 1
     }
 
     /// <summary>
@@ -720,8 +590,6 @@ namespace Android.Content.Res
         public DisplayMetrics DisplayMetrics => DisplayMetrics.Default;
 
         public Configuration Configuration { get; } = new Configuration();
-
-        public Theme NewTheme() => new Theme();
 
         public int GetIdentifier(string name, string defType, string defPackage)
         {
@@ -740,83 +608,13 @@ namespace Android.Content.Res
             return AndroidStub.ResourceTable.GetId(defType ?? "id", name);
         }
 
-        public string GetResourceName(int id) => AndroidStub.ResourceTable.TryGetName(id, out var type, out var name) ? AndroidStub.Device.PackageName + ":" + type + "/" + name : throw new NotFoundException("#0x" + id.ToString("x"));
-
-        public string GetResourceEntryName(int id) => AndroidStub.ResourceTable.GetName(id) ?? throw new NotFoundException("#0x" + id.ToString("x"));
-
-        public string GetResourceTypeName(int id) => AndroidStub.ResourceTable.TryGetName(id, out var type, out _) ? type : throw new NotFoundException("#0x" + id.ToString("x"));
-
         public string GetString(int id) => AndroidStub.ResourceTable.GetString(id);
-
-        public string GetString(int id, params Java.Lang.Object[] args) => JavaFormat(GetString(id), args);
-
-        public Java.Lang.ICharSequence GetText(int id) => new Java.Lang.String(GetString(id));
-
-        public string[] GetStringArray(int id)
-        {
-            var name = AndroidStub.ResourceTable.GetName(id);
-            var value = name == null ? null : AndroidStub.ResourceTable.GetValue("array", name);
-            return value == null ? new string[0] : value.Split('\u0001');
-        }
-
-        public string GetQuantityString(int id, int quantity, params Java.Lang.Object[] args) => GetString(id, args);
 
         public int GetColor(int id) => AndroidStub.ResourceTable.GetColor(id);
 
-        public int GetColor(int id, Theme theme) => GetColor(id);
-
-        public ColorStateList GetColorStateList(int id) => ColorStateList.ValueOf(new Color(GetColor(id)));
-
         public float GetDimension(int id) => AndroidStub.ResourceTable.GetDimension(id);
 
-        public int GetDimensionPixelSize(int id) => (int)Math.Round(GetDimension(id));
-
-        public int GetDimensionPixelOffset(int id) => (int)GetDimension(id);
-
-        public bool GetBoolean(int id)
-        {
-            var name = AndroidStub.ResourceTable.GetName(id);
-            return bool.TryParse(name == null ? null : AndroidStub.ResourceTable.GetValue("bool", name), out var value) && value;
-        }
-
-        public int GetInteger(int id)
-        {
-            var name = AndroidStub.ResourceTable.GetName(id);
-            return int.TryParse(name == null ? null : AndroidStub.ResourceTable.GetValue("integer", name), out var value) ? value : 0;
-        }
-
         public Drawable GetDrawable(int id) => new ResourceDrawable(id);
-
-        public Drawable GetDrawable(int id, Theme theme) => GetDrawable(id);
-
-        public global::System.IO.Stream OpenRawResource(int id) => new global::System.IO.MemoryStream();
-
-        public void UpdateConfiguration(Configuration config, DisplayMetrics metrics)
-        {
-            if (config?.Locale != null)
-            {
-                Configuration.Locale = config.Locale;
-            }
-        }
-
-        /// <summary>
-        /// Java format strings (%1$s, %d, %s) as .NET formats.
-        /// </summary>
-        internal static string JavaFormat(string format, Java.Lang.Object[] args)
-        {
-            if (args == null || args.Length == 0 || format == null)
-            {
-                return format;
-            }
-
-            var index = 0;
-            var result = global::System.Text.RegularExpressions.Regex.Replace(format, @"%(?:(\d+)\$)?[-#+ 0,(]*\d*(?:\.\d+)?([sdfx])", m =>
-            {
-                var i = m.Groups[1].Success ? int.Parse(m.Groups[1].Value) - 1 : index++;
-                return i < args.Length ? args[i]?.ToString() ?? "null" : m.Value;
-            });
-            return result.Replace("%%", "%");
-        }
 
         public class Theme : Java.Lang.Object
         {
@@ -824,14 +622,6 @@ namespace Android.Content.Res
             {
                 outValue.Data = 0;
                 return false;
-            }
-
-            public TypedArray ObtainStyledAttributes(int[] attrs) => new TypedArray(null, attrs);
-
-            public TypedArray ObtainStyledAttributes(IAttributeSet set, int[] attrs, int defStyleAttr, int defStyleRes) => new TypedArray(set, attrs);
-
-            public void ApplyStyle(int resId, bool force)
-            {
             }
         }
 
@@ -863,8 +653,6 @@ namespace Android.Content.Res
             return name == null || _set == null ? null : AndroidStub.ResourceTable.Resolve(_set.GetAttributeValue(null, name));
         }
 
-        public int IndexCount => _set?.AttributeCount ?? 0;
-
         public bool HasValue(int index) => Raw(index) != null;
 
         public bool GetBoolean(int index, bool defValue) => bool.TryParse(Raw(index), out var value) ? value : defValue;
@@ -879,28 +667,6 @@ namespace Android.Content.Res
 
             return defValue;
         }
-
-        public int GetInteger(int index, int defValue) => GetInt(index, defValue);
-
-        public float GetFloat(int index, float defValue) => float.TryParse(Raw(index), NumberStyles.Float, CultureInfo.InvariantCulture, out var value) ? value : defValue;
-
-        public string GetString(int index) => Raw(index);
-
-        public Java.Lang.ICharSequence GetText(int index) => Raw(index) == null ? null : new Java.Lang.String(Raw(index));
-
-        public int GetColor(int index, int defValue) => Raw(index) == null ? defValue : AndroidStub.ResourceTable.ParseColor(Raw(index), defValue);
-
-        public float GetDimension(int index, float defValue) => Raw(index) == null ? defValue : AndroidStub.ResourceTable.ParseDimension(Raw(index));
-
-        public int GetDimensionPixelSize(int index, int defValue) => Raw(index) == null ? defValue : (int)AndroidStub.ResourceTable.ParseDimension(Raw(index));
-
-        public int GetResourceId(int index, int defValue)
-        {
-            var name = AndroidStub.ResourceTable.StyleableAttribute(_styleable, index);
-            return name == null || _set == null ? defValue : _set.GetAttributeResourceValue(null, name, defValue);
-        }
-
-        public Drawable GetDrawable(int index) => Raw(index) == null ? null : new ColorDrawable();
 
         public void Recycle()
         {
@@ -920,8 +686,6 @@ namespace Android.Content.Res
         public int DefaultColor { get; }
 
         public static ColorStateList ValueOf(Color color) => new ColorStateList(new[] { new int[0] }, new[] { color.ToArgb() });
-
-        public int GetColorForState(int[] stateSet, int defaultColor) => DefaultColor;
     }
 
     public class AssetManager : Java.Lang.Object
@@ -937,7 +701,5 @@ namespace Android.Content.Res
 
             throw new Java.IO.IOException(fileName);
         }
-
-        public string[] List(string path) => new string[0];
     }
 }

@@ -27,14 +27,6 @@ namespace Android.Gms.Ads
         public int Width { get; }
 
         public int Height { get; }
-
-        public static AdSize Banner { get; } = new AdSize(320, 50);
-        public static AdSize LargeBanner { get; } = new AdSize(320, 100);
-        public static AdSize MediumRectangle { get; } = new AdSize(300, 250);
-        public static AdSize Fluid { get; } = new AdSize(-3, -4);
-        public static AdSize SmartBanner { get; } = new AdSize(-1, -2);
-
-        public static AdSize GetCurrentOrientationAnchoredAdaptiveBannerAdSize(Context context, int width) => new AdSize(width, 50);
     }
 
     public class AdError : Java.Lang.Object
@@ -64,27 +56,7 @@ namespace Android.Gms.Ads
 
     public abstract class AdListener : Java.Lang.Object
     {
-        public virtual void OnAdClicked()
-        {
-        }
-
-        public virtual void OnAdClosed()
-        {
-        }
-
         public virtual void OnAdFailedToLoad(LoadAdError p0)
-        {
-        }
-
-        public virtual void OnAdImpression()
-        {
-        }
-
-        public virtual void OnAdLoaded()
-        {
-        }
-
-        public virtual void OnAdOpened()
         {
         }
     }
@@ -95,10 +67,6 @@ namespace Android.Gms.Ads
 
         public class Builder : Java.Lang.Object
         {
-            public Builder AddKeyword(string keyword) => this;
-
-            public Builder SetContentUrl(string url) => this;
-
             public AdRequest Build() => new AdRequest();
         }
     }
@@ -122,34 +90,9 @@ namespace Android.Gms.Ads
 
         public AdSize AdSize { get; set; }
 
-        public bool IsLoading => false;
-
         public void LoadAd(AdRequest request)
         {
             AndroidStub.Device.MainLoop.Post(() => AdListener?.OnAdFailedToLoad(new LoadAdError(AdRequest.ErrorCodeNoFill, "No fill.", "com.google.android.gms.ads")));
-        }
-
-        public void Pause()
-        {
-        }
-
-        public void Resume()
-        {
-        }
-
-        public void Destroy()
-        {
-        }
-    }
-
-    public class AdView : BaseAdView
-    {
-        public AdView(Context context) : base(context)
-        {
-        }
-
-        public AdView(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
         }
     }
 
@@ -157,8 +100,6 @@ namespace Android.Gms.Ads
     {
         public class Builder : Java.Lang.Object
         {
-            public Builder SetTestDeviceIds(IList<string> ids) => this;
-
             public RequestConfiguration Build() => new RequestConfiguration();
         }
     }
@@ -167,16 +108,10 @@ namespace Android.Gms.Ads
     {
         public static bool Initialized { get; private set; }
 
-        public static void Initialize(Context context) => Initialized = true;
-
         public static void Initialize(Context context, Initialization.IOnInitializationCompleteListener listener)
         {
             Initialized = true;
             AndroidStub.Device.MainLoop.Post(() => listener?.OnInitializationComplete(new Initialization.InitializationStatus()));
-        }
-
-        public static void SetRequestConfiguration(RequestConfiguration configuration)
-        {
         }
     }
 }
@@ -185,12 +120,10 @@ namespace Android.Gms.Ads.Initialization
 {
     public interface IInitializationStatus : IJavaObject
     {
-        IDictionary<string, Java.Lang.Object> AdapterStatusMap { get; }
     }
 
     public class InitializationStatus : Java.Lang.Object, IInitializationStatus
     {
-        public IDictionary<string, Java.Lang.Object> AdapterStatusMap { get; } = new Dictionary<string, Java.Lang.Object>();
     }
 
     public interface IOnInitializationCompleteListener : IJavaObject
@@ -206,12 +139,6 @@ namespace Android.Gms.Ads.AdManager
         public new class Builder : Java.Lang.Object
         {
             public Builder AddCustomTargeting(string key, string value) => this;
-
-            public Builder AddCustomTargeting(string key, IList<string> values) => this;
-
-            public Builder AddKeyword(string keyword) => this;
-
-            public Builder SetContentUrl(string url) => this;
 
             public AdManagerAdRequest Build() => new AdManagerAdRequest();
         }
@@ -258,48 +185,12 @@ namespace Android.Gms.Maps.Model
 
         public float Zoom { get; private set; }
 
-        public static Builder InvokeBuilder() => new Builder();
-
         public class Builder : Java.Lang.Object
         {
             private readonly CameraPosition _position = new CameraPosition();
 
-            public Builder Target(LatLng location)
-            {
-                _position.Target = location;
-                return this;
-            }
-
-            public Builder Zoom(float zoom)
-            {
-                _position.Zoom = zoom;
-                return this;
-            }
-
-            public Builder Tilt(float tilt) => this;
-
-            public Builder Bearing(float bearing) => this;
-
             public CameraPosition Build() => _position;
         }
-    }
-
-    public class BitmapDescriptor : Java.Lang.Object
-    {
-    }
-
-    public static class BitmapDescriptorFactory
-    {
-        public const float HueRed = 0;
-        public const float HueAzure = 210;
-
-        public static BitmapDescriptor DefaultMarker() => new BitmapDescriptor();
-
-        public static BitmapDescriptor DefaultMarker(float hue) => new BitmapDescriptor();
-
-        public static BitmapDescriptor FromResource(int resourceId) => new BitmapDescriptor();
-
-        public static BitmapDescriptor FromBitmap(Android.Graphics.Bitmap image) => new BitmapDescriptor();
     }
 
     public class MarkerOptions : Java.Lang.Object
@@ -313,18 +204,6 @@ namespace Android.Gms.Maps.Model
             Position = position;
             return this;
         }
-
-        public MarkerOptions SetTitle(string title)
-        {
-            Title = title;
-            return this;
-        }
-
-        public MarkerOptions SetSnippet(string snippet) => this;
-
-        public MarkerOptions SetIcon(BitmapDescriptor icon) => this;
-
-        public MarkerOptions Anchor(float u, float v) => this;
     }
 
     public class Marker : Java.Lang.Object
@@ -338,14 +217,6 @@ namespace Android.Gms.Maps.Model
         public LatLng Position { get; set; }
 
         public string Title { get; set; }
-
-        public void Remove()
-        {
-        }
-
-        public void ShowInfoWindow()
-        {
-        }
     }
 }
 
@@ -375,27 +246,12 @@ namespace Android.Gms.Maps
     {
         public static CameraUpdate NewLatLng(LatLng latLng) => new CameraUpdate(latLng, -1);
 
-        public static CameraUpdate NewLatLngZoom(LatLng latLng, float zoom) => new CameraUpdate(latLng, zoom);
-
         public static CameraUpdate NewCameraPosition(CameraPosition cameraPosition) => new CameraUpdate(cameraPosition?.Target, cameraPosition?.Zoom ?? -1);
-
-        public static CameraUpdate ZoomTo(float zoom) => new CameraUpdate(null, zoom);
     }
 
     public class UiSettings : Java.Lang.Object
     {
         public bool ZoomControlsEnabled { get; set; }
-        public bool ScrollGesturesEnabled { get; set; }
-        public bool ZoomGesturesEnabled { get; set; }
-        public bool MapToolbarEnabled { get; set; }
-        public bool MyLocationButtonEnabled { get; set; }
-        public bool CompassEnabled { get; set; }
-        public bool RotateGesturesEnabled { get; set; }
-        public bool TiltGesturesEnabled { get; set; }
-
-        public void SetAllGesturesEnabled(bool enabled)
-        {
-        }
     }
 
     /// <summary>
@@ -403,19 +259,11 @@ namespace Android.Gms.Maps
     /// </summary>
     public class GoogleMap : Java.Lang.Object
     {
-        public const int MapTypeNormal = 1;
-
         public List<Marker> Markers { get; } = new List<Marker>();
 
         public CameraUpdate Camera { get; private set; }
 
         public UiSettings UiSettings { get; } = new UiSettings();
-
-        public int MapType { get; set; } = MapTypeNormal;
-
-        public bool MyLocationEnabled { get; set; }
-
-        public bool BuildingsEnabled { get; set; }
 
         public Marker AddMarker(MarkerOptions options)
         {
@@ -425,30 +273,6 @@ namespace Android.Gms.Maps
         }
 
         public void MoveCamera(CameraUpdate update) => Camera = update;
-
-        public void AnimateCamera(CameraUpdate update) => Camera = update;
-
-        public void Clear() => Markers.Clear();
-
-        public void SetPadding(int left, int top, int right, int bottom)
-        {
-        }
-
-        public event EventHandler<MapClickEventArgs> MapClick;
-
-        public event EventHandler<MarkerClickEventArgs> MarkerClick;
-
-        public class MapClickEventArgs : EventArgs
-        {
-            public LatLng Point { get; set; }
-        }
-
-        public class MarkerClickEventArgs : EventArgs
-        {
-            public Marker Marker { get; set; }
-
-            public bool Handled { get; set; }
-        }
     }
 
     public class MapView : FrameLayout
@@ -467,19 +291,11 @@ namespace Android.Gms.Maps
         {
         }
 
-        public void OnStart()
-        {
-        }
-
         public void OnResume()
         {
         }
 
         public void OnPause()
-        {
-        }
-
-        public void OnStop()
         {
         }
 
@@ -491,16 +307,7 @@ namespace Android.Gms.Maps
         {
         }
 
-        public void OnSaveInstanceState(Bundle outState)
-        {
-        }
-
         public void GetMapAsync(IOnMapReadyCallback callback) => AndroidStub.Device.MainLoop.Post(() => callback.OnMapReady(_map));
-    }
-
-    public static class MapsInitializer
-    {
-        public static int Initialize(Context context) => 0;
     }
 }
 
@@ -545,8 +352,6 @@ namespace Xamarin.Google.UserMesssagingPlatform
 
         bool IsConsentFormAvailable { get; }
 
-        bool CanRequestAds();
-
         void RequestConsentInfoUpdate(Activity activity, ConsentRequestParameters parameters, IConsentInformationOnConsentInfoUpdateSuccessListener successListener, IConsentInformationOnConsentInfoUpdateFailureListener failureListener);
 
         void Reset();
@@ -554,7 +359,6 @@ namespace Xamarin.Google.UserMesssagingPlatform
 
     public static class ConsentInformation
     {
-        public const int ConsentStatusUnknown = 0;
         public const int ConsentStatusNotRequired = 1;
         public const int ConsentStatusRequired = 2;
         public const int ConsentStatusObtained = 3;
@@ -568,10 +372,6 @@ namespace Xamarin.Google.UserMesssagingPlatform
             {
             }
 
-            public Builder SetDebugGeography(int geography) => this;
-
-            public Builder AddTestDeviceHashedId(string id) => this;
-
             public ConsentDebugSettings Build() => new ConsentDebugSettings();
         }
     }
@@ -580,10 +380,6 @@ namespace Xamarin.Google.UserMesssagingPlatform
     {
         public class Builder : Java.Lang.Object
         {
-            public Builder SetTagForUnderAgeOfConsent(bool underAge) => this;
-
-            public Builder SetConsentDebugSettings(ConsentDebugSettings settings) => this;
-
             public ConsentRequestParameters Build() => new ConsentRequestParameters();
         }
     }
@@ -612,18 +408,11 @@ namespace Xamarin.Google.UserMesssagingPlatform
             AndroidStub.Device.MainLoop.Post(() => failureListener?.OnConsentFormLoadFailure(new FormError(1, "No consent form is available.")));
         }
 
-        public static void LoadAndShowConsentFormIfRequired(Activity activity, IConsentFormOnConsentFormDismissedListener listener)
-        {
-            AndroidStub.Device.MainLoop.Post(() => listener?.OnConsentFormDismissed(null));
-        }
-
         private class Consent : Java.Lang.Object, IConsentInformation
         {
             public int ConsentStatus => ConsentInformation.ConsentStatusNotRequired;
 
             public bool IsConsentFormAvailable => false;
-
-            public bool CanRequestAds() => true;
 
             public void RequestConsentInfoUpdate(Activity activity, ConsentRequestParameters parameters, IConsentInformationOnConsentInfoUpdateSuccessListener successListener, IConsentInformationOnConsentInfoUpdateFailureListener failureListener)
             {
@@ -678,15 +467,7 @@ namespace Firebase.Messaging
 
         public string MessageId { get; }
 
-        public string MessageType => null;
-
         public long SentTime { get; }
-
-        public int Ttl => 0;
-
-        public string CollapseKey => null;
-
-        public Notification GetNotification() => _notification;
 
         public class Notification : Java.Lang.Object
         {
@@ -723,34 +504,6 @@ namespace Firebase.Messaging
         public virtual void OnNewToken(string token)
         {
         }
-
-        public virtual void OnDeletedMessages()
-        {
-        }
-
-        public virtual void OnMessageSent(string msgId)
-        {
-        }
-    }
-
-    /// <summary>
-    /// The device's push token is fixed.
-    /// </summary>
-    public class FirebaseMessaging : Java.Lang.Object
-    {
-        public const string DeviceToken = "headless-device-push-token";
-
-        public static FirebaseMessaging Instance { get; } = new FirebaseMessaging();
-
-        public bool AutoInitEnabled { get; set; } = true;
-
-        public Android.Gms.Tasks.Task GetToken() => Android.Gms.Tasks.Task.FromResult(new Java.Lang.String(DeviceToken));
-
-        public Android.Gms.Tasks.Task DeleteToken() => Android.Gms.Tasks.Task.FromResult(null);
-
-        public Android.Gms.Tasks.Task SubscribeToTopic(string topic) => Android.Gms.Tasks.Task.FromResult(null);
-
-        public Android.Gms.Tasks.Task UnsubscribeFromTopic(string topic) => Android.Gms.Tasks.Task.FromResult(null);
     }
 }
 
@@ -758,17 +511,6 @@ namespace Android.Gms.Tasks
 {
     public interface IOnSuccessListener : IJavaObject
     {
-        void OnSuccess(Java.Lang.Object result);
-    }
-
-    public interface IOnFailureListener : IJavaObject
-    {
-        void OnFailure(Java.Lang.Exception e);
-    }
-
-    public interface IOnCompleteListener : IJavaObject
-    {
-        void OnComplete(Task task);
     }
 
     /// <summary>
@@ -781,33 +523,11 @@ namespace Android.Gms.Tasks
             Result = result;
         }
 
-        public static Task FromResult(Java.Lang.Object result) => new Task(result);
-
         public Java.Lang.Object Result { get; }
-
-        public bool IsComplete => true;
-
-        public bool IsSuccessful => true;
 
         public bool IsCanceled => false;
 
         public Java.Lang.Exception Exception => null;
-
-        public Task AddOnSuccessListener(IOnSuccessListener listener)
-        {
-            AndroidStub.Device.MainLoop.Post(() => listener.OnSuccess(Result));
-            return this;
-        }
-
-        public Task AddOnSuccessListener(Activity activity, IOnSuccessListener listener) => AddOnSuccessListener(listener);
-
-        public Task AddOnFailureListener(IOnFailureListener listener) => this;
-
-        public Task AddOnCompleteListener(IOnCompleteListener listener)
-        {
-            AndroidStub.Device.MainLoop.Post(() => listener.OnComplete(this));
-            return this;
-        }
 
         public System.Threading.Tasks.Task<Java.Lang.Object> AsAsync() => System.Threading.Tasks.Task.FromResult(Result);
 
@@ -822,16 +542,6 @@ namespace Com.Google.Android.Play.Core.Tasks
         void OnSuccess(Java.Lang.Object p0);
     }
 
-    public interface IOnFailureListener : IJavaObject
-    {
-        void OnFailure(Java.Lang.Exception p0);
-    }
-
-    public interface IOnCompleteListener : IJavaObject
-    {
-        void OnComplete(Task p0);
-    }
-
     public class Task : Java.Lang.Object
     {
         internal Task(Java.Lang.Object result)
@@ -841,21 +551,9 @@ namespace Com.Google.Android.Play.Core.Tasks
 
         public Java.Lang.Object Result { get; }
 
-        public bool IsComplete => true;
-
-        public bool IsSuccessful => true;
-
         public Task AddOnSuccessListener(IOnSuccessListener listener)
         {
             AndroidStub.Device.MainLoop.Post(() => listener.OnSuccess(Result));
-            return this;
-        }
-
-        public Task AddOnFailureListener(IOnFailureListener listener) => this;
-
-        public Task AddOnCompleteListener(IOnCompleteListener listener)
-        {
-            AndroidStub.Device.MainLoop.Post(() => listener.OnComplete(this));
             return this;
         }
     }
@@ -905,23 +603,7 @@ namespace Xamarin.Essentials
 
         public static Context AppContext => Android.App.Application.Context;
 
-        public static void Init(Application application)
-        {
-        }
-
-        public static void Init(Activity activity, Bundle bundle)
-        {
-        }
-
         public static void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults)
-        {
-        }
-
-        public static void OnResume()
-        {
-        }
-
-        public static void OnNewIntent(Intent intent)
         {
         }
     }
@@ -958,88 +640,24 @@ namespace Xamarin.Essentials
             }
         }
 
-        public static bool ContainsKey(string key) => ContainsKey(key, null);
-
-        public static bool ContainsKey(string key, string sharedName)
-        {
-            var file = File(sharedName);
-            lock (file)
-            {
-                return file.ContainsKey(key);
-            }
-        }
-
         public static void Remove(string key) => Remove(key, null);
 
         public static void Remove(string key, string sharedName) => Write(key, null, sharedName);
 
-        public static void Clear() => Clear(null);
-
-        public static void Clear(string sharedName)
-        {
-            var file = File(sharedName);
-            lock (file)
-            {
-                file.Clear();
-            }
-        }
-
         public static string Get(string key, string defaultValue) => Read(key, defaultValue, null);
         public static bool Get(string key, bool defaultValue) => Read(key, defaultValue, null);
-        public static int Get(string key, int defaultValue) => Read(key, defaultValue, null);
-        public static long Get(string key, long defaultValue) => Read(key, defaultValue, null);
-        public static double Get(string key, double defaultValue) => Read(key, defaultValue, null);
-        public static float Get(string key, float defaultValue) => Read(key, defaultValue, null);
-        public static DateTime Get(string key, DateTime defaultValue) => Read(key, defaultValue, null);
         public static string Get(string key, string defaultValue, string sharedName) => Read(key, defaultValue, sharedName);
-        public static bool Get(string key, bool defaultValue, string sharedName) => Read(key, defaultValue, sharedName);
-        public static int Get(string key, int defaultValue, string sharedName) => Read(key, defaultValue, sharedName);
-        public static long Get(string key, long defaultValue, string sharedName) => Read(key, defaultValue, sharedName);
-        public static double Get(string key, double defaultValue, string sharedName) => Read(key, defaultValue, sharedName);
-        public static DateTime Get(string key, DateTime defaultValue, string sharedName) => Read(key, defaultValue, sharedName);
 
         public static void Set(string key, string value) => Write(key, value, null);
         public static void Set(string key, bool value) => Write(key, value, null);
-        public static void Set(string key, int value) => Write(key, value, null);
-        public static void Set(string key, long value) => Write(key, value, null);
-        public static void Set(string key, double value) => Write(key, value, null);
-        public static void Set(string key, float value) => Write(key, value, null);
-        public static void Set(string key, DateTime value) => Write(key, value, null);
         public static void Set(string key, string value, string sharedName) => Write(key, value, sharedName);
-        public static void Set(string key, bool value, string sharedName) => Write(key, value, sharedName);
-        public static void Set(string key, int value, string sharedName) => Write(key, value, sharedName);
-        public static void Set(string key, long value, string sharedName) => Write(key, value, sharedName);
-        public static void Set(string key, double value, string sharedName) => Write(key, value, sharedName);
-        public static void Set(string key, DateTime value, string sharedName) => Write(key, value, sharedName);
-    }
-
-    public static class SecureStorage
-    {
-        public static Task<string> GetAsync(string key) => Task.FromResult(Preferences.Get(key, (string)null, "securestorage"));
-
-        public static Task SetAsync(string key, string value)
-        {
-            Preferences.Set(key, value, "securestorage");
-            return Task.CompletedTask;
-        }
-
-        public static bool Remove(string key)
-        {
-            var had = Preferences.ContainsKey(key, "securestorage");
-            Preferences.Remove(key, "securestorage");
-            return had;
-        }
-
-        public static void RemoveAll() => Preferences.Clear("securestorage");
     }
 
     public enum PermissionStatus
     {
         Unknown = 0,
         Denied = 1,
-        Disabled = 2,
-        Granted = 3,
-        Restricted = 4
+        Granted = 3
     }
 
     /// <summary>
@@ -1049,15 +667,6 @@ namespace Xamarin.Essentials
     {
         public abstract class BasePermission
         {
-            public virtual Task<PermissionStatus> CheckStatusAsync() => Task.FromResult(PermissionStatus.Granted);
-
-            public virtual Task<PermissionStatus> RequestAsync() => Task.FromResult(PermissionStatus.Granted);
-
-            public virtual bool ShouldShowRationale() => false;
-
-            public virtual void EnsureDeclared()
-            {
-            }
         }
 
         public abstract class BasePlatformPermission : BasePermission
@@ -1065,261 +674,26 @@ namespace Xamarin.Essentials
             public virtual (string androidPermission, bool isRuntime)[] RequiredPermissions => new (string, bool)[0];
         }
 
-        public class CalendarRead : BasePlatformPermission
-        {
-        }
-
-        public class CalendarWrite : BasePlatformPermission
-        {
-        }
-
-        public class ContactsRead : BasePlatformPermission
-        {
-        }
-
-        public class LocationWhenInUse : BasePlatformPermission
-        {
-        }
-
         public class Camera : BasePlatformPermission
         {
         }
-
-        public class StorageRead : BasePlatformPermission
-        {
-        }
-
-        public class StorageWrite : BasePlatformPermission
-        {
-        }
-
-        public class Photos : BasePlatformPermission
-        {
-        }
-
-        public static Task<PermissionStatus> CheckStatusAsync<TPermission>() where TPermission : BasePermission, new() => new TPermission().CheckStatusAsync();
-
-        public static Task<PermissionStatus> RequestAsync<TPermission>() where TPermission : BasePermission, new() => new TPermission().RequestAsync();
-
-        public static bool ShouldShowRationale<TPermission>() where TPermission : BasePermission, new() => false;
     }
 
     public static class MainThread
     {
         public static bool IsMainThread => AndroidStub.Device.IsMainThread;
-
-        public static void BeginInvokeOnMainThread(Action action)
-        {
-            if (IsMainThread)
-            {
-                action();
-            }
-            else
-            {
-                AndroidStub.Device.MainLoop.Post(action);
-            }
-        }
-
-        public static Task InvokeOnMainThreadAsync(Action action)
-        {
-            var tcs = new TaskCompletionSource<bool>();
-            BeginInvokeOnMainThread(() =>
-            {
-                try
-                {
-                    action();
-                    tcs.SetResult(true);
-                }
-                catch (Exception e)
-                {
-                    tcs.SetException(e);
-                }
-            });
-            return tcs.Task;
-        }
-
-        public static Task<T> InvokeOnMainThreadAsync<T>(Func<T> func)
-        {
-            var tcs = new TaskCompletionSource<T>();
-            BeginInvokeOnMainThread(() =>
-            {
-                try
-                {
-                    tcs.SetResult(func());
-                }
-                catch (Exception e)
-                {
-                    tcs.SetException(e);
-                }
-            });
-            return tcs.Task;
-        }
-    }
-
-    public enum NetworkAccess
-    {
-        Unknown = 0,
-        None = 1,
-        Local = 2,
-        ConstrainedInternet = 3,
-        Internet = 4
-    }
-
-    public enum ConnectionProfile
-    {
-        Unknown = 0,
-        Bluetooth = 1,
-        Cellular = 2,
-        Ethernet = 3,
-        WiFi = 4
-    }
-
-    public static class Connectivity
-    {
-        public static NetworkAccess NetworkAccess => NetworkAccess.Internet;
-
-        public static IEnumerable<ConnectionProfile> ConnectionProfiles => new[] { ConnectionProfile.WiFi };
-
-        public static event EventHandler<ConnectivityChangedEventArgs> ConnectivityChanged;
-    }
-
-    public class ConnectivityChangedEventArgs : EventArgs
-    {
-        public NetworkAccess NetworkAccess => NetworkAccess.Internet;
-    }
-
-    public static class AppInfo
-    {
-        public static string PackageName => AndroidStub.Device.PackageName;
-
-        public static string Name => "Zenriria";
-
-        public static string VersionString => AndroidStub.Device.VersionName;
-
-        public static string BuildString => "1";
-
-        public static void ShowSettingsUI() => AndroidStub.Device.Record("open", "app settings");
-    }
-
-    public static class Launcher
-    {
-        public static Task<bool> CanOpenAsync(string uri) => Task.FromResult(true);
-
-        public static Task<bool> CanOpenAsync(Uri uri) => Task.FromResult(true);
-
-        public static Task OpenAsync(string uri)
-        {
-            AndroidStub.Device.Record("open", uri);
-            return Task.CompletedTask;
-        }
-
-        public static Task OpenAsync(Uri uri) => OpenAsync(uri?.ToString());
-
-        public static Task<bool> TryOpenAsync(string uri)
-        {
-            AndroidStub.Device.Record("open", uri);
-            return Task.FromResult(true);
-        }
-    }
-
-    public enum BrowserLaunchMode
-    {
-        SystemPreferred = 0,
-        External = 1
-    }
-
-    public static class Browser
-    {
-        public static Task OpenAsync(string uri) => Launcher.OpenAsync(uri);
-
-        public static Task OpenAsync(Uri uri) => Launcher.OpenAsync(uri);
-
-        public static Task OpenAsync(string uri, BrowserLaunchMode launchMode) => Launcher.OpenAsync(uri);
-
-        public static Task<bool> OpenAsync(Uri uri, BrowserLaunchMode launchMode)
-        {
-            AndroidStub.Device.Record("open", uri?.ToString());
-            return Task.FromResult(true);
-        }
-    }
-
-    public class ShareTextRequest
-    {
-        public ShareTextRequest()
-        {
-        }
-
-        public ShareTextRequest(string text, string title = null)
-        {
-            Text = text;
-            Title = title;
-        }
-
-        public string Text { get; set; }
-
-        public string Title { get; set; }
-
-        public string Subject { get; set; }
-
-        public string Uri { get; set; }
     }
 
     public static class Share
     {
-        public static Task RequestAsync(string text) => RequestAsync(new ShareTextRequest(text));
-
-        public static Task RequestAsync(string text, string title) => RequestAsync(new ShareTextRequest(text, title));
-
-        public static Task RequestAsync(ShareTextRequest request)
-        {
-            AndroidStub.Device.Record("share", string.Join(" ", new[] { request?.Subject, request?.Text, request?.Uri }.Where(x => !string.IsNullOrEmpty(x))));
-            return Task.CompletedTask;
-        }
     }
 
     public static class Clipboard
     {
-        public static bool HasText => !string.IsNullOrEmpty(AndroidStub.Device.Clipboard);
-
-        public static Task SetTextAsync(string text)
-        {
-            Android.Content.ClipboardManager.Instance.Text = text;
-            return Task.CompletedTask;
-        }
-
-        public static Task<string> GetTextAsync() => Task.FromResult(AndroidStub.Device.Clipboard);
-    }
-
-    public class EmailMessage
-    {
-        public string Subject { get; set; }
-
-        public string Body { get; set; }
-
-        public List<string> To { get; set; } = new List<string>();
     }
 
     public static class Email
     {
-        public static Task ComposeAsync(EmailMessage message)
-        {
-            AndroidStub.Device.Record("email", "to " + string.Join(",", message?.To ?? new List<string>()) + ": " + message?.Subject + " / " + message?.Body);
-            return Task.CompletedTask;
-        }
-
-        public static Task ComposeAsync(string subject, string body, params string[] to) => ComposeAsync(new EmailMessage { Subject = subject, Body = body, To = to.ToList() });
-    }
-
-    public static class PhoneDialer
-    {
-        public static void Open(string number) => AndroidStub.Device.Record("dial", number);
-    }
-
-    public static class FileSystem
-    {
-        public static string CacheDirectory => Android.App.Application.Context.CacheDir.Path;
-
-        public static string AppDataDirectory => Android.App.Application.Context.FilesDir.Path;
     }
 
     public class Location
@@ -1333,13 +707,6 @@ namespace Xamarin.Essentials
         public double Latitude { get; set; }
 
         public double Longitude { get; set; }
-    }
-
-    public static class Geolocation
-    {
-        public static Task<Location> GetLastKnownLocationAsync() => Task.FromResult(new Location(Android.Locations.LocationManager.DeviceLatitude, Android.Locations.LocationManager.DeviceLongitude));
-
-        public static Task<Location> GetLocationAsync() => GetLastKnownLocationAsync();
     }
 }
 
@@ -1368,64 +735,22 @@ namespace FFImageLoading
 
         public void SetPauseWork(bool pauseWork, bool cancelExisting) => ExitTasksEarly = pauseWork;
 
-        public void SetExitTasksEarly(bool exitTasksEarly) => ExitTasksEarly = exitTasksEarly;
-
         public TaskParameter LoadUrl(string url, TimeSpan? cacheDuration = null) => new TaskParameter(url);
-
-        public TaskParameter LoadFile(string filepath) => new TaskParameter(filepath);
-
-        public TaskParameter LoadCompiledResource(string resourceName) => new TaskParameter("@drawable/" + resourceName);
-
-        public TaskParameter LoadStream(Func<System.Threading.CancellationToken, Task<System.IO.Stream>> stream) => new TaskParameter("stream");
-
-        public TaskParameter LoadEmbeddedResource(string resourceUri) => new TaskParameter(resourceUri);
-
-        public void Cancel(IImageLoaderTask task)
-        {
-        }
-
-        public void InvalidateMemoryCache()
-        {
-        }
-
-        public Task InvalidateCacheAsync(Cache.CacheType cacheType) => Task.CompletedTask;
-
-        public void Initialize(Config.Configuration configuration)
-        {
-        }
     }
 
     namespace Config
     {
         public class Configuration
         {
-            public bool FadeAnimationEnabled { get; set; }
-
-            public bool VerboseLogging { get; set; }
         }
     }
 
     namespace Cache
     {
-        public enum CacheType
-        {
-            Memory,
-            Disk,
-            All,
-            None
-        }
     }
 
     namespace Helpers
     {
-        public interface IMiniLogger
-        {
-            void Debug(string message);
-
-            void Error(string errorMessage);
-
-            void Error(string errorMessage, Exception ex);
-        }
     }
 
     namespace Work
@@ -1433,26 +758,6 @@ namespace FFImageLoading
         public interface ITransformation
         {
             string Key { get; }
-        }
-
-        public interface IImageLoaderTask
-        {
-            bool IsCompleted { get; }
-
-            void Cancel();
-        }
-
-        public enum LoadingPriority
-        {
-            Lowest = -2,
-            Low = -1,
-            Normal = 0,
-            High = 1,
-            Highest = 2
-        }
-
-        public class ImageInformation
-        {
         }
 
         public class TaskParameter
@@ -1466,59 +771,11 @@ namespace FFImageLoading
 
             public List<ITransformation> Transformations { get; } = new List<ITransformation>();
 
-            public string ErrorPlaceholderPath { get; private set; }
-
-            public string LoadingPlaceholderPath { get; private set; }
-
-            public TaskParameter Transform(ITransformation transformation)
-            {
-                Transformations.Add(transformation);
-                return this;
-            }
-
             public TaskParameter Transform(IEnumerable<ITransformation> transformations)
             {
                 Transformations.AddRange(transformations ?? Enumerable.Empty<ITransformation>());
                 return this;
             }
-
-            public TaskParameter DownSample(int width = 0, int height = 0, bool allowUpscale = false) => this;
-
-            public TaskParameter DownSampleInDip(int width = 0, int height = 0, bool allowUpscale = false) => this;
-
-            public TaskParameter WithCache(Cache.CacheType cacheType) => this;
-
-            public TaskParameter WithPriority(LoadingPriority priority) => this;
-
-            public TaskParameter FadeAnimation(bool enabled, bool? enabledOnce = null, int? duration = null) => this;
-
-            public TaskParameter ErrorPlaceholder(string path, ImageSource source = ImageSource.ApplicationBundle)
-            {
-                ErrorPlaceholderPath = path;
-                return this;
-            }
-
-            public TaskParameter LoadingPlaceholder(string path, ImageSource source = ImageSource.ApplicationBundle)
-            {
-                LoadingPlaceholderPath = path;
-                return this;
-            }
-
-            public TaskParameter Error(Action<Exception> action) => this;
-
-            public TaskParameter Success(Action action)
-            {
-                _success += action;
-                return this;
-            }
-
-            public TaskParameter Success(Action<ImageInformation, LoadingResult> action)
-            {
-                _success += () => action(new ImageInformation(), LoadingResult.Network);
-                return this;
-            }
-
-            public TaskParameter Finish(Action<IScheduledWork> action) => this;
 
             private Action _success;
 
@@ -1532,14 +789,6 @@ namespace FFImageLoading
                 AndroidStub.Device.MainLoop.Post(() => _success?.Invoke());
                 return new ScheduledWork();
             }
-
-            public Task IntoAsync(ImageView imageView)
-            {
-                Into(imageView);
-                return Task.CompletedTask;
-            }
-
-            public Task<Android.Graphics.Bitmap> AsBitmapDrawableAsync() => Task.FromResult(new Android.Graphics.Bitmap(100, 100));
         }
 
         public enum ImageSource
@@ -1552,22 +801,11 @@ namespace FFImageLoading
             Stream
         }
 
-        public enum LoadingResult
-        {
-            MemoryCache,
-            DiskCache,
-            Network,
-            Disk,
-            CompiledResource
-        }
-
         public interface IScheduledWork
         {
             bool IsCancelled { get; }
 
             bool IsCompleted { get; }
-
-            void Cancel();
         }
 
         internal class ScheduledWork : IScheduledWork
@@ -1575,10 +813,6 @@ namespace FFImageLoading
             public bool IsCancelled => false;
 
             public bool IsCompleted => true;
-
-            public void Cancel()
-            {
-            }
         }
     }
 
@@ -1586,20 +820,6 @@ namespace FFImageLoading
     {
         public enum CornerTransformType
         {
-            TopLeftRounded = 1,
-            TopRightRounded = 2,
-            BottomLeftRounded = 4,
-            BottomRightRounded = 8,
-            AllRounded = 15,
-            TopRounded = 3,
-            BottomRounded = 12,
-            LeftRounded = 5,
-            RightRounded = 10,
-            TopLeftCut = 16,
-            TopRightCut = 32,
-            BottomLeftCut = 64,
-            BottomRightCut = 128,
-            AllCut = 240
         }
 
         public abstract class TransformationBase : Work.ITransformation
@@ -1607,28 +827,9 @@ namespace FFImageLoading
             public virtual string Key => GetType().Name;
         }
 
-        public class CircleTransformation : TransformationBase
-        {
-            public CircleTransformation()
-            {
-            }
-
-            public CircleTransformation(double borderSize, string borderHexColor)
-            {
-            }
-        }
-
         public class RoundedTransformation : TransformationBase
         {
             public RoundedTransformation(double radius)
-            {
-            }
-
-            public RoundedTransformation(double radius, double cropWidthRatio, double cropHeightRatio)
-            {
-            }
-
-            public RoundedTransformation(double radius, double cropWidthRatio, double cropHeightRatio, double borderSize, string borderHexColor)
             {
             }
         }
@@ -1640,17 +841,6 @@ namespace FFImageLoading
             }
 
             public CornersTransformation(double topLeftCornerSize, double topRightCornerSize, double bottomLeftCornerSize, double bottomRightSize, CornerTransformType cornersTransformType)
-            {
-            }
-        }
-
-        public class GrayscaleTransformation : TransformationBase
-        {
-        }
-
-        public class CropTransformation : TransformationBase
-        {
-            public CropTransformation(double zoomFactor, double xOffset, double yOffset)
             {
             }
         }
@@ -1697,19 +887,6 @@ namespace Xamarin.Spanny
             base.Append(text);
             return this;
         }
-
-        public Spanny AppendText(string text) => Append(text);
-
-        public static Android.Text.SpannableString SpanText(string text, params Java.Lang.Object[] spans)
-        {
-            var spannable = new Android.Text.SpannableString(text);
-            foreach (var span in spans)
-            {
-                spannable.SetSpan(span, 0, spannable.Length(), Android.Text.SpanTypes.ExclusiveExclusive);
-            }
-
-            return spannable;
-        }
     }
 }
 
@@ -1720,7 +897,6 @@ namespace SpannyXamarin
     /// </summary>
     public static class SpannyExtensions
     {
-        public static Xamarin.Spanny.Spanny ToSpanny(this string text) => new Xamarin.Spanny.Spanny(text);
     }
 }
 
@@ -1728,16 +904,10 @@ namespace Microsoft.AppCenter
 {
     public class ErrorAttachmentLog
     {
-        public static ErrorAttachmentLog AttachmentWithText(string text, string fileName) => new ErrorAttachmentLog();
     }
 
     public static class AppCenter
     {
-        public static bool Configured { get; private set; }
-
-        public static void Start(string appSecret, params Type[] services) => Configured = true;
-
-        public static void Configure(string appSecret) => Configured = true;
     }
 }
 
@@ -1753,8 +923,6 @@ namespace Microsoft.AppCenter.Crashes
             Console.Error.WriteLine("[device] Crashes.TrackError: " + exception);
             AndroidStub.Device.Record("error", exception?.GetType().Name + ": " + exception?.Message, exception);
         }
-
-        public static Task<bool> HasCrashedInLastSessionAsync() => Task.FromResult(false);
     }
 }
 
@@ -1762,46 +930,14 @@ namespace Microsoft.AppCenter.Analytics
 {
     public static class Analytics
     {
-        public static void TrackEvent(string name, IDictionary<string, string> properties = null)
-        {
-        }
     }
 }
 
 namespace Android.Flexbox
 {
-    public static class FlexDirection
-    {
-        public const int Row = 0;
-        public const int RowReverse = 1;
-        public const int Column = 2;
-        public const int ColumnReverse = 3;
-    }
-
-    public static class FlexWrap
-    {
-        public const int NoWrap = 0;
-        public const int Wrap = 1;
-        public const int WrapReverse = 2;
-    }
-
     public static class JustifyContent
     {
-        public const int FlexStart = 0;
-        public const int FlexEnd = 1;
         public const int Center = 2;
-        public const int SpaceBetween = 3;
-        public const int SpaceAround = 4;
-        public const int SpaceEvenly = 5;
-    }
-
-    public static class AlignItems
-    {
-        public const int FlexStart = 0;
-        public const int FlexEnd = 1;
-        public const int Center = 2;
-        public const int Baseline = 3;
-        public const int Stretch = 4;
     }
 
     public class FlexboxLayout : ViewGroup
@@ -1814,15 +950,7 @@ namespace Android.Flexbox
         {
         }
 
-        public int FlexDirection { get; set; }
-
-        public int FlexWrap { get; set; }
-
         public int JustifyContent { get; set; }
-
-        public int AlignItems { get; set; }
-
-        public int AlignContent { get; set; }
     }
 
     public class FlexboxLayoutManager : AndroidX.RecyclerView.Widget.LinearLayoutManager
@@ -1831,18 +959,6 @@ namespace Android.Flexbox
         {
         }
 
-        public FlexboxLayoutManager(Context context, int flexDirection, int flexWrap) : base(context)
-        {
-            FlexDirection = flexDirection;
-            FlexWrap = flexWrap;
-        }
-
-        public int FlexDirection { get; set; }
-
-        public int FlexWrap { get; set; }
-
         public int JustifyContent { get; set; }
-
-        public int AlignItems { get; set; }
     }
 }

@@ -23,141 +23,46 @@ namespace Android.Views
     [Flags]
     public enum GravityFlags
     {
-        NoGravity = 0,
         Left = 3,
         Right = 5,
         Top = 48,
         Bottom = 80,
         CenterHorizontal = 1,
-        CenterVertical = 16,
         Center = 17,
-        FillHorizontal = 7,
-        FillVertical = 112,
-        Fill = 119,
         Start = 8388611,
-        End = 8388613,
-        ClipHorizontal = 8,
-        ClipVertical = 128
+        End = 8388613
     }
 
     public enum OverScrollMode
     {
         Always = 0,
-        IfContentScrolls = 1,
         Never = 2
-    }
-
-    public enum DescendantFocusability
-    {
-        BeforeDescendants = 131072,
-        AfterDescendants = 262144,
-        BlockDescendants = 393216
-    }
-
-    public enum ImportantForAccessibility
-    {
-        Auto = 0,
-        Yes = 1,
-        No = 2,
-        NoHideDescendants = 4
-    }
-
-    public enum TextAlignment
-    {
-        Inherit = 0,
-        Gravity = 1,
-        TextStart = 2,
-        TextEnd = 3,
-        Center = 4,
-        ViewStart = 5,
-        ViewEnd = 6
-    }
-
-    public enum LayoutDirection
-    {
-        Ltr = 0,
-        Rtl = 1,
-        Inherit = 2,
-        Locale = 3
-    }
-
-    public enum LayerType
-    {
-        None = 0,
-        Software = 1,
-        Hardware = 2
     }
 
     public enum FeedbackConstants
     {
         LongPress = 0,
-        VirtualKey = 1,
-        KeyboardTap = 3,
-        ContextClick = 6
-    }
-
-    [Flags]
-    public enum SystemUiFlags
-    {
-        Visible = 0,
-        LowProfile = 1,
-        HideNavigation = 2,
-        Fullscreen = 4,
-        LightStatusBar = 8192,
-        LayoutStable = 256,
-        LayoutFullscreen = 1024,
-        LayoutHideNavigation = 512,
-        Immersive = 2048,
-        ImmersiveSticky = 4096
+        VirtualKey = 1
     }
 
     [Flags]
     public enum SoftInput
     {
-        StateUnspecified = 0,
-        StateUnchanged = 1,
-        StateHidden = 2,
-        StateAlwaysHidden = 3,
-        StateVisible = 4,
-        StateAlwaysVisible = 5,
-        AdjustUnspecified = 0,
-        AdjustResize = 16,
-        AdjustPan = 32,
-        AdjustNothing = 48
+        AdjustResize = 16
     }
 
     [Flags]
     public enum WindowManagerFlags
     {
-        DimBehind = 2,
         NotFocusable = 8,
-        NotTouchModal = 32,
-        KeepScreenOn = 128,
-        LayoutNoLimits = 512,
-        Fullscreen = 1024,
-        ForceNotFullscreen = 2048,
-        Secure = 8192,
-        AltFocusableIm = 131072,
-        TranslucentStatus = 67108864,
-        TranslucentNavigation = 134217728,
-        DrawsSystemBarBackgrounds = int.MinValue
-    }
-
-    public enum WindowFeatures
-    {
-        NoTitle = 1,
-        ActionBar = 8,
-        ActionBarOverlay = 9,
-        ContentTransitions = 12
+        AltFocusableIm = 131072
     }
 
     public enum ShowAsAction
     {
         Never = 0,
         IfRoom = 1,
-        Always = 2,
-        WithText = 4,
-        CollapseActionView = 8
+        Always = 2
     }
 
     public enum MotionEventActions
@@ -166,9 +71,6 @@ namespace Android.Views
         Up = 1,
         Move = 2,
         Cancel = 3,
-        Outside = 4,
-        PointerDown = 5,
-        PointerUp = 6,
         Mask = 255
     }
 
@@ -183,13 +85,11 @@ namespace Android.Views
     {
         Unknown = 0,
         Back = 4,
-        Del = 67,
         Enter = 66,
         Tab = 61,
         Space = 62,
         Search = 84,
-        Menu = 82,
-        NumpadEnter = 160
+        Menu = 82
     }
 
     public class InputEvent : Java.Lang.Object
@@ -207,10 +107,6 @@ namespace Android.Views
         public KeyEventActions Action { get; }
 
         public Keycode KeyCode { get; }
-
-        public int RepeatCount => 0;
-
-        public bool IsShiftPressed => false;
     }
 
     public class MotionEvent : InputEvent
@@ -222,10 +118,6 @@ namespace Android.Views
             RawX = X = x;
             RawY = Y = y;
         }
-
-        public static MotionEvent Obtain(long downTime, long eventTime, MotionEventActions action, float x, float y, int metaState) => new MotionEvent(action, x, y);
-
-        public static MotionEvent Obtain(MotionEvent other) => new MotionEvent(other.Action, other.X, other.Y);
 
         public MotionEventActions Action { get; }
 
@@ -239,23 +131,9 @@ namespace Android.Views
 
         public float RawY { get; }
 
-        public int PointerCount => 1;
-
-        public long EventTime => SystemClock.UptimeMillis();
-
-        public long DownTime => SystemClock.UptimeMillis();
-
         public float GetX(int pointerIndex) => X;
 
         public float GetY(int pointerIndex) => Y;
-
-        public void Recycle()
-        {
-        }
-
-        public void SetLocation(float x, float y)
-        {
-        }
     }
 
     public interface IViewParent : IJavaObject
@@ -265,13 +143,6 @@ namespace Android.Views
         void RequestDisallowInterceptTouchEvent(bool disallowIntercept);
 
         void RequestLayout();
-    }
-
-    public class HapticFeedbackConstants
-    {
-        public const int LongPress = 0;
-        public const int VirtualKey = 1;
-        public const int KeyboardTap = 3;
     }
 
     /// <summary>
@@ -287,11 +158,8 @@ namespace Android.Views
         private bool _selected;
         private bool _focused;
         private IOnClickListener _clickListener;
-        private IOnLongClickListener _longClickListener;
         private IOnTouchListener _touchListener;
         private IOnFocusChangeListener _focusListener;
-        private IOnKeyListener _keyListener;
-        private Dictionary<int, Java.Lang.Object> _keyedTags;
         private ViewGroup.LayoutParams _layoutParams;
         private Drawable _background;
         private bool _attached;
@@ -392,14 +260,6 @@ namespace Android.Views
 
         public string ContentDescription { get; set; }
 
-        public Java.Lang.Object GetTag(int key) => _keyedTags != null && _keyedTags.TryGetValue(key, out var value) ? value : null;
-
-        public void SetTag(int key, Java.Lang.Object tag)
-        {
-            _keyedTags ??= new Dictionary<int, Java.Lang.Object>();
-            _keyedTags[key] = tag;
-        }
-
         public virtual ViewStates Visibility
         {
             get => _visibility;
@@ -435,12 +295,6 @@ namespace Android.Views
 
         public bool Focusable { get; set; }
 
-        public bool FocusableInTouchMode { get; set; }
-
-        public bool SoundEffectsEnabled { get; set; } = true;
-
-        public bool HapticFeedbackEnabled { get; set; } = true;
-
         public bool NestedScrollingEnabled { get; set; } = true;
 
         public bool IsFocused => _focused;
@@ -468,11 +322,7 @@ namespace Android.Views
 
         public bool IsAttachedToWindow => _attached;
 
-        public bool IsLaidOut => _attached;
-
         public bool IsInEditMode => false;
-
-        public bool IsInTouchMode => true;
 
         public float Alpha { get; set; } = 1f;
 
@@ -480,19 +330,7 @@ namespace Android.Views
 
         public float TranslationY { get; set; }
 
-        public float TranslationZ { get; set; }
-
-        public float ScaleX { get; set; } = 1f;
-
-        public float ScaleY { get; set; } = 1f;
-
-        public float Rotation { get; set; }
-
         public float Elevation { get; set; }
-
-        public float PivotX { get; set; }
-
-        public float PivotY { get; set; }
 
         public float GetX() => Left + TranslationX;
 
@@ -520,41 +358,11 @@ namespace Android.Views
 
         public int MinimumHeight { get; set; }
 
-        public int MinimumWidth { get; set; }
-
-        public int PaddingLeft { get; private set; }
-
-        public int PaddingTop { get; private set; }
-
-        public int PaddingRight { get; private set; }
-
-        public int PaddingBottom { get; private set; }
-
-        public int PaddingStart => PaddingLeft;
-
-        public int PaddingEnd => PaddingRight;
-
         public int ScrollX { get; set; }
 
         public int ScrollY { get; set; }
 
         public OverScrollMode OverScrollMode { get; set; }
-
-        public ImportantForAccessibility ImportantForAccessibility { get; set; }
-
-        public TextAlignment TextAlignment { get; set; }
-
-        public LayoutDirection LayoutDirection { get; set; }
-
-        public SystemUiFlags SystemUiVisibility { get; set; }
-
-        public ViewOutlineProvider OutlineProvider { get; set; }
-
-        public bool ClipToOutline { get; set; }
-
-        public Android.Animation.StateListAnimator StateListAnimator { get; set; }
-
-        public Android.Content.Res.ColorStateList BackgroundTintList { get; set; }
 
         public Android.Views.Animations.Animation Animation { get; private set; }
 
@@ -570,21 +378,7 @@ namespace Android.Views
 
         public virtual void SetBackgroundResource(int resid) => _background = resid == 0 ? null : Resources.GetDrawable(resid);
 
-        public void SetBackgroundDrawable(Drawable drawable) => _background = drawable;
-
-        public void SetPadding(int left, int top, int right, int bottom)
-        {
-            PaddingLeft = left;
-            PaddingTop = top;
-            PaddingRight = right;
-            PaddingBottom = bottom;
-        }
-
-        public void SetPaddingRelative(int start, int top, int end, int bottom) => SetPadding(start, top, end, bottom);
-
         public void SetMinimumHeight(int height) => MinimumHeight = height;
-
-        public void SetMinimumWidth(int width) => MinimumWidth = width;
 
         public ViewGroup.LayoutParams LayoutParameters
         {
@@ -610,13 +404,7 @@ namespace Android.Views
 
         public IBinder WindowToken => _attached ? new IBinder() : null;
 
-        public ViewTreeObserver ViewTreeObserver { get; } = new ViewTreeObserver();
-
         public Handler Handler => new Handler();
-
-        public void SetLayerType(LayerType layerType, Paint paint)
-        {
-        }
 
         public void SetOnClickListener(IOnClickListener listener)
         {
@@ -627,26 +415,7 @@ namespace Android.Views
             }
         }
 
-        public void SetOnLongClickListener(IOnLongClickListener listener)
-        {
-            _longClickListener = listener;
-            if (listener != null)
-            {
-                LongClickable = true;
-            }
-        }
-
         public void SetOnTouchListener(IOnTouchListener listener) => _touchListener = listener;
-
-        public void SetOnFocusChangeListener(IOnFocusChangeListener listener) => _focusListener = listener;
-
-        public void SetOnKeyListener(IOnKeyListener listener) => _keyListener = listener;
-
-        public IOnFocusChangeListener OnFocusChangeListener
-        {
-            get => _focusListener;
-            set => _focusListener = value;
-        }
 
         private EventHandler _click;
 
@@ -675,10 +444,6 @@ namespace Android.Views
         public event EventHandler<TouchEventArgs> Touch;
 
         public event EventHandler<FocusChangeEventArgs> FocusChange;
-
-        public event EventHandler<KeyEventArgs> KeyPress;
-
-        public event EventHandler<LayoutChangeEventArgs> LayoutChange;
 
         public event EventHandler<ScrollChangeEventArgs> ScrollChange;
 
@@ -730,46 +495,7 @@ namespace Android.Views
             return handled;
         }
 
-        public virtual bool PerformLongClick()
-        {
-            if (_longClickListener != null)
-            {
-                return _longClickListener.OnLongClick(this);
-            }
-
-            if (_longClick != null)
-            {
-                var args = new LongClickEventArgs(true);
-                _longClick(this, args);
-                return args.Handled;
-            }
-
-            return false;
-        }
-
         public bool PerformHapticFeedback(FeedbackConstants feedbackConstant) => true;
-
-        public bool PerformHapticFeedback(int feedbackConstant) => true;
-
-        public virtual bool DispatchTouchEvent(MotionEvent e)
-        {
-            if (_touchListener != null && _touchListener.OnTouch(this, e))
-            {
-                return true;
-            }
-
-            if (Touch != null)
-            {
-                var args = new TouchEventArgs(true, e);
-                Touch(this, args);
-                if (args.Handled)
-                {
-                    return true;
-                }
-            }
-
-            return OnTouchEvent(e);
-        }
 
         public virtual bool OnTouchEvent(MotionEvent e) => false;
 
@@ -777,28 +503,7 @@ namespace Android.Views
 
         public virtual bool OnInterceptHoverEvent(MotionEvent e) => false;
 
-        public virtual bool OnHoverEvent(MotionEvent e) => false;
-
-        public virtual bool OnGenericMotionEvent(MotionEvent e) => false;
-
         public virtual bool OnKeyPreIme(Keycode keyCode, KeyEvent e) => false;
-
-        public virtual bool DispatchKeyEvent(KeyEvent e)
-        {
-            if (_keyListener != null && _keyListener.OnKey(this, e.KeyCode, e))
-            {
-                return true;
-            }
-
-            if (KeyPress != null)
-            {
-                var args = new KeyEventArgs(true, e.KeyCode, e);
-                KeyPress(this, args);
-                return args.Handled;
-            }
-
-            return false;
-        }
 
         public bool RequestFocus() => RequestFocus(FocusSearchDirection.Down);
 
@@ -813,20 +518,12 @@ namespace Android.Views
             return true;
         }
 
-        public bool RequestFocusFromTouch() => RequestFocus();
-
         public virtual void ClearFocus()
         {
             if (_focused)
             {
                 AndroidStub.FocusTracker.Focus(null);
             }
-        }
-
-        public View FindFocus()
-        {
-            var focused = AndroidStub.FocusTracker.Focused;
-            return focused != null && focused.IsDescendantOf(this) ? focused : null;
         }
 
         internal bool IsDescendantOf(View ancestor)
@@ -874,8 +571,6 @@ namespace Android.Views
             return FindViewTraversal(v => v.Id == id);
         }
 
-        public T RequireViewById<T>(int id) where T : View => FindViewById<T>(id) ?? throw new Java.Lang.IllegalArgumentException("ID does not reference a View inside this View");
-
         public View FindViewWithTag(Java.Lang.Object tag) => tag == null ? null : FindViewTraversal(v => v.Tag != null && v.Tag.Equals(tag));
 
         internal virtual View FindViewTraversal(Func<View, bool> match) => match(this) ? this : null;
@@ -892,37 +587,7 @@ namespace Android.Views
             return true;
         }
 
-        public bool PostDelayed(Action action, long delayMillis)
-        {
-            AndroidStub.Device.MainLoop.PostDelayed(action, delayMillis);
-            return true;
-        }
-
-        public bool PostDelayed(Java.Lang.IRunnable action, long delayMillis)
-        {
-            AndroidStub.Device.MainLoop.PostDelayed(action.Run, delayMillis, action);
-            return true;
-        }
-
-        public bool RemoveCallbacks(Java.Lang.IRunnable action)
-        {
-            AndroidStub.Device.MainLoop.RemoveCallbacks(action);
-            return true;
-        }
-
-        public void PostInvalidate()
-        {
-        }
-
-        public virtual void Invalidate()
-        {
-        }
-
         public virtual void RequestLayout()
-        {
-        }
-
-        public void ForceLayout()
         {
         }
 
@@ -956,18 +621,6 @@ namespace Android.Views
         {
         }
 
-        protected virtual void OnSizeChanged(int w, int h, int oldw, int oldh)
-        {
-        }
-
-        protected virtual void OnDraw(Canvas canvas)
-        {
-        }
-
-        public virtual void Draw(Canvas canvas)
-        {
-        }
-
         protected virtual void DispatchDraw(Canvas canvas)
         {
         }
@@ -990,17 +643,7 @@ namespace Android.Views
         {
         }
 
-        public virtual void OnWindowFocusChanged(bool hasWindowFocus)
-        {
-        }
-
         protected virtual void OnScrollChanged(int l, int t, int oldl, int oldt)
-        {
-        }
-
-        protected virtual IParcelable OnSaveInstanceState() => null;
-
-        protected virtual void OnRestoreInstanceState(IParcelable state)
         {
         }
 
@@ -1045,10 +688,6 @@ namespace Android.Views
 
         public void ScrollBy(int x, int y) => ScrollTo(ScrollX + x, ScrollY + y);
 
-        public bool CanScrollVertically(int direction) => false;
-
-        public bool CanScrollHorizontally(int direction) => false;
-
         public void GetLocationOnScreen(int[] location)
         {
             location[0] = Left;
@@ -1056,16 +695,6 @@ namespace Android.Views
         }
 
         public void GetLocationInWindow(int[] location) => GetLocationOnScreen(location);
-
-        public bool GetGlobalVisibleRect(Rect r)
-        {
-            r.Set(Left, Top, Right, Bottom);
-            return IsShown;
-        }
-
-        public void GetHitRect(Rect outRect) => outRect.Set(Left, Top, Right, Bottom);
-
-        public void GetDrawingRect(Rect outRect) => outRect.Set(0, 0, Width, Height);
 
         public ViewPropertyAnimator Animate() => new ViewPropertyAnimator(this);
 
@@ -1075,42 +704,17 @@ namespace Android.Views
             animation?.RunOn(this);
         }
 
-        public void ClearAnimation() => Animation = null;
-
-        public void SetAnimation(Android.Views.Animations.Animation animation) => Animation = animation;
-
         public void BringToFront()
         {
         }
 
-        public bool IsHapticFeedbackEnabled => HapticFeedbackEnabled;
-
-        public void AnnounceForAccessibility(string text)
-        {
-        }
-
-        public void SendAccessibilityEvent(int eventType)
-        {
-        }
-
-        public void PlaySoundEffect(SoundEffects soundConstant)
-        {
-        }
-
         public static View Inflate(Context context, int resource, ViewGroup root) => LayoutInflater.From(context).Inflate(resource, root);
-
-        public static int GenerateViewId() => AndroidStub.LayoutInflaterCore.GenerateId();
 
         public override string ToString() => GetType().Name + (Id != NoId ? "#" + AndroidStub.ResourceTable.IdName(Id) : string.Empty);
 
         public interface IOnClickListener : IJavaObject
         {
             void OnClick(View v);
-        }
-
-        public interface IOnLongClickListener : IJavaObject
-        {
-            bool OnLongClick(View v);
         }
 
         public interface IOnTouchListener : IJavaObject
@@ -1121,28 +725,6 @@ namespace Android.Views
         public interface IOnFocusChangeListener : IJavaObject
         {
             void OnFocusChange(View v, bool hasFocus);
-        }
-
-        public interface IOnKeyListener : IJavaObject
-        {
-            bool OnKey(View v, Keycode keyCode, KeyEvent e);
-        }
-
-        public interface IOnLayoutChangeListener : IJavaObject
-        {
-            void OnLayoutChange(View v, int left, int top, int right, int bottom, int oldLeft, int oldTop, int oldRight, int oldBottom);
-        }
-
-        public interface IOnScrollChangeListener : IJavaObject
-        {
-            void OnScrollChange(View v, int scrollX, int scrollY, int oldScrollX, int oldScrollY);
-        }
-
-        public interface IOnAttachStateChangeListener : IJavaObject
-        {
-            void OnViewAttachedToWindow(View attachedView);
-
-            void OnViewDetachedFromWindow(View detachedView);
         }
 
         public class LongClickEventArgs : EventArgs
@@ -1176,26 +758,6 @@ namespace Android.Views
             }
 
             public bool HasFocus { get; }
-        }
-
-        public class KeyEventArgs : EventArgs
-        {
-            public KeyEventArgs(bool handled, Keycode keyCode, KeyEvent e)
-            {
-                Handled = handled;
-                KeyCode = keyCode;
-                Event = e;
-            }
-
-            public bool Handled { get; set; }
-
-            public Keycode KeyCode { get; }
-
-            public KeyEvent Event { get; }
-        }
-
-        public class LayoutChangeEventArgs : EventArgs
-        {
         }
 
         public class ScrollChangeEventArgs : EventArgs
@@ -1241,8 +803,6 @@ namespace Android.Views
             public static int MakeMeasureSpec(int size, MeasureSpecMode mode) => (size & 0x3FFFFFFF) | (int)mode;
 
             public static int GetSize(int measureSpec) => measureSpec & 0x3FFFFFFF;
-
-            public static MeasureSpecMode GetMode(int measureSpec) => (MeasureSpecMode)(measureSpec & unchecked((int)0xC0000000));
         }
     }
 
@@ -1255,75 +815,18 @@ namespace Android.Views
 
     public enum FocusSearchDirection
     {
-        Backward = 1,
-        Forward = 2,
         Left = 17,
         Up = 33,
         Right = 66,
         Down = 130
     }
 
-    public enum SoundEffects
-    {
-        Click = 0
-    }
-
     public class IBinder : Java.Lang.Object
     {
     }
 
-    public class ViewOutlineProvider : Java.Lang.Object
-    {
-        public static ViewOutlineProvider Background { get; } = new ViewOutlineProvider();
-
-        public virtual void GetOutline(View view, Outline outline)
-        {
-        }
-    }
-
     public class Outline : Java.Lang.Object
     {
-        public void SetRoundRect(int left, int top, int right, int bottom, float radius)
-        {
-        }
-
-        public void SetOval(int left, int top, int right, int bottom)
-        {
-        }
-    }
-
-    public class ViewTreeObserver : Java.Lang.Object
-    {
-        public bool IsAlive => true;
-
-        public event EventHandler GlobalLayout;
-
-        public event EventHandler<PreDrawEventArgs> PreDraw;
-
-        public void AddOnGlobalLayoutListener(IOnGlobalLayoutListener listener) => AndroidStub.Device.MainLoop.Post(listener.OnGlobalLayout);
-
-        public void RemoveOnGlobalLayoutListener(IOnGlobalLayoutListener listener)
-        {
-        }
-
-        public void RemoveGlobalOnLayoutListener(IOnGlobalLayoutListener listener)
-        {
-        }
-
-        public interface IOnGlobalLayoutListener : IJavaObject
-        {
-            void OnGlobalLayout();
-        }
-
-        public interface IOnPreDrawListener : IJavaObject
-        {
-            bool OnPreDraw();
-        }
-
-        public class PreDrawEventArgs : EventArgs
-        {
-            public bool Handled { get; set; } = true;
-        }
     }
 
     /// <summary>
@@ -1363,46 +866,10 @@ namespace Android.Views
                 _endAction?.Invoke();
             });
         }
-
-        public ViewPropertyAnimator Alpha(float value) => Set(() => _view.Alpha = value);
-        public ViewPropertyAnimator AlphaBy(float value) => Set(() => _view.Alpha += value);
-        public ViewPropertyAnimator TranslationX(float value) => Set(() => _view.TranslationX = value);
-        public ViewPropertyAnimator TranslationY(float value) => Set(() => _view.TranslationY = value);
-        public ViewPropertyAnimator TranslationYBy(float value) => Set(() => _view.TranslationY += value);
         public ViewPropertyAnimator X(float value) => Set(() => _view.SetX(value));
-        public ViewPropertyAnimator Y(float value) => Set(() => _view.SetY(value));
-        public ViewPropertyAnimator ScaleX(float value) => Set(() => _view.ScaleX = value);
-        public ViewPropertyAnimator ScaleY(float value) => Set(() => _view.ScaleY = value);
-        public ViewPropertyAnimator Rotation(float value) => Set(() => _view.Rotation = value);
         public ViewPropertyAnimator SetDuration(long duration) => this;
-        public ViewPropertyAnimator SetStartDelay(long delay) => this;
-        public ViewPropertyAnimator SetInterpolator(Android.Animation.ITimeInterpolator interpolator) => this;
-
-        public ViewPropertyAnimator WithEndAction(Action action)
-        {
-            _endAction += action;
-            return this;
-        }
-
-        public ViewPropertyAnimator WithEndAction(Java.Lang.IRunnable runnable) => WithEndAction(runnable.Run);
-
-        public ViewPropertyAnimator WithStartAction(Action action)
-        {
-            action?.Invoke();
-            return this;
-        }
-
-        public ViewPropertyAnimator SetListener(Android.Animation.Animator.IAnimatorListener listener)
-        {
-            _listener = listener;
-            return this;
-        }
 
         public void Start()
-        {
-        }
-
-        public void Cancel()
         {
         }
     }
@@ -1437,14 +904,6 @@ namespace Android.Views
 
         public int ChildCount => _children.Count;
 
-        public DescendantFocusability DescendantFocusability { get; set; }
-
-        public bool ClipChildren { get; set; } = true;
-
-        public bool ClipToPadding { get; set; } = true;
-
-        public Android.Animation.LayoutTransition LayoutTransition { get; set; }
-
         IViewParent IViewParent.Parent => Parent;
 
         public View GetChildAt(int index) => index >= 0 && index < _children.Count ? _children[index] : null;
@@ -1456,8 +915,6 @@ namespace Android.Views
         public virtual void AddView(View child, int index) => AddView(child, index, child?.LayoutParameters ?? GenerateDefaultLayoutParams());
 
         public virtual void AddView(View child, LayoutParams @params) => AddView(child, -1, @params);
-
-        public virtual void AddView(View child, int width, int height) => AddView(child, -1, new LayoutParams(width, height));
 
         public virtual void AddView(View child, int index, LayoutParams @params)
         {
@@ -1489,8 +946,6 @@ namespace Android.Views
             }
         }
 
-        public void AddViewInLayout(View child, int index, LayoutParams @params) => AddView(child, index, @params);
-
         public virtual void RemoveView(View view)
         {
             var index = _children.IndexOf(view);
@@ -1499,8 +954,6 @@ namespace Android.Views
                 RemoveViewAt(index);
             }
         }
-
-        public void RemoveViewInLayout(View view) => RemoveView(view);
 
         public virtual void RemoveViewAt(int index)
         {
@@ -1515,14 +968,6 @@ namespace Android.Views
             OnViewRemoved(child);
         }
 
-        public void RemoveViews(int start, int count)
-        {
-            for (var i = 0; i < count; i++)
-            {
-                RemoveViewAt(start);
-            }
-        }
-
         public virtual void RemoveAllViews()
         {
             while (_children.Count > 0)
@@ -1530,10 +975,6 @@ namespace Android.Views
                 RemoveViewAt(_children.Count - 1);
             }
         }
-
-        public void RemoveAllViewsInLayout() => RemoveAllViews();
-
-        public void UpdateViewLayout(View view, LayoutParams @params) => view.LayoutParameters = @params;
 
         public virtual void OnViewAdded(View child)
         {
@@ -1547,29 +988,11 @@ namespace Android.Views
 
         public virtual LayoutParams GenerateLayoutParams(IAttributeSet attrs) => new MarginLayoutParams(Context, attrs);
 
-        protected virtual LayoutParams GenerateLayoutParams(LayoutParams p) => p;
-
-        protected virtual bool CheckLayoutParams(LayoutParams p) => p != null;
-
         public void RequestDisallowInterceptTouchEvent(bool disallowIntercept)
         {
         }
 
         public virtual bool OnInterceptTouchEvent(MotionEvent ev, bool unused = false) => false;
-
-        public void SetClipChildren(bool clip) => ClipChildren = clip;
-
-        public void SetClipToPadding(bool clip) => ClipToPadding = clip;
-
-        protected void MeasureChild(View child, int parentWidthMeasureSpec, int parentHeightMeasureSpec) => child.Measure(parentWidthMeasureSpec, parentHeightMeasureSpec);
-
-        protected void MeasureChildren(int widthMeasureSpec, int heightMeasureSpec)
-        {
-            foreach (var child in _children)
-            {
-                child.Measure(widthMeasureSpec, heightMeasureSpec);
-            }
-        }
 
         public IReadOnlyList<View> Children => _children;
 
@@ -1614,19 +1037,12 @@ namespace Android.Views
         public class LayoutParams : Java.Lang.Object
         {
             public const int MatchParent = -1;
-            public const int FillParent = -1;
             public const int WrapContent = -2;
 
             public LayoutParams(int width, int height)
             {
                 Width = width;
                 Height = height;
-            }
-
-            public LayoutParams(LayoutParams source)
-            {
-                Width = source?.Width ?? WrapContent;
-                Height = source?.Height ?? WrapContent;
             }
 
             public LayoutParams(Context context, IAttributeSet attrs)
@@ -1661,14 +1077,6 @@ namespace Android.Views
             {
             }
 
-            public MarginLayoutParams(LayoutParams source) : base(source)
-            {
-                if (source is MarginLayoutParams margins)
-                {
-                    SetMargins(margins.LeftMargin, margins.TopMargin, margins.RightMargin, margins.BottomMargin);
-                }
-            }
-
             public MarginLayoutParams(Context context, IAttributeSet attrs) : base(context, attrs)
             {
                 if (attrs is XmlAttributeSet xml)
@@ -1695,18 +1103,6 @@ namespace Android.Views
             public int RightMargin { get; set; }
 
             public int BottomMargin { get; set; }
-
-            public int MarginStart
-            {
-                get => LeftMargin;
-                set => LeftMargin = value;
-            }
-
-            public int MarginEnd
-            {
-                get => RightMargin;
-                set => RightMargin = value;
-            }
 
             public void SetMargins(int left, int top, int right, int bottom)
             {
@@ -1741,15 +1137,6 @@ namespace Android.Views
             outSize.X = Width;
             outSize.Y = Height;
         }
-
-        public void GetMetrics(DisplayMetrics outMetrics)
-        {
-            outMetrics.WidthPixels = Width;
-            outMetrics.HeightPixels = Height;
-            outMetrics.Density = DisplayMetrics.Default.Density;
-        }
-
-        public void GetRealSize(Point outSize) => GetSize(outSize);
     }
 
     public class WindowManagerImpl : Java.Lang.Object, IWindowManager
@@ -1775,17 +1162,11 @@ namespace Android.Views
 
         public WindowManagerFlags Flags { get; set; }
 
-        public SoftInput SoftInputMode { get; set; }
-
         public GravityFlags Gravity { get; set; }
-
-        public float DimAmount { get; set; }
 
         public int X { get; set; }
 
         public int Y { get; set; }
-
-        public int WindowAnimations { get; set; }
     }
 
     /// <summary>
@@ -1809,56 +1190,12 @@ namespace Android.Views
 
         public IWindowManager WindowManager => WindowManagerImpl.Instance;
 
-        public Color StatusBarColor { get; private set; }
-
-        public Color NavigationBarColor { get; private set; }
-
-        public void SetStatusBarColor(Color color) => StatusBarColor = color;
-
-        public void SetNavigationBarColor(Color color) => NavigationBarColor = color;
-
-        public void AddFlags(WindowManagerFlags flags) => Attributes.Flags |= flags;
-
         public void ClearFlags(WindowManagerFlags flags) => Attributes.Flags &= ~flags;
-
-        public void SetFlags(WindowManagerFlags flags, WindowManagerFlags mask) => Attributes.Flags = (Attributes.Flags & ~mask) | (flags & mask);
-
-        public void SetSoftInputMode(SoftInput mode) => Attributes.SoftInputMode = mode;
-
-        public void SetBackgroundDrawable(Drawable drawable)
-        {
-        }
-
-        public void SetBackgroundDrawableResource(int resId)
-        {
-        }
-
-        public void SetLayout(int width, int height)
-        {
-        }
-
-        public void SetGravity(GravityFlags gravity) => Attributes.Gravity = gravity;
-
-        public void SetDimAmount(float amount) => Attributes.DimAmount = amount;
-
-        public bool RequestFeature(WindowFeatures featureId) => true;
-
-        public void SetWindowAnimations(int resId)
-        {
-        }
-
-        public T FindViewById<T>(int id) where T : View => DecorView.FindViewById<T>(id);
-
-        public View FindViewById(int id) => DecorView.FindViewById(id);
 
         public void SetContentView(View view)
         {
             DecorView.RemoveAllViews();
             DecorView.AddView(view, view.LayoutParameters ?? new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent));
-        }
-
-        public void SetTitle(string title)
-        {
         }
     }
 
@@ -1867,48 +1204,23 @@ namespace Android.Views
         int ItemId { get; }
         int GroupId { get; }
         int Order { get; }
-        Java.Lang.ICharSequence TitleFormatted { get; }
         bool IsVisible { get; }
         bool IsEnabled { get; }
         bool IsChecked { get; }
-        bool IsCheckable { get; }
         Drawable Icon { get; }
         View ActionView { get; }
-        IMenuItem SetTitle(string title);
-        IMenuItem SetTitle(int title);
         IMenuItem SetIcon(int iconRes);
-        IMenuItem SetIcon(Drawable icon);
-        IMenuItem SetVisible(bool visible);
-        IMenuItem SetEnabled(bool enabled);
-        IMenuItem SetChecked(bool isChecked);
-        IMenuItem SetCheckable(bool checkable);
         IMenuItem SetShowAsAction(ShowAsAction actionEnum);
-        void SetShowAsAction(int actionEnum);
-        IMenuItem SetActionView(View view);
-        IMenuItem SetActionView(int resId);
     }
 
     public interface IMenu : IJavaObject
     {
-        int Size();
-        bool HasVisibleItems { get; }
         IMenuItem Add(string title);
         IMenuItem Add(int titleRes);
         IMenuItem Add(int groupId, int itemId, int order, string title);
         IMenuItem Add(int groupId, int itemId, int order, int titleRes);
         IMenuItem Add(int groupId, int itemId, int order, Java.Lang.ICharSequence title);
-        IMenuItem FindItem(int id);
-        IMenuItem GetItem(int index);
-        void RemoveItem(int id);
-        void RemoveGroup(int groupId);
         void Clear();
-        void Close();
-        void SetGroupVisible(int group, bool visible);
-        void SetGroupEnabled(int group, bool enabled);
-    }
-
-    public interface ISubMenu : IMenu
-    {
     }
 
     public static class IMenuExtensions
@@ -1930,23 +1242,13 @@ namespace Android.Views
         public int GroupId { get; }
         public int Order { get; }
         public string Title { get; private set; }
-        public Java.Lang.ICharSequence TitleFormatted => new Java.Lang.String(Title ?? string.Empty);
         public bool IsVisible { get; private set; } = true;
         public bool IsEnabled { get; private set; } = true;
         public bool IsChecked { get; private set; }
-        public bool IsCheckable { get; private set; }
         public Drawable Icon { get; private set; }
         public int IconResource { get; private set; }
         public View ActionView { get; private set; }
         public ShowAsAction ShowAsAction { get; private set; }
-
-        public IMenuItem SetTitle(string title)
-        {
-            Title = title;
-            return this;
-        }
-
-        public IMenuItem SetTitle(int title) => SetTitle(AndroidStub.ResourceTable.GetString(title));
 
         public IMenuItem SetIcon(int iconRes)
         {
@@ -1955,51 +1257,11 @@ namespace Android.Views
             return this;
         }
 
-        public IMenuItem SetIcon(Drawable icon)
-        {
-            Icon = icon;
-            return this;
-        }
-
-        public IMenuItem SetVisible(bool visible)
-        {
-            IsVisible = visible;
-            return this;
-        }
-
-        public IMenuItem SetEnabled(bool enabled)
-        {
-            IsEnabled = enabled;
-            return this;
-        }
-
-        public IMenuItem SetChecked(bool isChecked)
-        {
-            IsChecked = isChecked;
-            return this;
-        }
-
-        public IMenuItem SetCheckable(bool checkable)
-        {
-            IsCheckable = checkable;
-            return this;
-        }
-
         public IMenuItem SetShowAsAction(ShowAsAction actionEnum)
         {
             ShowAsAction = actionEnum;
             return this;
         }
-
-        void IMenuItem.SetShowAsAction(int actionEnum) => ShowAsAction = (ShowAsAction)actionEnum;
-
-        public IMenuItem SetActionView(View view)
-        {
-            ActionView = view;
-            return this;
-        }
-
-        public IMenuItem SetActionView(int resId) => this;
 
         public override string ToString() => Title;
     }
@@ -2010,10 +1272,6 @@ namespace Android.Views
     public class OptionsMenu : Java.Lang.Object, IMenu
     {
         public List<OptionsMenuItem> Items { get; } = new List<OptionsMenuItem>();
-
-        public int Size() => Items.Count;
-
-        public bool HasVisibleItems => Items.Any(x => x.IsVisible);
 
         public IMenuItem Add(string title) => Add(0, 0, 0, title);
 
@@ -2030,35 +1288,7 @@ namespace Android.Views
             return item;
         }
 
-        public IMenuItem FindItem(int id) => Items.FirstOrDefault(x => x.ItemId == id);
-
-        public IMenuItem GetItem(int index) => Items[index];
-
-        public void RemoveItem(int id) => Items.RemoveAll(x => x.ItemId == id);
-
-        public void RemoveGroup(int groupId) => Items.RemoveAll(x => x.GroupId == groupId);
-
         public void Clear() => Items.Clear();
-
-        public void Close()
-        {
-        }
-
-        public void SetGroupVisible(int group, bool visible)
-        {
-            foreach (var item in Items.Where(x => x.GroupId == group))
-            {
-                item.SetVisible(visible);
-            }
-        }
-
-        public void SetGroupEnabled(int group, bool enabled)
-        {
-            foreach (var item in Items.Where(x => x.GroupId == group))
-            {
-                item.SetEnabled(enabled);
-            }
-        }
     }
 
     /// <summary>
@@ -2069,10 +1299,6 @@ namespace Android.Views
         public MenuInflater(Context context)
         {
         }
-
-        public void Inflate(int menuRes, IMenu menu)
-        {
-        }
     }
 
     public class ContextThemeWrapper : ContextWrapper
@@ -2081,18 +1307,7 @@ namespace Android.Views
         {
         }
 
-        public ContextThemeWrapper(Context baseContext, int themeResId) : base(baseContext)
-        {
-        }
-
         protected ContextThemeWrapper(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer)
-        {
-        }
-    }
-
-    public class ActionMode : Java.Lang.Object
-    {
-        public void Finish()
         {
         }
     }

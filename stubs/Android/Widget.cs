@@ -134,16 +134,6 @@ namespace Android.Widget
             set => SetText(value, BufferType.Normal);
         }
 
-        public void SetText(string text) => Text = text;
-
-        public void SetText(ICharSequence text) => SetText(text, BufferType.Normal);
-
-        public void SetText(int resid) => Text = AndroidStub.ResourceTable.GetString(resid);
-
-        public void SetText(char[] text, int start, int len) => Text = new string(text, start, len);
-
-        public void SetText(string text, BufferType type) => SetText(text == null ? null : new Java.Lang.String(text), type);
-
         public virtual void SetText(ICharSequence text, BufferType type)
         {
             var newText = text?.ToString() ?? string.Empty;
@@ -189,49 +179,17 @@ namespace Android.Widget
             set => _hint = value;
         }
 
-        public ICharSequence HintFormatted
-        {
-            get => _hint == null ? null : new Java.Lang.String(_hint);
-            set => _hint = value?.ToString();
-        }
-
-        public void SetHint(int resid) => _hint = AndroidStub.ResourceTable.GetString(resid);
-
         public string Error
         {
             get => _error;
             set => _error = string.IsNullOrEmpty(value) ? null : value;
         }
 
-        public ICharSequence ErrorFormatted
-        {
-            get => _error == null ? null : new Java.Lang.String(_error);
-            set => Error = value?.ToString();
-        }
-
-        public void SetError(string error, Drawable icon) => Error = error;
-
         public Color CurrentTextColor { get; private set; } = Color.Black;
-
-        public ColorStateList TextColors => ColorStateList.ValueOf(CurrentTextColor);
-
-        public ColorStateList HintTextColors => ColorStateList.ValueOf(Color.Gray);
 
         public void SetTextColor(Color color) => CurrentTextColor = color;
 
         public void SetTextColor(ColorStateList colors) => CurrentTextColor = new Color(colors?.DefaultColor ?? 0);
-
-        public void SetHintTextColor(Color color)
-        {
-        }
-
-        public void SetHintTextColor(ColorStateList colors)
-        {
-        }
-
-        public void SetLinkTextColor(Color color)
-        {
-        }
 
         public float TextSize { get; set; } = 28;
 
@@ -241,13 +199,9 @@ namespace Android.Widget
 
         public void SetTypeface(Typeface tf, TypefaceStyle style) => Typeface = tf;
 
-        public void SetTypeface(Typeface tf) => Typeface = tf;
-
         public GravityFlags Gravity { get; set; }
 
         public InputTypes InputType { get; set; } = InputTypes.ClassText;
-
-        public void SetRawInputType(InputTypes type) => InputType = type;
 
         public ImeAction ImeOptions { get; set; }
 
@@ -257,32 +211,6 @@ namespace Android.Widget
 
         public void SetAllCaps(bool allCaps) => AllCaps = allCaps;
 
-        public void SetSingleLine(bool singleLine) => SingleLine = singleLine;
-
-        public void SetSingleLine() => SingleLine = true;
-
-        public bool SingleLine { get; private set; }
-
-        public void SetMaxLines(int maxLines) => MaxLines = maxLines;
-
-        public int MaxLines { get; set; } = int.MaxValue;
-
-        public void SetLines(int lines)
-        {
-        }
-
-        public void SetMinLines(int minLines)
-        {
-        }
-
-        public void SetMaxWidth(int maxPixels)
-        {
-        }
-
-        public void SetMinWidth(int minPixels)
-        {
-        }
-
         public void SetWidth(int pixels)
         {
         }
@@ -290,44 +218,6 @@ namespace Android.Widget
         public void SetHeight(int pixels)
         {
         }
-
-        public void SetEms(int ems)
-        {
-        }
-
-        public void SetLineSpacing(float add, float mult)
-        {
-        }
-
-        public void SetLetterSpacing(float letterSpacing)
-        {
-        }
-
-        public void SetIncludeFontPadding(bool includepad)
-        {
-        }
-
-        public void SetHorizontallyScrolling(bool whether)
-        {
-        }
-
-        public void SetTextIsSelectable(bool selectable)
-        {
-        }
-
-        public void SetCursorVisible(bool visible)
-        {
-        }
-
-        public void SetShadowLayer(float radius, float dx, float dy, Color color)
-        {
-        }
-
-        public TextUtils.TruncateAt Ellipsize { get; set; }
-
-        public int LineCount => string.IsNullOrEmpty(_text) ? 0 : _text.Split('\n').Length;
-
-        public int LineHeight => (int)TextSize;
 
         public TextPaint Paint { get; } = new TextPaint();
 
@@ -337,51 +227,7 @@ namespace Android.Widget
             set => Paint.Flags = value;
         }
 
-        public Android.Text.Method.IMovementMethod MovementMethod { get; set; }
-
-        public Android.Text.Method.ITransformationMethod TransformationMethod { get; set; }
-
-        public bool LinksClickable { get; set; }
-
-        public Android.Text.Util.MatchOptions AutoLinkMask { get; set; }
-
-        public int CompoundDrawablePadding { get; set; }
-
-        public void SetCompoundDrawablesWithIntrinsicBounds(int left, int top, int right, int bottom)
-        {
-        }
-
-        public void SetCompoundDrawablesWithIntrinsicBounds(Drawable left, Drawable top, Drawable right, Drawable bottom)
-        {
-        }
-
-        public void SetCompoundDrawables(Drawable left, Drawable top, Drawable right, Drawable bottom)
-        {
-        }
-
-        public void SetCompoundDrawablesRelativeWithIntrinsicBounds(Drawable start, Drawable top, Drawable end, Drawable bottom)
-        {
-        }
-
-        public Drawable[] GetCompoundDrawables() => new Drawable[4];
-
-        public void SetTextAppearance(int resId)
-        {
-        }
-
-        public void SetTextAppearance(Context context, int resId)
-        {
-        }
-
-        public void SetFilters(IInputFilter[] filters)
-        {
-        }
-
-        public IInputFilter[] GetFilters() => new IInputFilter[0];
-
         public void AddTextChangedListener(ITextWatcher watcher) => _watchers.Add(watcher);
-
-        public void RemoveTextChangedListener(ITextWatcher watcher) => _watchers.Remove(watcher);
 
         public void SetOnEditorActionListener(IOnEditorActionListener listener) => _editorActionListener = listener;
 
@@ -461,7 +307,6 @@ namespace Android.Widget
         public enum BufferType
         {
             Normal = 0,
-            Spannable = 1,
             Editable = 2
         }
 
@@ -501,15 +346,9 @@ namespace Android.Widget
 
         public char CharAt(int index) => _owner.Text[index];
 
-        public int Length() => _owner.Text.Length;
-
-        public ICharSequence SubSequenceFormatted(int start, int end) => new Java.Lang.String(_owner.Text.Substring(start, end - start));
-
         public IEnumerator<char> GetEnumerator() => _owner.Text.GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
-
-        public void Clear() => _owner.Text = string.Empty;
 
         public IEditable Append(string text)
         {
@@ -519,30 +358,10 @@ namespace Android.Widget
 
         public IEditable Append(ICharSequence text) => Append(text?.ToString());
 
-        public IEditable Insert(int where, string text)
-        {
-            _owner.Text = _owner.Text.Insert(where, text);
-            return this;
-        }
-
         public IEditable Delete(int st, int en)
         {
             _owner.Text = _owner.Text.Remove(st, en - st);
             return this;
-        }
-
-        public IEditable Replace(int st, int en, string text)
-        {
-            _owner.Text = _owner.Text.Substring(0, st) + text + _owner.Text.Substring(en);
-            return this;
-        }
-
-        public void ClearSpans()
-        {
-        }
-
-        public void SetSpan(Java.Lang.Object what, int start, int end, SpanTypes flags)
-        {
         }
 
         public override string ToString() => _owner.Text;
@@ -574,48 +393,10 @@ namespace Android.Widget
 
         public int SelectionEnd { get; private set; }
 
-        public void SetSelection(int index)
-        {
-            SelectionStart = SelectionEnd = index;
-        }
-
-        public void SetSelection(int start, int stop)
-        {
-            SelectionStart = start;
-            SelectionEnd = stop;
-        }
-
-        public void SelectAll() => SetSelection(0, Length());
-
         public override void SetText(ICharSequence text, BufferType type)
         {
             base.SetText(text, type);
             SelectionStart = SelectionEnd = Length();
-        }
-    }
-
-    public class AutoCompleteTextView : EditText
-    {
-        public AutoCompleteTextView(Context context) : base(context)
-        {
-        }
-
-        public AutoCompleteTextView(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-
-        public int Threshold { get; set; } = 2;
-
-        public void SetAdapter(IListAdapter adapter) => Adapter = adapter;
-
-        public IListAdapter Adapter { get; private set; }
-
-        public void ShowDropDown()
-        {
-        }
-
-        public void DismissDropDown()
-        {
         }
     }
 
@@ -698,19 +479,7 @@ namespace Android.Widget
             return base.PerformClick();
         }
 
-        public void SetOnCheckedChangeListener(IOnCheckedChangeListener listener) => _listener = listener;
-
         public event EventHandler<CheckedChangeEventArgs> CheckedChange;
-
-        public ColorStateList ButtonTintList { get; set; }
-
-        public void SetButtonDrawable(Drawable drawable)
-        {
-        }
-
-        public void SetButtonDrawable(int resId)
-        {
-        }
 
         public interface IOnCheckedChangeListener : IJavaObject
         {
@@ -731,8 +500,6 @@ namespace Android.Widget
     public interface ICheckable : IJavaObject
     {
         bool Checked { get; set; }
-
-        void Toggle();
     }
 
     public class CheckBox : CompoundButton
@@ -795,24 +562,6 @@ namespace Android.Widget
 
         public event EventHandler<CheckedChangeEventArgs> CheckedChange;
 
-        public void Check(int id)
-        {
-            if (FindViewById(id) is RadioButton button)
-            {
-                button.Toggle();
-            }
-        }
-
-        public void ClearCheck()
-        {
-            foreach (var radio in Children.OfType<RadioButton>())
-            {
-                radio.Checked = false;
-            }
-
-            CheckedRadioButtonId = NoId;
-        }
-
         internal void OnChildChecked(RadioButton checkedButton)
         {
             foreach (var radio in Children.OfType<RadioButton>().Where(r => r != checkedButton))
@@ -832,28 +581,6 @@ namespace Android.Widget
             }
 
             public int CheckedId { get; }
-        }
-    }
-
-    public class Switch : CompoundButton
-    {
-        public Switch(Context context) : base(context)
-        {
-        }
-
-        public Switch(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-    }
-
-    public class ToggleButton : CompoundButton
-    {
-        public ToggleButton(Context context) : base(context)
-        {
-        }
-
-        public ToggleButton(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
         }
     }
 
@@ -892,13 +619,7 @@ namespace Android.Widget
 
         public Orientation Orientation { get; set; }
 
-        public float WeightSum { get; set; }
-
         public void SetGravity(GravityFlags gravity)
-        {
-        }
-
-        public void SetHorizontalGravity(GravityFlags gravity)
         {
         }
 
@@ -910,20 +631,9 @@ namespace Android.Widget
             {
             }
 
-            public LayoutParams(int width, int height, float weight) : base(width, height)
-            {
-                Weight = weight;
-            }
-
-            public LayoutParams(ViewGroup.LayoutParams source) : base(source)
-            {
-            }
-
             public LayoutParams(Context context, IAttributeSet attrs) : base(context, attrs)
             {
             }
-
-            public float Weight { get; set; }
 
             public GravityFlags Gravity { get; set; }
         }
@@ -952,8 +662,6 @@ namespace Android.Widget
         {
         }
 
-        public bool MeasureAllChildren { get; set; }
-
         public override ViewGroup.LayoutParams GenerateLayoutParams(IAttributeSet attrs) => new LayoutParams(Context, attrs);
 
         public new class LayoutParams : MarginLayoutParams
@@ -967,10 +675,6 @@ namespace Android.Widget
                 Gravity = gravity;
             }
 
-            public LayoutParams(ViewGroup.LayoutParams source) : base(source)
-            {
-            }
-
             public LayoutParams(Context context, IAttributeSet attrs) : base(context, attrs)
             {
             }
@@ -981,28 +685,8 @@ namespace Android.Widget
 
     public enum LayoutRules
     {
-        LeftOf = 0,
-        RightOf = 1,
-        Above = 2,
-        Below = 3,
-        AlignBaseline = 4,
-        AlignLeft = 5,
-        AlignTop = 6,
-        AlignRight = 7,
-        AlignBottom = 8,
-        AlignParentLeft = 9,
-        AlignParentTop = 10,
         AlignParentRight = 11,
-        AlignParentBottom = 12,
-        CenterInParent = 13,
-        CenterHorizontal = 14,
-        CenterVertical = 15,
-        StartOf = 16,
-        EndOf = 17,
-        AlignStart = 18,
-        AlignEnd = 19,
-        AlignParentStart = 20,
-        AlignParentEnd = 21
+        CenterHorizontal = 14
     }
 
     [Register("android/widget/RelativeLayout")]
@@ -1024,10 +708,6 @@ namespace Android.Widget
         {
         }
 
-        public void SetGravity(GravityFlags gravity)
-        {
-        }
-
         public override ViewGroup.LayoutParams GenerateLayoutParams(IAttributeSet attrs) => new LayoutParams(Context, attrs);
 
         public new class LayoutParams : MarginLayoutParams
@@ -1038,58 +718,11 @@ namespace Android.Widget
             {
             }
 
-            public LayoutParams(ViewGroup.LayoutParams source) : base(source)
-            {
-            }
-
             public LayoutParams(Context context, IAttributeSet attrs) : base(context, attrs)
             {
             }
 
             public void AddRule(LayoutRules verb) => _rules[verb] = -1;
-
-            public void AddRule(LayoutRules verb, int subject) => _rules[verb] = subject;
-
-            public void RemoveRule(LayoutRules verb) => _rules.Remove(verb);
-
-            public int[] GetRules() => Enumerable.Range(0, 22).Select(i => _rules.TryGetValue((LayoutRules)i, out var v) ? v : 0).ToArray();
-        }
-    }
-
-    public class GridLayout : ViewGroup
-    {
-        public GridLayout(Context context) : base(context)
-        {
-        }
-
-        public GridLayout(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-
-        public int ColumnCount { get; set; }
-
-        public int RowCount { get; set; }
-    }
-
-    public class TableLayout : LinearLayout
-    {
-        public TableLayout(Context context) : base(context)
-        {
-        }
-
-        public TableLayout(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-    }
-
-    public class TableRow : LinearLayout
-    {
-        public TableRow(Context context) : base(context)
-        {
-        }
-
-        public TableRow(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
         }
     }
 
@@ -1114,15 +747,7 @@ namespace Android.Widget
 
         public bool FillViewport { get; set; }
 
-        public bool SmoothScrollingEnabled { get; set; } = true;
-
         public void SmoothScrollTo(int x, int y) => ScrollTo(x, y);
-
-        public void SmoothScrollBy(int dx, int dy) => ScrollBy(dx, dy);
-
-        public bool FullScroll(FocusSearchDirection direction) => true;
-
-        public bool PageScroll(FocusSearchDirection direction) => true;
 
         public virtual void Fling(int velocityY)
         {
@@ -1138,10 +763,6 @@ namespace Android.Widget
         public HorizontalScrollView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
-
-        public void SmoothScrollTo(int x, int y) => ScrollTo(x, y);
-
-        public bool FullScroll(FocusSearchDirection direction) => true;
     }
 
     public class Space : View
@@ -1193,17 +814,11 @@ namespace Android.Widget
 
         public Drawable Drawable { get; private set; }
 
-        public ColorStateList ImageTintList { get; set; }
-
         public ScaleType GetScaleType() => _scaleType;
 
         private ScaleType _scaleType = ScaleType.FitCenter;
 
         public void SetScaleType(ScaleType scaleType) => _scaleType = scaleType;
-
-        public bool AdjustViewBounds { get; set; }
-
-        public int ImageAlpha { get; set; } = 255;
 
         public virtual void SetImageResource(int resId)
         {
@@ -1217,30 +832,9 @@ namespace Android.Widget
             ImageSource = drawable?.ToString();
         }
 
-        public virtual void SetImageBitmap(Bitmap bm)
-        {
-            Drawable = bm == null ? null : new BitmapDrawable(bm);
-            ImageSource = bm == null ? null : "bitmap";
-        }
-
-        public virtual void SetImageURI(Android.Net.Uri uri)
-        {
-            ImageSource = uri?.ToString();
-        }
-
         public void SetColorFilter(Color color) => ColorFilter = new PorterDuffColorFilter(color, PorterDuff.Mode.SrcAtop);
 
-        public void SetColorFilter(Color color, PorterDuff.Mode mode) => ColorFilter = new PorterDuffColorFilter(color, mode);
-
-        public void SetColorFilter(ColorFilter filter) => ColorFilter = filter;
-
-        public void ClearColorFilter() => ColorFilter = null;
-
         public ColorFilter ColorFilter { get; private set; }
-
-        public void SetImageMatrix(Matrix matrix)
-        {
-        }
 
         public enum ScaleType
         {
@@ -1249,9 +843,7 @@ namespace Android.Widget
             FitStart,
             FitCenter,
             FitEnd,
-            Center,
-            CenterCrop,
-            CenterInside
+            Center
         }
     }
 
@@ -1299,26 +891,7 @@ namespace Android.Widget
 
         public bool Indeterminate { get; set; }
 
-        public ColorStateList ProgressTintList { get; set; }
-
-        public ColorStateList IndeterminateTintList { get; set; }
-
         public Drawable ProgressDrawable { get; set; }
-
-        public Drawable IndeterminateDrawable { get; set; }
-
-        public void SetProgress(int progress, bool animate) => Progress = progress;
-    }
-
-    public class SeekBar : ProgressBar
-    {
-        public SeekBar(Context context) : base(context)
-        {
-        }
-
-        public SeekBar(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
     }
 
     public enum ToastLength
@@ -1345,16 +918,6 @@ namespace Android.Widget
 
         public string Text { get; private set; }
 
-        public static Toast MakeText(Context context, string text, ToastLength duration) => new Toast(context) { Text = text, Duration = duration };
-
-        public static Toast MakeText(Context context, ICharSequence text, ToastLength duration) => MakeText(context, text?.ToString(), duration);
-
-        public static Toast MakeText(Context context, int resId, ToastLength duration) => MakeText(context, AndroidStub.ResourceTable.GetString(resId), duration);
-
-        public void SetText(string text) => Text = text;
-
-        public void SetText(int resId) => Text = AndroidStub.ResourceTable.GetString(resId);
-
         public void SetGravity(GravityFlags gravity, int xOffset, int yOffset)
         {
         }
@@ -1364,10 +927,6 @@ namespace Android.Widget
             var text = Text ?? AndroidStub.ViewText.AllText(View);
             AndroidStub.Device.Record("toast", text, this);
         }
-
-        public void Cancel()
-        {
-        }
     }
 
     public interface IAdapter : IJavaObject
@@ -1375,10 +934,7 @@ namespace Android.Widget
         int Count { get; }
         bool HasStableIds { get; }
         bool IsEmpty { get; }
-        int ViewTypeCount { get; }
         Java.Lang.Object GetItem(int position);
-        long GetItemId(int position);
-        int GetItemViewType(int position);
         View GetView(int position, View convertView, ViewGroup parent);
         void RegisterDataSetObserver(Android.Database.DataSetObserver observer);
         void UnregisterDataSetObserver(Android.Database.DataSetObserver observer);
@@ -1386,130 +942,10 @@ namespace Android.Widget
 
     public interface IListAdapter : IAdapter
     {
-        bool AreAllItemsEnabled();
-        bool IsEnabled(int position);
     }
 
     public interface ISpinnerAdapter : IAdapter
     {
-        View GetDropDownView(int position, View convertView, ViewGroup parent);
-    }
-
-    public abstract class BaseAdapter : Java.Lang.Object, IListAdapter, ISpinnerAdapter
-    {
-        private readonly List<Android.Database.DataSetObserver> _observers = new List<Android.Database.DataSetObserver>();
-
-        protected BaseAdapter()
-        {
-        }
-
-        protected BaseAdapter(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-        {
-        }
-
-        public abstract int Count { get; }
-
-        public virtual bool HasStableIds => false;
-
-        public virtual bool IsEmpty => Count == 0;
-
-        public virtual int ViewTypeCount => 1;
-
-        public abstract Java.Lang.Object GetItem(int position);
-
-        public abstract long GetItemId(int position);
-
-        public virtual int GetItemViewType(int position) => 0;
-
-        public abstract View GetView(int position, View convertView, ViewGroup parent);
-
-        public virtual View GetDropDownView(int position, View convertView, ViewGroup parent) => GetView(position, convertView, parent);
-
-        public virtual bool AreAllItemsEnabled() => true;
-
-        public virtual bool IsEnabled(int position) => true;
-
-        public virtual void RegisterDataSetObserver(Android.Database.DataSetObserver observer) => _observers.Add(observer);
-
-        public virtual void UnregisterDataSetObserver(Android.Database.DataSetObserver observer) => _observers.Remove(observer);
-
-        public virtual void NotifyDataSetChanged()
-        {
-            foreach (var observer in _observers.ToList())
-            {
-                observer.OnChanged();
-            }
-        }
-
-        public virtual void NotifyDataSetInvalidated()
-        {
-            foreach (var observer in _observers.ToList())
-            {
-                observer.OnInvalidated();
-            }
-        }
-    }
-
-    public abstract class BaseAdapter<T> : BaseAdapter
-    {
-        public abstract T this[int position] { get; }
-
-        public override Java.Lang.Object GetItem(int position) => Java.Lang.Object.Wrap(this[position]);
-    }
-
-    public class ArrayAdapter : BaseAdapter
-    {
-        private readonly List<object> _items;
-        private readonly int _resource;
-
-        public ArrayAdapter(Context context, int resource, IList items)
-        {
-            Context = context;
-            _resource = resource;
-            _items = items?.Cast<object>().ToList() ?? new List<object>();
-        }
-
-        public Context Context { get; }
-
-        public override int Count => _items.Count;
-
-        public override Java.Lang.Object GetItem(int position) => Java.Lang.Object.Wrap(_items[position]);
-
-        public override long GetItemId(int position) => position;
-
-        public void SetDropDownViewResource(int resource)
-        {
-        }
-
-        public void Add(object item)
-        {
-            _items.Add(item);
-            NotifyDataSetChanged();
-        }
-
-        public void Clear()
-        {
-            _items.Clear();
-            NotifyDataSetChanged();
-        }
-
-        public override View GetView(int position, View convertView, ViewGroup parent)
-        {
-            var view = convertView as TextView ?? new TextView(Context);
-            view.Text = _items[position]?.ToString();
-            return view;
-        }
-    }
-
-    public class ArrayAdapter<T> : ArrayAdapter
-    {
-        public ArrayAdapter(Context context, int resource, IList<T> items) : base(context, resource, items?.ToList())
-        {
-        }
-
-        public ArrayAdapter(Context context, int resource, T[] items) : base(context, resource, items)
-        {
-        }
     }
 
     /// <summary>
@@ -1559,23 +995,9 @@ namespace Android.Widget
 
         public Java.Lang.Object SelectedItem => SelectedItemPosition >= 0 && SelectedItemPosition < Count ? _adapter.GetItem(SelectedItemPosition) : null;
 
-        public virtual void SetSelection(int position)
-        {
-            SelectedItemPosition = position;
-            ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, GetChildAt(position), position, position));
-        }
-
-        public Java.Lang.Object GetItemAtPosition(int position) => _adapter?.GetItem(position);
-
-        public View EmptyView { get; set; }
-
         public event EventHandler<ItemClickEventArgs> ItemClick;
 
         public event EventHandler<ItemLongClickEventArgs> ItemLongClick;
-
-        public event EventHandler<ItemSelectedEventArgs> ItemSelected;
-
-        public event EventHandler<NothingSelectedEventArgs> NothingSelected;
 
         public IOnItemClickListener OnItemClickListener { get; set; }
 
@@ -1637,20 +1059,11 @@ namespace Android.Widget
             }
 
             public override void OnChanged() => _owner.RequestRows();
-
-            public override void OnInvalidated() => _owner.RequestRows();
         }
 
         public interface IOnItemClickListener : IJavaObject
         {
             void OnItemClick(AdapterView parent, View view, int position, long id);
-        }
-
-        public interface IOnItemSelectedListener : IJavaObject
-        {
-            void OnItemSelected(AdapterView parent, View view, int position, long id);
-
-            void OnNothingSelected(AdapterView parent);
         }
 
         public class ItemClickEventArgs : EventArgs
@@ -1676,17 +1089,6 @@ namespace Android.Widget
             }
 
             public bool Handled { get; set; }
-        }
-
-        public class ItemSelectedEventArgs : ItemClickEventArgs
-        {
-            public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id) : base(parent, view, position, id)
-            {
-            }
-        }
-
-        public class NothingSelectedEventArgs : EventArgs
-        {
         }
     }
 
@@ -1724,27 +1126,6 @@ namespace Android.Widget
         protected AbsListView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
-
-        protected AbsListView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
-        {
-        }
-
-        protected AbsListView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-        {
-        }
-
-        public ChoiceMode ChoiceMode { get; set; }
-
-        public void SmoothScrollToPosition(int position)
-        {
-        }
-    }
-
-    public enum ChoiceMode
-    {
-        None = 0,
-        Single = 1,
-        Multiple = 2
     }
 
     public class ListView : AbsListView
@@ -1756,39 +1137,6 @@ namespace Android.Widget
         public ListView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
-
-        public ListView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
-        {
-        }
-
-        protected ListView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-        {
-        }
-
-        public Drawable Divider { get; set; }
-
-        public int DividerHeight { get; set; }
-
-        public void AddHeaderView(View v)
-        {
-        }
-
-        public void AddFooterView(View v)
-        {
-        }
-    }
-
-    public class GridView : AbsListView
-    {
-        public GridView(Context context) : base(context)
-        {
-        }
-
-        public GridView(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-
-        public int NumColumns { get; set; }
     }
 
     public class Spinner : AdapterView<ISpinnerAdapter>
@@ -1808,73 +1156,11 @@ namespace Android.Widget
         protected Spinner(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
-
-        public string Prompt { get; set; }
-    }
-
-    public class PopupWindow : Java.Lang.Object
-    {
-        public PopupWindow()
-        {
-        }
-
-        public PopupWindow(Context context)
-        {
-        }
-
-        public PopupWindow(View contentView, int width, int height)
-        {
-            ContentView = contentView;
-            Width = width;
-            Height = height;
-        }
-
-        public PopupWindow(View contentView, int width, int height, bool focusable) : this(contentView, width, height)
-        {
-            Focusable = focusable;
-        }
-
-        public View ContentView { get; set; }
-        public int Width { get; set; }
-        public int Height { get; set; }
-        public bool Focusable { get; set; }
-        public bool OutsideTouchable { get; set; }
-        public bool IsShowing { get; private set; }
-        public float Elevation { get; set; }
-        public int AnimationStyle { get; set; }
-
-        public event EventHandler DismissEvent;
-
-        public void SetBackgroundDrawable(Drawable background)
-        {
-        }
-
-        public void ShowAsDropDown(View anchor) => IsShowing = true;
-
-        public void ShowAsDropDown(View anchor, int xoff, int yoff) => IsShowing = true;
-
-        public void ShowAtLocation(View parent, GravityFlags gravity, int x, int y) => IsShowing = true;
-
-        public void Update()
-        {
-        }
-
-        public void Dismiss()
-        {
-            if (IsShowing)
-            {
-                IsShowing = false;
-                DismissEvent?.Invoke(this, EventArgs.Empty);
-            }
-        }
     }
 
     public class ListPopupWindow : Java.Lang.Object
     {
-        public const int PositionPromptAbove = 0;
         public const int PositionPromptBelow = 1;
-        public const int MatchParent = -1;
-        public const int WrapContent = -2;
 
         public ListPopupWindow(Context context)
         {
@@ -1898,23 +1184,11 @@ namespace Android.Widget
 
         public event EventHandler<AdapterView.ItemClickEventArgs> ItemClick;
 
-        public void SetAdapter(IListAdapter adapter) => Adapter = adapter;
-
         public void SetOverlapAnchor(bool overlapAnchor)
         {
         }
 
         public void SetPromptView(View prompt) => PromptView = prompt;
-
-        public void SetBackgroundDrawable(Drawable drawable)
-        {
-        }
-
-        public void SetContentWidth(int width) => Width = width;
-
-        public void SetOnItemClickListener(AdapterView.IOnItemClickListener listener)
-        {
-        }
 
         public void Show()
         {
@@ -1938,10 +1212,6 @@ namespace Android.Widget
         {
         }
 
-        public OverScroller(Context context, Android.Views.Animations.IInterpolator interpolator)
-        {
-        }
-
         public int CurrX { get; private set; }
         public int CurrY { get; private set; }
         public int FinalX { get; private set; }
@@ -1961,15 +1231,6 @@ namespace Android.Widget
             return true;
         }
 
-        public void StartScroll(int startX, int startY, int dx, int dy)
-        {
-            FinalX = startX + dx;
-            FinalY = startY + dy;
-            IsFinished = false;
-        }
-
-        public void StartScroll(int startX, int startY, int dx, int dy, int duration) => StartScroll(startX, startY, dx, dy);
-
         public void Fling(int startX, int startY, int velocityX, int velocityY, int minX, int maxX, int minY, int maxY)
         {
             FinalX = startX;
@@ -1977,11 +1238,7 @@ namespace Android.Widget
             IsFinished = false;
         }
 
-        public void Fling(int startX, int startY, int velocityX, int velocityY, int minX, int maxX, int minY, int maxY, int overX, int overY) => Fling(startX, startY, velocityX, velocityY, minX, maxX, minY, maxY);
-
         public void ForceFinished(bool finished) => IsFinished = finished;
-
-        public void AbortAnimation() => IsFinished = true;
     }
 
     public class Scroller : OverScroller
@@ -2001,46 +1258,26 @@ namespace Android.Text
         ClassText = 1,
         ClassNumber = 2,
         ClassPhone = 3,
-        ClassDatetime = 4,
         TextVariationUri = 16,
         TextVariationEmailAddress = 32,
-        TextVariationEmailSubject = 48,
-        TextVariationShortMessage = 64,
-        TextVariationLongMessage = 80,
         TextVariationPersonName = 96,
-        TextVariationPostalAddress = 112,
         TextVariationPassword = 128,
-        TextVariationVisiblePassword = 144,
         NumberVariationPassword = 16,
-        TextFlagCapCharacters = 4096,
         TextFlagCapWords = 8192,
         TextFlagCapSentences = 16384,
-        TextFlagAutoCorrect = 32768,
-        TextFlagMultiLine = 131072,
-        TextFlagNoSuggestions = 524288,
-        NumberFlagDecimal = 8192,
-        NumberFlagSigned = 4096
+        TextFlagMultiLine = 131072
     }
 
     public enum SpanTypes
     {
-        InclusiveExclusive = 17,
-        InclusiveInclusive = 18,
-        ExclusiveExclusive = 33,
-        ExclusiveInclusive = 34,
-        Paragraph = 51
+        ExclusiveExclusive = 33
     }
 
     public interface IEditable : ICharSequence
     {
-        void Clear();
         IEditable Append(string text);
         IEditable Append(ICharSequence text);
-        IEditable Insert(int where, string text);
         IEditable Delete(int st, int en);
-        IEditable Replace(int st, int en, string text);
-        void ClearSpans();
-        void SetSpan(Java.Lang.Object what, int start, int end, SpanTypes flags);
     }
 
     public interface ITextWatcher : IJavaObject
@@ -2048,23 +1285,6 @@ namespace Android.Text
         void AfterTextChanged(IEditable s);
         void BeforeTextChanged(ICharSequence s, int start, int count, int after);
         void OnTextChanged(ICharSequence s, int start, int before, int count);
-    }
-
-    public interface IInputFilter : IJavaObject
-    {
-        ICharSequence FilterFormatted(ICharSequence source, int start, int end, ISpanned dest, int dstart, int dend);
-    }
-
-    public class InputFilterLengthFilter : Java.Lang.Object, IInputFilter
-    {
-        public InputFilterLengthFilter(int max)
-        {
-            Max = max;
-        }
-
-        public int Max { get; }
-
-        public ICharSequence FilterFormatted(ICharSequence source, int start, int end, ISpanned dest, int dstart, int dend) => null;
     }
 
     public class TextChangedEventArgs : EventArgs
@@ -2098,15 +1318,10 @@ namespace Android.Text
 
     public interface ISpanned : ICharSequence
     {
-        Java.Lang.Object[] GetSpans(int start, int end, Java.Lang.Class type);
-        int GetSpanStart(Java.Lang.Object tag);
-        int GetSpanEnd(Java.Lang.Object tag);
     }
 
     public interface ISpannable : ISpanned
     {
-        void SetSpan(Java.Lang.Object what, int start, int end, SpanTypes flags);
-        void RemoveSpan(Java.Lang.Object what);
     }
 
     /// <summary>
@@ -2130,23 +1345,17 @@ namespace Android.Text
 
         public int Length() => Builder.Length;
 
-        public ICharSequence SubSequenceFormatted(int start, int end) => new SpannableString(Builder.ToString(start, end - start));
-
         public IEnumerator<char> GetEnumerator() => Builder.ToString().GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 
         public void SetSpan(Java.Lang.Object what, int start, int end, SpanTypes flags) => Spans.Add((what, start, end));
 
-        public void RemoveSpan(Java.Lang.Object what) => Spans.RemoveAll(x => x.what == what);
-
         public Java.Lang.Object[] GetSpans(int start, int end, Java.Lang.Class type) => Spans.Where(s => s.start < end && s.end > start && (type == null || type.Type.IsInstanceOfType(s.what))).Select(s => s.what).ToArray();
 
         public int GetSpanStart(Java.Lang.Object tag) => Spans.FirstOrDefault(s => s.what == tag).start;
 
         public int GetSpanEnd(Java.Lang.Object tag) => Spans.FirstOrDefault(s => s.what == tag).end;
-
-        public static SpannableString ValueOf(ICharSequence source) => new SpannableString(source);
 
         public override string ToString() => Builder.ToString();
     }
@@ -2163,12 +1372,6 @@ namespace Android.Text
 
         public SpannableStringBuilder(ICharSequence text) : base(text)
         {
-        }
-
-        public void Clear()
-        {
-            Builder.Clear();
-            Spans.Clear();
         }
 
         public IEditable Append(string text)
@@ -2202,139 +1405,20 @@ namespace Android.Text
 
         public SpannableStringBuilder Append(string text, Java.Lang.Object what, SpanTypes flags) => Append(new Java.Lang.String(text), what, flags);
 
-        public IEditable Insert(int where, string text)
-        {
-            Builder.Insert(where, text);
-            return this;
-        }
-
         public IEditable Delete(int st, int en)
         {
             Builder.Remove(st, en - st);
             return this;
-        }
-
-        public IEditable Replace(int st, int en, string text)
-        {
-            Builder.Remove(st, en - st).Insert(st, text);
-            return this;
-        }
-
-        public void ClearSpans() => Spans.Clear();
-    }
-
-    public class SpannedString : SpannableString
-    {
-        public SpannedString(ICharSequence text) : base(text)
-        {
-        }
-    }
-
-    public enum FromHtmlOptions
-    {
-        ModeLegacy = 0,
-        ModeCompact = 63
-    }
-
-    public static class Html
-    {
-        public static ISpanned FromHtml(string source) => new SpannableString(StripTags(source));
-
-        public static ISpanned FromHtml(string source, FromHtmlOptions flags) => FromHtml(source);
-
-        public static string ToHtml(ISpanned text) => text?.ToString();
-
-        private static string StripTags(string html)
-        {
-            if (html == null)
-            {
-                return string.Empty;
-            }
-
-            var text = System.Text.RegularExpressions.Regex.Replace(html, @"<br\s*/?>|</p>", "\n", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-            text = System.Text.RegularExpressions.Regex.Replace(text, "<[^>]+>", string.Empty);
-            return System.Net.WebUtility.HtmlDecode(text).Trim();
-        }
-    }
-
-    public static class TextUtils
-    {
-        public static bool IsEmpty(string text) => string.IsNullOrEmpty(text);
-
-        public static bool IsEmpty(ICharSequence text) => text == null || text.Length() == 0;
-
-        public static string Join(string delimiter, IEnumerable<object> tokens) => string.Join(delimiter, tokens);
-
-        public enum TruncateAt
-        {
-            Start,
-            Middle,
-            End,
-            Marquee
-        }
-    }
-
-    public abstract class TextWatcherBase : Java.Lang.Object, ITextWatcher
-    {
-        public virtual void AfterTextChanged(IEditable s)
-        {
-        }
-
-        public virtual void BeforeTextChanged(ICharSequence s, int start, int count, int after)
-        {
-        }
-
-        public virtual void OnTextChanged(ICharSequence s, int start, int before, int count)
-        {
         }
     }
 }
 
 namespace Android.Text.Method
 {
-    public interface IMovementMethod : IJavaObject
-    {
-    }
-
-    public interface ITransformationMethod : IJavaObject
-    {
-    }
-
-    public class LinkMovementMethod : Java.Lang.Object, IMovementMethod
-    {
-        public static LinkMovementMethod Instance { get; } = new LinkMovementMethod();
-    }
-
-    public class ScrollingMovementMethod : Java.Lang.Object, IMovementMethod
-    {
-    }
-
-    public class PasswordTransformationMethod : Java.Lang.Object, ITransformationMethod
-    {
-        public static PasswordTransformationMethod Instance { get; } = new PasswordTransformationMethod();
-    }
-
-    public class HideReturnsTransformationMethod : Java.Lang.Object, ITransformationMethod
-    {
-        public static HideReturnsTransformationMethod Instance { get; } = new HideReturnsTransformationMethod();
-    }
 }
 
 namespace Android.Text.Util
 {
-    [Flags]
-    public enum MatchOptions
-    {
-        WebUrls = 1,
-        EmailAddresses = 2,
-        PhoneNumbers = 4,
-        All = 15
-    }
-
-    public static class Linkify
-    {
-        public static bool AddLinks(Android.Widget.TextView text, MatchOptions mask) => true;
-    }
 }
 
 namespace Android.Text.Style
@@ -2361,57 +1445,9 @@ namespace Android.Text.Style
         public override void UpdateDrawState(Android.Graphics.TextPaint tp) => tp.Color = ForegroundColor;
     }
 
-    public class BackgroundColorSpan : CharacterStyle
-    {
-        public BackgroundColorSpan(Android.Graphics.Color color)
-        {
-        }
-
-        public override void UpdateDrawState(Android.Graphics.TextPaint tp)
-        {
-        }
-    }
-
-    public class StyleSpan : MetricAffectingSpan
-    {
-        public StyleSpan(Android.Graphics.TypefaceStyle style)
-        {
-            Style = style;
-        }
-
-        public Android.Graphics.TypefaceStyle Style { get; }
-
-        public override void UpdateDrawState(Android.Graphics.TextPaint tp)
-        {
-        }
-
-        public override void UpdateMeasureState(Android.Graphics.TextPaint textPaint)
-        {
-        }
-    }
-
     public class AbsoluteSizeSpan : MetricAffectingSpan
     {
         public AbsoluteSizeSpan(int size)
-        {
-        }
-
-        public AbsoluteSizeSpan(int size, bool dip)
-        {
-        }
-
-        public override void UpdateDrawState(Android.Graphics.TextPaint tp)
-        {
-        }
-
-        public override void UpdateMeasureState(Android.Graphics.TextPaint textPaint)
-        {
-        }
-    }
-
-    public class RelativeSizeSpan : MetricAffectingSpan
-    {
-        public RelativeSizeSpan(float proportion)
         {
         }
 
@@ -2430,127 +1466,36 @@ namespace Android.Text.Style
         {
         }
     }
-
-    public abstract class ClickableSpan : CharacterStyle
-    {
-        public abstract void OnClick(View widget);
-
-        public override void UpdateDrawState(Android.Graphics.TextPaint ds)
-        {
-        }
-    }
-
-    public class TypefaceSpan : MetricAffectingSpan
-    {
-        public TypefaceSpan(string family)
-        {
-        }
-
-        public override void UpdateDrawState(Android.Graphics.TextPaint tp)
-        {
-        }
-
-        public override void UpdateMeasureState(Android.Graphics.TextPaint textPaint)
-        {
-        }
-    }
-
-    public class ImageSpan : Java.Lang.Object
-    {
-        public ImageSpan(Android.Graphics.Drawables.Drawable drawable)
-        {
-        }
-
-        public ImageSpan(Context context, int resourceId)
-        {
-        }
-    }
 }
 
 namespace Android.Text.Format
 {
     public static class DateFormat
     {
-        public static bool Is24HourFormat(Context context) => true;
-
-        public static Java.Text.DateFormat GetDateFormat(Context context) => new Java.Text.DateFormat("d");
-
-        public static Java.Text.DateFormat GetTimeFormat(Context context) => new Java.Text.DateFormat("t");
-    }
-
-    public static class DateUtils
-    {
-        public const long SecondInMillis = 1000;
-        public const long MinuteInMillis = 60000;
-        public const long HourInMillis = 3600000;
-        public const long DayInMillis = 86400000;
-
-        public static bool IsToday(long when) => DateTimeOffset.FromUnixTimeMilliseconds(when).LocalDateTime.Date == DateTime.Today;
     }
 }
 
 namespace Java.Text
 {
-    public class DateFormat : Java.Lang.Object
-    {
-        private readonly string _format;
-
-        public DateFormat(string format)
-        {
-            _format = format;
-        }
-
-        public string Format(Java.Util.Date date) => DateTimeOffset.FromUnixTimeMilliseconds(date.Time).LocalDateTime.ToString(_format);
-    }
-
-    public class SimpleDateFormat : DateFormat
-    {
-        public SimpleDateFormat(string pattern) : base(pattern.Replace("a", "tt"))
-        {
-        }
-
-        public SimpleDateFormat(string pattern, Java.Util.Locale locale) : this(pattern)
-        {
-        }
-    }
 }
 
 namespace Android.Views.InputMethods
 {
     public enum ImeAction
     {
-        ImeNull = 0,
         Unspecified = 0,
         None = 1,
         Go = 2,
         Search = 3,
         Send = 4,
         Next = 5,
-        Done = 6,
-        Previous = 7,
-        ImeMaskAction = 255
+        Done = 6
     }
 
     [Flags]
     public enum HideSoftInputFlags
     {
-        None = 0,
-        ImplicitOnly = 1,
-        NotAlways = 2
-    }
-
-    [Flags]
-    public enum ShowFlags
-    {
-        Implicit = 1,
-        Forced = 2
-    }
-
-    public class EditorInfo : Java.Lang.Object
-    {
-        public ImeAction ImeOptions { get; set; }
-
-        public InputTypes InputType { get; set; }
+        None = 0
     }
 
     /// <summary>
@@ -2571,18 +1516,6 @@ namespace Android.Views.InputMethods
         }
 
         public bool HideSoftInputFromWindow(IBinder windowToken, int flags) => HideSoftInputFromWindow(windowToken, (HideSoftInputFlags)flags);
-
-        public bool ShowSoftInput(View view, ShowFlags flags)
-        {
-            IsKeyboardShown = true;
-            return true;
-        }
-
-        public bool ShowSoftInput(View view, int flags) => ShowSoftInput(view, (ShowFlags)flags);
-
-        public void ToggleSoftInput(ShowFlags showFlags, HideSoftInputFlags hideFlags) => IsKeyboardShown = !IsKeyboardShown;
-
-        public void ToggleSoftInput(int showFlags, int hideFlags) => IsKeyboardShown = !IsKeyboardShown;
     }
 }
 

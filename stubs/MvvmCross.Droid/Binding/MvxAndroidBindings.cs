@@ -20,20 +20,9 @@ namespace MvvmCross.Platforms.Android.Binding
     public static class MvxAndroidPropertyBinding
     {
         public static string BindClick(this View view) => "Click";
-        public static string BindLongClick(this View view) => "LongClick";
         public static string BindVisible(this View view) => "Visible";
-        public static string BindHidden(this View view) => "Hidden";
-        public static string BindVisibility(this View view) => "Visibility";
-        public static string BindEnabled(this View view) => "Enabled";
-        public static string BindSelected(this View view) => "Selected";
         public static string BindText(this TextView view) => "Text";
-        public static string BindTextFormatted(this TextView view) => "TextFormatted";
-        public static string BindHint(this TextView view) => "Hint";
-        public static string BindError(this TextView view) => "Error";
-        public static string BindChecked(this CompoundButton view) => "Checked";
         public static string BindDrawableId(this ImageView view) => "DrawableId";
-        public static string BindImageResource(this ImageView view) => "DrawableId";
-        public static string BindProgress(this ProgressBar view) => "Progress";
     }
 
     /// <summary>
@@ -44,62 +33,6 @@ namespace MvvmCross.Platforms.Android.Binding
         public static MvxFluentBindingDescription<TTarget, TSource> BindClick<TTarget, TSource>(this MvxFluentBindingDescription<TTarget, TSource> description)
             where TTarget : View
             => description.For("Click");
-
-        public static MvxFluentBindingDescription<TTarget, TSource> BindLongClick<TTarget, TSource>(this MvxFluentBindingDescription<TTarget, TSource> description)
-            where TTarget : View
-            => description.For("LongClick");
-
-        public static MvxFluentBindingDescription<TTarget, TSource> BindVisible<TTarget, TSource>(this MvxFluentBindingDescription<TTarget, TSource> description)
-            where TTarget : View
-            => description.For("Visible");
-
-        public static MvxFluentBindingDescription<TTarget, TSource> BindHidden<TTarget, TSource>(this MvxFluentBindingDescription<TTarget, TSource> description)
-            where TTarget : View
-            => description.For("Hidden");
-
-        public static MvxFluentBindingDescription<TTarget, TSource> BindVisibility<TTarget, TSource>(this MvxFluentBindingDescription<TTarget, TSource> description)
-            where TTarget : View
-            => description.For("Visibility");
-
-        public static MvxFluentBindingDescription<TTarget, TSource> BindEnabled<TTarget, TSource>(this MvxFluentBindingDescription<TTarget, TSource> description)
-            where TTarget : View
-            => description.For("Enabled");
-
-        public static MvxFluentBindingDescription<TTarget, TSource> BindSelected<TTarget, TSource>(this MvxFluentBindingDescription<TTarget, TSource> description)
-            where TTarget : View
-            => description.For("Selected");
-
-        public static MvxFluentBindingDescription<TTarget, TSource> BindText<TTarget, TSource>(this MvxFluentBindingDescription<TTarget, TSource> description)
-            where TTarget : TextView
-            => description.For("Text");
-
-        public static MvxFluentBindingDescription<TTarget, TSource> BindTextFormatted<TTarget, TSource>(this MvxFluentBindingDescription<TTarget, TSource> description)
-            where TTarget : TextView
-            => description.For("TextFormatted");
-
-        public static MvxFluentBindingDescription<TTarget, TSource> BindHint<TTarget, TSource>(this MvxFluentBindingDescription<TTarget, TSource> description)
-            where TTarget : TextView
-            => description.For("Hint");
-
-        public static MvxFluentBindingDescription<TTarget, TSource> BindError<TTarget, TSource>(this MvxFluentBindingDescription<TTarget, TSource> description)
-            where TTarget : TextView
-            => description.For("Error");
-
-        public static MvxFluentBindingDescription<TTarget, TSource> BindChecked<TTarget, TSource>(this MvxFluentBindingDescription<TTarget, TSource> description)
-            where TTarget : CompoundButton
-            => description.For("Checked");
-
-        public static MvxFluentBindingDescription<TTarget, TSource> BindDrawableId<TTarget, TSource>(this MvxFluentBindingDescription<TTarget, TSource> description)
-            where TTarget : ImageView
-            => description.For("DrawableId");
-
-        public static MvxFluentBindingDescription<TTarget, TSource> BindImageResource<TTarget, TSource>(this MvxFluentBindingDescription<TTarget, TSource> description)
-            where TTarget : ImageView
-            => description.For("DrawableId");
-
-        public static MvxFluentBindingDescription<TTarget, TSource> BindProgress<TTarget, TSource>(this MvxFluentBindingDescription<TTarget, TSource> description)
-            where TTarget : ProgressBar
-            => description.For("Progress");
     }
 
     /// <summary>

@@ -93,8 +93,6 @@ namespace MvvmCross.Platforms.Android.Core
         {
             return Mvx.IoCProvider.IoCConstruct<TApplication>();
         }
-
-        protected override Assembly CreateAppAssembly() => typeof(TApplication).Assembly;
     }
 
     public class MvxAndroidNativeVisibility : IMvxNativeVisibility

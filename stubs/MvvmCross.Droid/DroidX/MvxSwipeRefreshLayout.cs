@@ -46,6 +46,5 @@ namespace MvvmCross.DroidX.Material
     /// </summary>
     public static class MvxMaterialBindingNames
     {
-        public const string Error = "Error";
     }
 }

@@ -16,8 +16,6 @@ namespace MvvmCross.Plugin.Color.Platforms.Android
         {
             return color == null ? global::Android.Graphics.Color.Transparent : new global::Android.Graphics.Color(color.R, color.G, color.B, color.A);
         }
-
-        public static global::Android.Graphics.Color ToAndroidColor(this MvxColor color) => color.ToNativeColor();
     }
 }
 
@@ -30,7 +28,6 @@ namespace MvvmCross.Plugin.Color.Platforms.Android.Binding
     {
         public static string BindTextColor(this TextView view) => "TextColor";
         public static string BindBackgroundColor(this View view) => "BackgroundColor";
-        public static string BindTintColor(this ImageView view) => "TintColor";
 
         public static MvxFluentBindingDescription<TTarget, TSource> BindTextColor<TTarget, TSource>(this MvxFluentBindingDescription<TTarget, TSource> description)
             where TTarget : TextView

@@ -48,20 +48,6 @@ namespace MvvmCross.DroidX.RecyclerView.ItemTemplates
 
         public int GetItemLayoutId(int fromViewType) => ItemTemplateId;
     }
-
-    /// <summary>
-    /// Typed selector: the view type is chosen from a TItem (other items get view type 0).
-    /// </summary>
-    public abstract class MvxTemplateSelector<TItem> : IMvxTemplateSelector where TItem : class
-    {
-        public int ItemTemplateId { get; set; }
-
-        public int GetItemViewType(object forItemObject) => SelectItemViewType(forItemObject as TItem);
-
-        public abstract int GetItemLayoutId(int fromViewType);
-
-        protected abstract int SelectItemViewType(TItem forItemObject);
-    }
 }
 
 namespace MvvmCross.DroidX.RecyclerView
@@ -101,10 +87,6 @@ namespace MvvmCross.DroidX.RecyclerView
         public MvxRecyclerViewHolder(View itemView, IMvxAndroidBindingContext context) : base(itemView)
         {
             BindingContext = context;
-        }
-
-        public MvxRecyclerViewHolder(IntPtr handle, JniHandleOwnership ownership) : base(handle, ownership)
-        {
         }
 
         public IMvxBindingContext BindingContext { get; set; }
@@ -187,10 +169,6 @@ namespace MvvmCross.DroidX.RecyclerView
         public MvxRecyclerAdapter(IMvxAndroidBindingContext bindingContext)
         {
             BindingContext = bindingContext;
-        }
-
-        public MvxRecyclerAdapter(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-        {
         }
 
         public IMvxAndroidBindingContext BindingContext { get; set; }

@@ -23,7 +23,6 @@ namespace MvvmCross.Platforms.Android
 
     public interface IMvxAndroidGlobals
     {
-        string ExecutableNamespace { get; }
         System.Reflection.Assembly ExecutableAssembly { get; }
         Context ApplicationContext { get; }
     }
@@ -92,8 +91,6 @@ namespace MvvmCross.Platforms.Android
             ApplicationContext = applicationContext;
             ExecutableAssembly = executableAssembly;
         }
-
-        public string ExecutableNamespace => ExecutableAssembly?.GetName().Name;
         public System.Reflection.Assembly ExecutableAssembly { get; }
         public Context ApplicationContext { get; }
     }

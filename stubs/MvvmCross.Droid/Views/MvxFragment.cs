@@ -17,7 +17,6 @@ namespace MvvmCross.Platforms.Android.Views
 {
     public interface IMvxFragmentView : IMvxAndroidView
     {
-        string UniqueImmutableCacheTag { get; }
     }
 }
 
@@ -51,11 +50,6 @@ namespace MvvmCross.Platforms.Android.Views.Fragments
             BindingContext = new MvxFragmentBindingContext(this);
         }
 
-        protected MvxFragment(IntPtr javaReference, global::Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer)
-        {
-            BindingContext = new MvxFragmentBindingContext(this);
-        }
-
         public IMvxBindingContext BindingContext { get; set; }
 
         public object DataContext
@@ -73,8 +67,6 @@ namespace MvvmCross.Platforms.Android.Views.Fragments
                 OnViewModelSet();
             }
         }
-
-        public virtual string UniqueImmutableCacheTag => Tag;
 
         protected virtual void OnViewModelSet()
         {
@@ -136,10 +128,6 @@ namespace MvvmCross.Platforms.Android.Views.Fragments
     public class MvxFragment<TViewModel> : MvxFragment, IMvxView<TViewModel> where TViewModel : class, IMvxViewModel
     {
         public MvxFragment()
-        {
-        }
-
-        protected MvxFragment(IntPtr javaReference, global::Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
 

@@ -38,7 +38,6 @@ namespace MvvmCross.Base
     public interface IMvxMainThreadAsyncDispatcher : IMvxMainThreadDispatcher
     {
         Task ExecuteOnMainThreadAsync(Action action, bool maskExceptions = true);
-        Task ExecuteOnMainThreadAsync(Func<Task> action, bool maskExceptions = true);
     }
 
     /// <summary>

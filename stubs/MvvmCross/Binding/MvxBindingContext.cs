@@ -22,8 +22,6 @@ namespace MvvmCross.Binding.BindingContext
         event EventHandler DataContextChanged;
         void DelayBind(Action action);
         void RegisterBinding(object target, IMvxUpdateableBinding binding);
-        void RegisterBindingsWithClearKey(object clearKey, IEnumerable<KeyValuePair<object, IMvxUpdateableBinding>> bindings);
-        void ClearBindings(object clearKey);
         void ClearAllBindings();
     }
 
@@ -95,23 +93,6 @@ namespace MvvmCross.Binding.BindingContext
             _bindings.Add(new KeyValuePair<object, IMvxUpdateableBinding>(target, binding));
         }
 
-        public virtual void RegisterBindingsWithClearKey(object clearKey, IEnumerable<KeyValuePair<object, IMvxUpdateableBinding>> bindings)
-        {
-            foreach (var binding in bindings)
-            {
-                _bindings.Add(new KeyValuePair<object, IMvxUpdateableBinding>(clearKey, binding.Value));
-            }
-        }
-
-        public virtual void ClearBindings(object clearKey)
-        {
-            foreach (var binding in _bindings.Where(b => ReferenceEquals(b.Key, clearKey)).ToList())
-            {
-                binding.Value.Dispose();
-                _bindings.Remove(binding);
-            }
-        }
-
         public virtual void ClearAllBindings()
         {
             foreach (var binding in _bindings)
@@ -141,32 +122,6 @@ namespace MvvmCross.Binding.BindingContext
         public static void DelayBind(this IMvxBindingContextOwner owner, Action action)
         {
             owner.BindingContext.DelayBind(action);
-        }
-
-        public static void ClearAllBindings(this IMvxBindingContextOwner owner)
-        {
-            owner.BindingContext?.ClearAllBindings();
-        }
-
-        public static void ClearBindings(this IMvxBindingContextOwner owner, object target)
-        {
-            owner.BindingContext?.ClearBindings(target);
-        }
-
-        /// <summary>
-        /// Binds target to the owner's DataContext using MvxBind text ("Text Name; Click Save").
-        /// </summary>
-        public static void AddBindings(this IMvxBindingContextOwner owner, object target, string bindingText)
-        {
-            foreach (var description in MvxBindingDescriptionParser.Parse(bindingText))
-            {
-                owner.BindingContext.RegisterBinding(target, new MvxFullBinding(target, description, owner.BindingContext.DataContext));
-            }
-        }
-
-        public static void AddBinding(this IMvxBindingContextOwner owner, object target, MvxBindingDescription description)
-        {
-            owner.BindingContext.RegisterBinding(target, new MvxFullBinding(target, description, owner.BindingContext.DataContext));
         }
     }
 
@@ -211,11 +166,6 @@ namespace MvvmCross.Binding.BindingContext
             }
 
             _descriptions.Clear();
-        }
-
-        public void ApplyWithClearBindingKey(object clearKey)
-        {
-            Apply();
         }
     }
 
@@ -275,12 +225,6 @@ namespace MvvmCross.Binding.BindingContext
 
         public MvxFluentBindingDescription<TTarget, TSource> OneWay() => Mode(MvxBindingMode.OneWay);
 
-        public MvxFluentBindingDescription<TTarget, TSource> TwoWay() => Mode(MvxBindingMode.TwoWay);
-
-        public MvxFluentBindingDescription<TTarget, TSource> OneTime() => Mode(MvxBindingMode.OneTime);
-
-        public MvxFluentBindingDescription<TTarget, TSource> OneWayToSource() => Mode(MvxBindingMode.OneWayToSource);
-
         public MvxFluentBindingDescription<TTarget, TSource> Mode(MvxBindingMode mode)
         {
             _description.Mode = mode;
@@ -317,31 +261,10 @@ namespace MvvmCross.Binding.BindingContext
             return this;
         }
 
-        public MvxFluentBindingDescription<TTarget, TSource> WithFallback(object fallback)
-        {
-            _description.FallbackValue = fallback;
-            _description.HasFallback = true;
-            return this;
-        }
-
         public MvxFluentBindingDescription<TTarget, TSource> CommandParameter(object parameter)
         {
             _description.CommandParameter = parameter;
             _description.HasCommandParameter = true;
-            return this;
-        }
-
-        public MvxFluentBindingDescription<TTarget, TSource> Described(string bindingText)
-        {
-            var parsed = MvxBindingDescriptionParser.Parse((_description.TargetName ?? string.Empty) + " " + bindingText).FirstOrDefault();
-            if (parsed != null)
-            {
-                _description.SourcePath = parsed.SourcePath;
-                _description.Converter = parsed.Converter ?? _description.Converter;
-                _description.ConverterParameter = parsed.ConverterParameter ?? _description.ConverterParameter;
-                _description.Mode = parsed.Mode;
-            }
-
             return this;
         }
 

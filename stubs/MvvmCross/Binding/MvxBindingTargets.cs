@@ -169,11 +169,6 @@ namespace MvvmCross.Binding.Bindings.Target
         }
 
         protected abstract void SetValue(TValue value);
-
-        protected void FireValueChanged(TValue newValue)
-        {
-            base.FireValueChanged(newValue);
-        }
     }
 
     /// <summary>
@@ -408,32 +403,9 @@ namespace MvvmCross.Binding.Bindings.Target.Construction
         }
     }
 
-    public class MvxSimplePropertyInfoTargetBindingFactory : IMvxPluginTargetBindingFactory
-    {
-        private readonly Type _bindingType;
-        private readonly Type _targetType;
-        private readonly string _name;
-
-        public MvxSimplePropertyInfoTargetBindingFactory(Type bindingType, Type targetType, string targetName)
-        {
-            _bindingType = bindingType;
-            _targetType = targetType;
-            _name = targetName;
-        }
-
-        public IEnumerable<(Type TargetType, string Name)> SupportedTypes => new[] { (_targetType, _name) };
-
-        public IMvxTargetBinding CreateBinding(object target, string targetName)
-        {
-            var property = target.GetType().GetProperty(targetName);
-            return (IMvxTargetBinding)Activator.CreateInstance(_bindingType, target, property);
-        }
-    }
-
     public interface IMvxTargetBindingFactoryRegistry
     {
         void RegisterFactory(IMvxPluginTargetBindingFactory factory);
-        bool TryCreateBinding(object target, string targetName, out IMvxTargetBinding binding);
     }
 
     /// <summary>
@@ -550,11 +522,6 @@ namespace MvvmCross.Binding.Bindings.Target.Construction
             where TTarget : class
         {
             registry.RegisterFactory(new MvxCustomBindingFactory<TTarget>(customName, creator));
-        }
-
-        public static void RegisterPropertyInfoBindingFactory(this IMvxTargetBindingFactoryRegistry registry, Type bindingType, Type targetType, string targetName)
-        {
-            registry.RegisterFactory(new MvxSimplePropertyInfoTargetBindingFactory(bindingType, targetType, targetName));
         }
     }
 }

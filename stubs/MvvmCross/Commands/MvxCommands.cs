@@ -9,7 +9,6 @@ namespace MvvmCross.Commands
 {
     public interface IMvxCommand : ICommand
     {
-        void RaiseCanExecuteChanged();
         void Execute();
         bool CanExecute();
     }
@@ -22,16 +21,10 @@ namespace MvvmCross.Commands
 
     public interface IMvxAsyncCommand : IMvxCommand
     {
-        Task ExecuteAsync(object parameter = null);
-        void Cancel();
-        bool IsRunning { get; }
     }
 
     public interface IMvxAsyncCommand<T> : IMvxCommand<T>
     {
-        Task ExecuteAsync(T parameter);
-        void Cancel();
-        bool IsRunning { get; }
     }
 
     /// <summary>
@@ -127,19 +120,7 @@ namespace MvvmCross.Commands
             _allowConcurrentExecutions = allowConcurrentExecutions;
         }
 
-        /// <summary>
-        /// Number of async command executions running in the process (lets a host wait for idle).
-        /// </summary>
-        public static int RunningExecutions => _runningExecutions;
-
         private static int _runningExecutions;
-
-        public bool IsRunning => _running > 0;
-
-        public void Cancel()
-        {
-            _cts?.Cancel();
-        }
 
         protected bool CanStart => _allowConcurrentExecutions || _running == 0;
 
@@ -211,22 +192,12 @@ namespace MvvmCross.Commands
                 MvxPendingWork.Track(Run(_execute, false));
             }
         }
-
-        public Task ExecuteAsync(object parameter = null)
-        {
-            return CanExecute() ? Run(_execute, true) : Task.CompletedTask;
-        }
     }
 
     public class MvxAsyncCommand<T> : MvxAsyncCommandBase, IMvxAsyncCommand<T>
     {
         private readonly Func<T, CancellationToken, Task> _execute;
         private readonly Func<T, bool> _canExecute;
-
-        public MvxAsyncCommand(Func<T, Task> execute, Func<T, bool> canExecute = null, bool allowConcurrentExecutions = false)
-            : this((p, _) => execute(p), canExecute, allowConcurrentExecutions)
-        {
-        }
 
         public MvxAsyncCommand(Func<T, CancellationToken, Task> execute, Func<T, bool> canExecute = null, bool allowConcurrentExecutions = false)
             : base(allowConcurrentExecutions)
@@ -252,12 +223,5 @@ namespace MvvmCross.Commands
                 MvxPendingWork.Track(Run(token => _execute(parameter, token), false));
             }
         }
-
-        public Task ExecuteAsync(T parameter)
-        {
-            return CanExecute(parameter) ? Run(token => _execute(parameter, token), true) : Task.CompletedTask;
-        }
-
-        public Task ExecuteAsync(object parameter = null) => ExecuteAsync(Cast<T>(parameter));
     }
 }

@@ -220,10 +220,5 @@ namespace MvvmCross.Converters
                 registry.AddOrOverwrite(name.Substring(3), converter);
             }
         }
-
-        public static void AddOrOverwrite<TConverter>(this IMvxValueConverterRegistry registry) where TConverter : IMvxValueConverter, new()
-        {
-            registry.AddOrConverter(typeof(TConverter));
-        }
     }
 }

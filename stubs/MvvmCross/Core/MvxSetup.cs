@@ -145,13 +145,6 @@ namespace MvvmCross.Core
         {
             return new[] { GetType().Assembly };
         }
-
-        public virtual IEnumerable<Assembly> GetViewModelAssemblies()
-        {
-            return new[] { CreateAppAssembly() };
-        }
-
-        protected virtual Assembly CreateAppAssembly() => GetType().Assembly;
     }
 
     /// <summary>
@@ -163,8 +156,6 @@ namespace MvvmCross.Core
         {
             return Mvx.IoCProvider.IoCConstruct<TApplication>();
         }
-
-        protected override Assembly CreateAppAssembly() => typeof(TApplication).Assembly;
     }
 }
 
@@ -189,41 +180,6 @@ namespace MvvmCross.Binding.Extensions
             }
 
             return count;
-        }
-
-        public static object ElementAt(this System.Collections.IEnumerable enumerable, int position)
-        {
-            if (enumerable is System.Collections.IList list)
-            {
-                return list[position];
-            }
-
-            var i = 0;
-            foreach (var item in enumerable)
-            {
-                if (i++ == position)
-                {
-                    return item;
-                }
-            }
-
-            throw new ArgumentOutOfRangeException(nameof(position));
-        }
-
-        public static int GetPosition(this System.Collections.IEnumerable enumerable, object value)
-        {
-            var i = 0;
-            foreach (var item in enumerable)
-            {
-                if (Equals(item, value))
-                {
-                    return i;
-                }
-
-                i++;
-            }
-
-            return -1;
         }
     }
 }

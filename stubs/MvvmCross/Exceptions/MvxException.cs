@@ -12,16 +12,7 @@ namespace MvvmCross.Exceptions
         {
         }
 
-        public MvxException(string message) : base(message)
-        {
-        }
-
         public MvxException(string messageFormat, params object[] args) : base(string.Format(messageFormat, args))
-        {
-        }
-
-        public MvxException(Exception innerException, string messageFormat, params object[] args)
-            : base(string.Format(messageFormat, args), innerException)
         {
         }
     }
@@ -33,14 +24,6 @@ namespace MvvmCross.Exceptions
     {
         public MvxIoCResolveException(string messageFormat, params object[] args) : base(messageFormat, args)
         {
-        }
-    }
-
-    public static class MvxExceptionExtensions
-    {
-        public static MvxException MvxWrap(this Exception exception, string messageFormat, params object[] args)
-        {
-            return new MvxException(exception, messageFormat, args);
         }
     }
 }

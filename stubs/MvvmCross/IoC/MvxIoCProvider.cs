@@ -34,27 +34,13 @@ namespace MvvmCross.IoC
     public interface IMvxIoCProvider
     {
         bool CanResolve<T>() where T : class;
-        bool CanResolve(Type type);
         T Resolve<T>() where T : class;
-        object Resolve(Type type);
         bool TryResolve<T>(out T resolved) where T : class;
-        bool TryResolve(Type type, out object resolved);
-        T GetSingleton<T>() where T : class;
-        T Create<T>() where T : class;
-        void RegisterType<TFrom, TTo>() where TFrom : class where TTo : class, TFrom;
-        void RegisterType<TInterface>(Func<TInterface> constructor) where TInterface : class;
-        void RegisterType(Type t, Func<object> constructor);
-        void RegisterType(Type tFrom, Type tTo);
         void RegisterSingleton<TInterface>(TInterface theObject) where TInterface : class;
         void RegisterSingleton<TInterface>(Func<TInterface> theConstructor) where TInterface : class;
-        void RegisterSingleton(Type tInterface, object theObject);
         void RegisterSingleton(Type tInterface, Func<object> theConstructor);
         T IoCConstruct<T>() where T : class;
-        T IoCConstruct<T>(IDictionary<string, object> arguments) where T : class;
         object IoCConstruct(Type type);
-        object IoCConstruct(Type type, IDictionary<string, object> arguments);
-        void CallbackWhenRegistered<T>(Action action);
-        void CallbackWhenRegistered(Type type, Action action);
     }
 
     /// <summary>
@@ -124,36 +110,6 @@ namespace MvvmCross.IoC
             return true;
         }
 
-        public T GetSingleton<T>() where T : class => Resolve<T>();
-
-        public T Create<T>() where T : class => Resolve<T>();
-
-        public void RegisterType<TFrom, TTo>() where TFrom : class where TTo : class, TFrom
-        {
-            RegisterType(typeof(TFrom), typeof(TTo));
-        }
-
-        public void RegisterType<TInterface>(Func<TInterface> constructor) where TInterface : class
-        {
-            Register(typeof(TInterface), () => constructor());
-        }
-
-        public void RegisterType(Type t, Func<object> constructor)
-        {
-            Register(t, constructor);
-        }
-
-        public void RegisterType(Type tFrom, Type tTo)
-        {
-            if (tFrom.IsGenericTypeDefinition)
-            {
-                RegisterOpenGeneric(tFrom, tTo);
-                return;
-            }
-
-            Register(tFrom, () => IoCConstruct(tTo));
-        }
-
         public void RegisterSingleton<TInterface>(TInterface theObject) where TInterface : class
         {
             RegisterSingleton(typeof(TInterface), (object)theObject);
@@ -176,8 +132,6 @@ namespace MvvmCross.IoC
         }
 
         public T IoCConstruct<T>() where T : class => (T)IoCConstruct(typeof(T));
-
-        public T IoCConstruct<T>(IDictionary<string, object> arguments) where T : class => (T)IoCConstruct(typeof(T), arguments);
 
         public object IoCConstruct(Type type) => IoCConstruct(type, null);
 
@@ -233,27 +187,6 @@ namespace MvvmCross.IoC
             throw new MvxIoCResolveException("Failed to construct {0}: no constructor whose parameters all resolve", type.FullName);
         }
 
-        public void CallbackWhenRegistered<T>(Action action) => CallbackWhenRegistered(typeof(T), action);
-
-        public void CallbackWhenRegistered(Type type, Action action)
-        {
-            lock (_lock)
-            {
-                if (!_resolvers.ContainsKey(type))
-                {
-                    if (!_callbacks.TryGetValue(type, out var list))
-                    {
-                        _callbacks[type] = list = new List<Action>();
-                    }
-
-                    list.Add(action);
-                    return;
-                }
-            }
-
-            action();
-        }
-
         private void Register(Type type, Func<object> resolver)
         {
             List<Action> callbacks;
@@ -289,17 +222,6 @@ namespace MvvmCross.IoC
         }
 
         private readonly Dictionary<Type, Type> _openGenerics = new Dictionary<Type, Type>();
-
-        /// <summary>
-        /// Registers an open generic mapping.
-        /// </summary>
-        public void RegisterOpenGeneric(Type from, Type to)
-        {
-            lock (_lock)
-            {
-                _openGenerics[from] = to;
-            }
-        }
     }
 
     /// <summary>
@@ -312,43 +234,6 @@ namespace MvvmCross.IoC
             where TType : class, TInterface
         {
             ioc.RegisterSingleton<TInterface>(() => ioc.IoCConstruct<TType>());
-        }
-
-        public static void LazyConstructAndRegisterSingleton<TInterface>(this IMvxIoCProvider ioc, Func<TInterface> constructor)
-            where TInterface : class
-        {
-            ioc.RegisterSingleton(constructor);
-        }
-
-        public static void LazyConstructAndRegisterSingleton(this IMvxIoCProvider ioc, Type tInterface, Type tType)
-        {
-            ioc.RegisterSingleton(tInterface, () => ioc.IoCConstruct(tType));
-        }
-
-        public static TInterface ConstructAndRegisterSingleton<TInterface, TType>(this IMvxIoCProvider ioc)
-            where TInterface : class
-            where TType : class, TInterface
-        {
-            var instance = ioc.IoCConstruct<TType>();
-            ioc.RegisterSingleton<TInterface>(instance);
-            return instance;
-        }
-
-        public static object ConstructAndRegisterSingleton(this IMvxIoCProvider ioc, Type tInterface, Type tType)
-        {
-            var instance = ioc.IoCConstruct(tType);
-            ioc.RegisterSingleton(tInterface, instance);
-            return instance;
-        }
-
-        public static void RegisterType<TType>(this IMvxIoCProvider ioc) where TType : class
-        {
-            ioc.RegisterType(typeof(TType), typeof(TType));
-        }
-
-        public static void LazyConstructAndRegisterSingleton<TType>(this IMvxIoCProvider ioc) where TType : class
-        {
-            ioc.RegisterSingleton<TType>(() => ioc.IoCConstruct<TType>());
         }
     }
 }

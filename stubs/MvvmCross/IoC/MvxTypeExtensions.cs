@@ -44,25 +44,7 @@ namespace MvvmCross.IoC
 
         public static IEnumerable<Type> EndingWith(this IEnumerable<Type> types, string suffix) => types.Where(t => t.Name.EndsWith(suffix, StringComparison.Ordinal));
 
-        public static IEnumerable<Type> StartingWith(this IEnumerable<Type> types, string prefix) => types.Where(t => t.Name.StartsWith(prefix, StringComparison.Ordinal));
-
-        public static IEnumerable<Type> Containing(this IEnumerable<Type> types, string text) => types.Where(t => t.Name.Contains(text));
-
-        public static IEnumerable<Type> InNamespace(this IEnumerable<Type> types, string ns) => types.Where(t => t.Namespace == ns);
-
-        public static IEnumerable<Type> Inherits<TBase>(this IEnumerable<Type> types) => types.Where(t => typeof(TBase).IsAssignableFrom(t));
-
-        public static IEnumerable<Type> Inherits(this IEnumerable<Type> types, Type baseType) => types.Where(t => baseType.IsAssignableFrom(t));
-
-        public static IEnumerable<Type> DoesNotInherit<TBase>(this IEnumerable<Type> types) => types.Where(t => !typeof(TBase).IsAssignableFrom(t));
-
-        public static IEnumerable<Type> Except(this IEnumerable<Type> types, params Type[] except) => types.Where(t => !except.Contains(t));
-
-        public static IEnumerable<MvxTypeMapping> AsTypes(this IEnumerable<Type> types) => types.Select(t => new MvxTypeMapping(t, new[] { t }));
-
         public static IEnumerable<MvxTypeMapping> AsInterfaces(this IEnumerable<Type> types) => types.Select(t => new MvxTypeMapping(t, t.GetInterfaces()));
-
-        public static IEnumerable<MvxTypeMapping> AsInterfaces(this IEnumerable<Type> types, params Type[] interfaces) => types.Select(t => new MvxTypeMapping(t, t.GetInterfaces().Where(interfaces.Contains)));
 
         /// <summary>
         /// One shared instance per implementation, created on first resolve of any of its services.
@@ -77,31 +59,6 @@ namespace MvvmCross.IoC
                 foreach (var service in mapping.ServiceTypes)
                 {
                     ioc.RegisterSingleton(service, () => lazy.Value);
-                }
-            }
-        }
-
-        public static void RegisterAsSingleton(this IEnumerable<MvxTypeMapping> mappings)
-        {
-            var ioc = Mvx.IoCProvider;
-            foreach (var mapping in mappings)
-            {
-                var instance = ioc.IoCConstruct(mapping.ImplementationType);
-                foreach (var service in mapping.ServiceTypes)
-                {
-                    ioc.RegisterSingleton(service, instance);
-                }
-            }
-        }
-
-        public static void RegisterAsDynamic(this IEnumerable<MvxTypeMapping> mappings)
-        {
-            var ioc = Mvx.IoCProvider;
-            foreach (var mapping in mappings)
-            {
-                foreach (var service in mapping.ServiceTypes)
-                {
-                    ioc.RegisterType(service, mapping.ImplementationType);
                 }
             }
         }

@@ -52,17 +52,8 @@ namespace MvvmCross.Plugin.Messenger
     public interface IMvxMessenger
     {
         MvxSubscriptionToken Subscribe<TMessage>(Action<TMessage> deliveryAction, MvxReference reference = MvxReference.Weak, string tag = null) where TMessage : MvxMessage;
-        MvxSubscriptionToken SubscribeOnMainThread<TMessage>(Action<TMessage> deliveryAction, MvxReference reference = MvxReference.Weak, string tag = null) where TMessage : MvxMessage;
-        MvxSubscriptionToken SubscribeOnThreadPoolThread<TMessage>(Action<TMessage> deliveryAction, MvxReference reference = MvxReference.Weak, string tag = null) where TMessage : MvxMessage;
         void Unsubscribe<TMessage>(MvxSubscriptionToken mvxSubscriptionId) where TMessage : MvxMessage;
-        bool HasSubscriptionsFor<TMessage>() where TMessage : MvxMessage;
-        int CountSubscriptionsFor<TMessage>() where TMessage : MvxMessage;
-        bool HasSubscriptionsForTag<TMessage>(string tag) where TMessage : MvxMessage;
         void Publish<TMessage>(TMessage message) where TMessage : MvxMessage;
-        void Publish(MvxMessage message);
-        void Publish(MvxMessage message, Type messageType);
-        void RequestPurge(Type messageType);
-        void RequestPurgeAll();
     }
 
     /// <summary>
@@ -107,12 +98,6 @@ namespace MvvmCross.Plugin.Messenger
         public MvxSubscriptionToken Subscribe<TMessage>(Action<TMessage> deliveryAction, MvxReference reference = MvxReference.Weak, string tag = null) where TMessage : MvxMessage
             => Add(deliveryAction, reference, tag, Delivery.Inline);
 
-        public MvxSubscriptionToken SubscribeOnMainThread<TMessage>(Action<TMessage> deliveryAction, MvxReference reference = MvxReference.Weak, string tag = null) where TMessage : MvxMessage
-            => Add(deliveryAction, reference, tag, Delivery.MainThread);
-
-        public MvxSubscriptionToken SubscribeOnThreadPoolThread<TMessage>(Action<TMessage> deliveryAction, MvxReference reference = MvxReference.Weak, string tag = null) where TMessage : MvxMessage
-            => Add(deliveryAction, reference, tag, Delivery.ThreadPool);
-
         public void Unsubscribe<TMessage>(MvxSubscriptionToken mvxSubscriptionId) where TMessage : MvxMessage
         {
             if (mvxSubscriptionId != null)
@@ -121,15 +106,7 @@ namespace MvvmCross.Plugin.Messenger
             }
         }
 
-        public bool HasSubscriptionsFor<TMessage>() where TMessage : MvxMessage => CountSubscriptionsFor<TMessage>() > 0;
-
-        public int CountSubscriptionsFor<TMessage>() where TMessage : MvxMessage => Live(typeof(TMessage)).Count;
-
-        public bool HasSubscriptionsForTag<TMessage>(string tag) where TMessage : MvxMessage => Live(typeof(TMessage)).Any(s => s.Tag == tag);
-
         public void Publish<TMessage>(TMessage message) where TMessage : MvxMessage => Publish(message, typeof(TMessage));
-
-        public void Publish(MvxMessage message) => Publish(message, message.GetType());
 
         /// <summary>
         /// Delivers to the subscribers of the message type and of its base message types.
@@ -177,22 +154,6 @@ namespace MvvmCross.Plugin.Messenger
                     }
                 }
             }
-        }
-
-        public void RequestPurge(Type messageType)
-        {
-            Live(messageType);
-        }
-
-        public void RequestPurgeAll()
-        {
-            List<Type> types;
-            lock (_lock)
-            {
-                types = _subscriptions.Keys.ToList();
-            }
-
-            types.ForEach(RequestPurge);
         }
 
         private MvxSubscriptionToken Add<TMessage>(Action<TMessage> deliveryAction, MvxReference reference, string tag, Delivery delivery)

@@ -17,7 +17,6 @@ namespace MvvmCross.Presenters
         Task<bool> Show(MvxViewModelRequest request);
         Task<bool> ChangePresentation(MvxPresentationHint hint);
         Task<bool> Close(IMvxViewModel viewModel);
-        void AddPresentationHintHandler<THint>(Func<THint, Task<bool>> action) where THint : MvxPresentationHint;
     }
 
     /// <summary>
@@ -76,11 +75,6 @@ namespace MvvmCross.Presenters
             return attribute;
         }
 
-        public virtual MvxBasePresentationAttribute GetOverridePresentationAttribute(MvxViewModelRequest request, Type viewType)
-        {
-            return null;
-        }
-
         public virtual Task<bool> Show(MvxViewModelRequest request)
         {
             var attribute = GetPresentationAttribute(request);
@@ -111,11 +105,6 @@ namespace MvvmCross.Presenters
             }
 
             return false;
-        }
-
-        public void AddPresentationHintHandler<THint>(Func<THint, Task<bool>> action) where THint : MvxPresentationHint
-        {
-            _hintHandlers[typeof(THint)] = hint => action((THint)hint);
         }
 
         /// <summary>

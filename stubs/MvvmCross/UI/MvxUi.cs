@@ -54,8 +54,6 @@ namespace MvvmCross.UI
         public int G => (ARGB >> 8) & 0xff;
         public int B => ARGB & 0xff;
 
-        public MvxColor WithAlpha(int alpha) => new MvxColor(R, G, B, alpha);
-
         public override bool Equals(object obj) => obj is MvxColor other && other.ARGB == ARGB;
 
         public override int GetHashCode() => ARGB;
@@ -222,27 +220,13 @@ namespace MvvmCross.Plugin.Color
     {
     }
 
-    public class MvxRGBIntColorValueConverter : MvxColorValueConverter<int>
-    {
-        protected override MvxColor Convert(int value, object parameter, CultureInfo culture)
-        {
-            return new MvxColor((value >> 16) & 0xff, (value >> 8) & 0xff, value & 0xff);
-        }
-    }
-
     public static class MvxColors
     {
         public static readonly MvxColor Transparent = new MvxColor(0, 0, 0, 0);
         public static readonly MvxColor Black = new MvxColor(0, 0, 0);
         public static readonly MvxColor White = new MvxColor(255, 255, 255);
         public static readonly MvxColor Red = new MvxColor(255, 0, 0);
-        public static readonly MvxColor Green = new MvxColor(0, 128, 0);
         public static readonly MvxColor Blue = new MvxColor(0, 0, 255);
-        public static readonly MvxColor Gray = new MvxColor(128, 128, 128);
-        public static readonly MvxColor LightGray = new MvxColor(211, 211, 211);
-        public static readonly MvxColor DarkGray = new MvxColor(169, 169, 169);
-        public static readonly MvxColor Yellow = new MvxColor(255, 255, 0);
-        public static readonly MvxColor Orange = new MvxColor(255, 165, 0);
 
         /// <summary>
         /// Reads hex colour text; anything unreadable is black.

@@ -33,29 +33,9 @@ namespace MvvmCross.ViewModels
         {
         }
 
-        protected IEnumerable<Type> CreatableTypes()
-        {
-            return GetType().Assembly.CreatableTypes();
-        }
-
         protected IEnumerable<Type> CreatableTypes(System.Reflection.Assembly assembly)
         {
             return assembly.CreatableTypes();
-        }
-
-        protected void RegisterAppStart<TViewModel>() where TViewModel : IMvxViewModel
-        {
-            Mvx.IoCProvider.RegisterSingleton<IMvxAppStart>(() => Mvx.IoCProvider.IoCConstruct<MvxAppStart<TViewModel>>());
-        }
-
-        protected void RegisterAppStart<TViewModel, TParameter>() where TViewModel : IMvxViewModel<TParameter>
-        {
-            Mvx.IoCProvider.RegisterSingleton<IMvxAppStart>(() => Mvx.IoCProvider.IoCConstruct<MvxAppStart<TViewModel, TParameter>>());
-        }
-
-        protected void RegisterAppStart(IMvxAppStart appStart)
-        {
-            Mvx.IoCProvider.RegisterSingleton(appStart);
         }
 
         protected virtual void RegisterCustomAppStart<TMvxAppStart>() where TMvxAppStart : class, IMvxAppStart
@@ -68,8 +48,6 @@ namespace MvvmCross.ViewModels
     {
         void Start(object hint = null);
         Task StartAsync(object hint = null);
-        bool IsStarted { get; }
-        void ResetStart();
     }
 
     /// <summary>
@@ -88,8 +66,6 @@ namespace MvvmCross.ViewModels
         protected IMvxApplication Application { get; }
         protected IMvxNavigationService NavigationService { get; }
 
-        public bool IsStarted => _isStarted != 0;
-
         public void Start(object hint = null)
         {
             MvvmCross.Base.MvxPendingWork.Track(StartAsync(hint));
@@ -104,11 +80,6 @@ namespace MvvmCross.ViewModels
 
             var applicationHint = await ApplicationStartup(hint);
             await NavigateToFirstViewModel(applicationHint ?? hint);
-        }
-
-        public virtual void ResetStart()
-        {
-            System.Threading.Interlocked.Exchange(ref _isStarted, 0);
         }
 
         protected virtual async Task<object> ApplicationStartup(object hint = null)

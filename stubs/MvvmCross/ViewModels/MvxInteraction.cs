@@ -20,11 +20,6 @@ namespace MvvmCross.ViewModels
     public class MvxInteraction : IMvxInteraction
     {
         public event EventHandler Requested;
-
-        public void Raise()
-        {
-            Requested?.Invoke(this, EventArgs.Empty);
-        }
     }
 
     /// <summary>

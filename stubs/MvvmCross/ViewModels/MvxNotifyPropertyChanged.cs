@@ -1,4 +1,4 @@
-// Stands in for MvvmCross.ViewModels.MvxNotifyPropertyChanged (RaisePropertyChanged, SetProperty, RaiseAllPropertiesChanged).
+// Stands in for MvvmCross.ViewModels.MvxNotifyPropertyChanged (RaisePropertyChanged, SetProperty).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -41,14 +41,6 @@ namespace MvvmCross.ViewModels
             return RaisePropertyChanged(new PropertyChangedEventArgs(whichProperty));
         }
 
-        /// <summary>
-        /// An empty property name tells listeners that every property may have changed.
-        /// </summary>
-        public virtual Task RaiseAllPropertiesChanged()
-        {
-            return RaisePropertyChanged(new PropertyChangedEventArgs(string.Empty));
-        }
-
         public virtual Task RaisePropertyChanged(PropertyChangedEventArgs changedArgs)
         {
             if (PropertyChanged == null)
@@ -79,17 +71,6 @@ namespace MvvmCross.ViewModels
             RaisePropertyChanged(propertyName);
             return true;
         }
-
-        protected virtual bool SetProperty<T>(ref T storage, T value, Action afterAction, [CallerMemberName] string propertyName = null)
-        {
-            if (!SetProperty(ref storage, value, propertyName))
-            {
-                return false;
-            }
-
-            afterAction?.Invoke();
-            return true;
-        }
     }
 
     public static class MvxPropertyNameExtensions
@@ -111,11 +92,6 @@ namespace MvvmCross.ViewModels
             }
 
             throw new ArgumentException("Expression is not a property access: " + expression);
-        }
-
-        public static string GetPropertyNameFromExpression<T>(this object target, Expression<Func<T>> expression)
-        {
-            return GetPropertyNameFromExpression(expression);
         }
     }
 }

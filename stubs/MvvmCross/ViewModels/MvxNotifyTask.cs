@@ -39,8 +39,6 @@ namespace MvvmCross.ViewModels
         public Exception InnerException => Exception?.InnerException;
         public string ErrorMessage => InnerException?.Message;
 
-        public static MvxNotifyTask Create(Task task, Action<Exception> onException = null) => new MvxNotifyTask(task, onException);
-
         public static MvxNotifyTask Create(Func<Task> asyncAction, Action<Exception> onException = null)
         {
             Task task;
@@ -54,26 +52,6 @@ namespace MvvmCross.ViewModels
             }
 
             return new MvxNotifyTask(task, onException);
-        }
-
-        public static MvxNotifyTask<TResult> Create<TResult>(Task<TResult> task, TResult defaultResult = default, Action<Exception> onException = null)
-        {
-            return new MvxNotifyTask<TResult>(task, defaultResult, onException);
-        }
-
-        public static MvxNotifyTask<TResult> Create<TResult>(Func<Task<TResult>> asyncAction, TResult defaultResult = default, Action<Exception> onException = null)
-        {
-            Task<TResult> task;
-            try
-            {
-                task = asyncAction();
-            }
-            catch (Exception e)
-            {
-                task = Task.FromException<TResult>(e);
-            }
-
-            return new MvxNotifyTask<TResult>(task, defaultResult, onException);
         }
 
         private async Task Watch(Task task)

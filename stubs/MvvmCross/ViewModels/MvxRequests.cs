@@ -13,8 +13,6 @@ namespace MvvmCross.ViewModels
     public interface IMvxBundle
     {
         IDictionary<string, string> Data { get; }
-        void Write(object toStore);
-        T Read<T>() where T : new();
         object Read(Type type);
     }
 
@@ -30,19 +28,6 @@ namespace MvvmCross.ViewModels
         }
 
         public IDictionary<string, string> Data { get; }
-
-        /// <summary>
-        /// Adds the object's simple public properties.
-        /// </summary>
-        public void Write(object toStore)
-        {
-            foreach (var pair in MvvmCross.Core.MvxSimplePropertyDictionaryExtensions.ToSimplePropertyDictionary(toStore))
-            {
-                Data[pair.Key] = pair.Value;
-            }
-        }
-
-        public T Read<T>() where T : new() => (T)Read(typeof(T));
 
         /// <summary>
         /// Creates the type and fills its writable simple properties from Data.
@@ -102,10 +87,6 @@ namespace MvvmCross.ViewModels
             ViewModelInstance = viewModelInstance;
         }
 
-        public MvxViewModelInstanceRequest(Type viewModelType) : base(viewModelType)
-        {
-        }
-
         public IMvxViewModel ViewModelInstance { get; set; }
     }
 
@@ -135,18 +116,6 @@ namespace MvvmCross.ViewModels
         }
 
         public IMvxViewModel ViewModelToClose { get; }
-    }
-
-    public class MvxPopPresentationHint : MvxPresentationHint
-    {
-        public MvxPopPresentationHint(Type viewModelToPopTo, bool animated = true)
-        {
-            ViewModelToPopTo = viewModelToPopTo;
-            Animated = animated;
-        }
-
-        public Type ViewModelToPopTo { get; }
-        public bool Animated { get; }
     }
 
     public class MvxPopToRootPresentationHint : MvxPresentationHint

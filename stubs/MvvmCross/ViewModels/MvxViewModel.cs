@@ -17,7 +17,6 @@ namespace MvvmCross.ViewModels
         void Init(IMvxBundle parameters);
         void ReloadState(IMvxBundle state);
         void Start();
-        void SaveState(IMvxBundle state);
         void Prepare();
         Task Initialize();
         MvxNotifyTask InitializeTask { get; set; }
@@ -82,11 +81,6 @@ namespace MvvmCross.ViewModels
         {
         }
 
-        public void SaveState(IMvxBundle state)
-        {
-            SaveStateToBundle(state);
-        }
-
         public virtual void Prepare()
         {
         }
@@ -101,10 +95,6 @@ namespace MvvmCross.ViewModels
         }
 
         protected virtual void ReloadFromBundle(IMvxBundle state)
-        {
-        }
-
-        protected virtual void SaveStateToBundle(IMvxBundle bundle)
         {
         }
     }

@@ -19,7 +19,7 @@ namespace Shared.Droid.Converters.WizardButton
                 case WizardButtonType.Skip:
                     return ButtonType.Outlined;
                 case WizardButtonType.AddLocation:
-                    return ButtonType.Secundary;
+                    return ButtonType.Secondary;
                 case WizardButtonType.FillInLocationManually:
                     return ButtonType.Outlined;
                 case WizardButtonType.NewEvent:
@@ -31,7 +31,7 @@ namespace Shared.Droid.Converters.WizardButton
                 case WizardButtonType.Back:
                     return ButtonType.Primary;
                 case WizardButtonType.AddDate:
-                    return ButtonType.Secundary;
+                    return ButtonType.Secondary;
                 case WizardButtonType.ResendEmail:
                     return ButtonType.Outlined;
                 // Types not listed here get the primary style.

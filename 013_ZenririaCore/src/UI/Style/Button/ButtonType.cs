@@ -19,11 +19,6 @@ namespace Zenriria.Core.UI.Style.Button
         Secondary = 1,
 
         /// <summary>
-        /// The same look as Secondary, under its older name.
-        /// </summary>
-        Secundary = Secondary,
-
-        /// <summary>
         /// A quiet action: white with blue text.
         /// </summary>
         Outlined = 2
