@@ -72,6 +72,18 @@ namespace Droid.Tests
         }
 
         [Fact]
+        public void ADeviceWhoseSessionTheApiRefusesStartsAtHome()
+        {
+            Run("quit");
+            new LocalSettingsService().SetString(LocalSettingsKeys.Identifier, "a-device-the-api-never-registered");
+
+            var output = Run("restart", "wait", "screen", "quit");
+
+            Assert.Contains("account/getuserkeybydevice -> LoginSessionInvalid", output);
+            Assert.Contains("== HomeActivity", output);
+        }
+
+        [Fact]
         public void ALoggedInDeviceOpensTheMainScreenWithItsTabs()
         {
             // The device's own storage and settings, filled through the BL off the device's loop.
