@@ -1,9 +1,8 @@
-// Replacement of the planner API server: categories, cover banners, content meta, helpdesk, venue look-up, images and the calendar feed.
+// Replacement of the planner API server: categories, cover banners, content meta, helpdesk and the venue look-up.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Text;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Routing;
@@ -57,7 +56,7 @@ namespace PlannerApi
             new VenueDefinition("venue-borough", "Borough Market", "8 Southwark Street, London", "GB", 51.5055, -0.0910, "Food market", "Tue-Sun 10:00-17:00", new[] { 1, 5 })
         };
 
-        public static void Map(IEndpointRouteBuilder app, Api api, Store store)
+        public static void Map(IEndpointRouteBuilder app, Api api)
         {
             api.Get(app, "event/categories", GetCategories);
             api.Post(app, "eventbanners", GetBanners);
@@ -65,8 +64,6 @@ namespace PlannerApi
             api.Post(app, "helpdesk", Helpdesk);
             api.GetBare(app, "venues/search", SearchVenues);
             api.PostBare(app, "venues/suggestions", SuggestVenues);
-            app.MapGet("images/{**path}", (HttpContext context) => Results.Bytes(Placeholder, "image/png"));
-            app.MapGet("calendar/{file}", (HttpContext context, string file) => CalendarFeed(context, store, file));
         }
 
         /// <summary>
@@ -234,51 +231,5 @@ namespace PlannerApi
 
             return null;
         }
-
-        /// <summary>
-        /// The calendar feed that ActivateCalendarFeed hands out: the set dates of the user's events
-        /// as iCalendar, read without a token as calendar programs do.
-        /// </summary>
-        static IResult CalendarFeed(HttpContext context, Store store, string file)
-        {
-            var builder = new StringBuilder();
-            lock (store)
-            {
-                var user = store.Users.FirstOrDefault(it => it.CalendarFeedUrl != null && it.CalendarFeedUrl.EndsWith("/calendar/" + file, StringComparison.Ordinal));
-                if (user == null)
-                {
-                    return Results.NotFound();
-                }
-
-                builder.Append("BEGIN:VCALENDAR\r\nVERSION:2.0\r\nPRODID:-//planner//feed//EN\r\n");
-                foreach (var item in store.Events.Where(it => !it.IsCancelled && it.ActiveParticipants.Any(p => p.UserKey == user.Key || user.HasEmail(p.Email))))
-                {
-                    foreach (var date in item.Dates.Where(it => it.Picked))
-                    {
-                        if (!DateTime.TryParse(date.Start, CultureInfo.InvariantCulture, DateTimeStyles.None, out var start))
-                        {
-                            continue;
-                        }
-
-                        var end = DateTime.TryParse(date.End, CultureInfo.InvariantCulture, DateTimeStyles.None, out var parsed) ? parsed : start.AddHours(1);
-                        builder.Append("BEGIN:VEVENT\r\n")
-                               .Append($"UID:{item.Id}-{date.Id}@planner\r\n")
-                               .Append($"DTSTART:{start:yyyyMMdd'T'HHmmss}\r\n")
-                               .Append($"DTEND:{end:yyyyMMdd'T'HHmmss}\r\n")
-                               .Append($"SUMMARY:{item.Title}\r\n")
-                               .Append("END:VEVENT\r\n");
-                    }
-                }
-
-                builder.Append("END:VCALENDAR\r\n");
-            }
-
-            return Results.Text(builder.ToString(), "text/calendar");
-        }
-
-        /// <summary>
-        /// A one-pixel PNG that stands in for every cover and venue image.
-        /// </summary>
-        static readonly byte[] Placeholder = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg==");
     }
 }

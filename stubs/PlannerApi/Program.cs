@@ -37,7 +37,7 @@ namespace PlannerApi
             AccountEndpoints.Map(app, api);
             EventEndpoints.Map(app, api);
             ContactEndpoints.Map(app, api);
-            CatalogEndpoints.Map(app, api, store);
+            CatalogEndpoints.Map(app, api);
             app.MapFallback(async context =>
             {
                 Console.WriteLine($"[api] {context.Request.Method} {context.Request.Path} -> no such path");
