@@ -10,7 +10,7 @@ namespace Shared.Droid
     /// <summary>
     /// The launcher: starts the app start, which opens the home or the main screen. Opened from a
     /// notification (the Notification, Key and Type extras), it hands that notification on as
-    /// the start's hint so the event it is about opens.
+    /// the start's hint.
     /// </summary>
     [Activity(MainLauncher = true, NoHistory = true, ScreenOrientation = ScreenOrientation.Portrait)]
     public class SplashScreen : MvxSplashScreenAppCompatActivity
