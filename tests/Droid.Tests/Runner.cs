@@ -1,0 +1,109 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Threading.Tasks;
+using Newtonsoft.Json.Linq;
+using Shared.BL.Account;
+using Shared.BL.Settings;
+using Shared.Infrastructure.Http.Http;
+using Shared.Infrastructure.Http.JWT;
+using Shared.Models.Device.Actions;
+using Shared.SAL.Account;
+using Xunit;
+using Zenriria.Droid.Services;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Droid.Tests
+{
+    /// <summary>
+    /// The app on the device runner against its own API replacement: the app's settings file,
+    /// copied beside the app's resources with a free loopback port, so a replacement already
+    /// running at the configured address is left alone.
+    /// </summary>
+    static class Runner
+    {
+        static readonly StringWriter Output = new StringWriter();
+        static readonly string Resources;
+
+        static Runner()
+        {
+            Console.SetOut(TextWriter.Synchronized(Output));
+            var head = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../002_ZenririaDroid"));
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+
+            var folder = Directory.CreateTempSubdirectory("droid-tests").FullName;
+            Directory.CreateDirectory(Path.Combine(folder, "Assets"));
+            var settings = JObject.Parse(File.ReadAllText(Path.Combine(head, "Assets/settings.json")));
+            settings["PlannerApiUrl"] = "http://127.0.0.1:" + port;
+            var settingsPath = Path.Combine(folder, "Assets/settings.json");
+            File.WriteAllText(settingsPath, settings.ToString());
+            Resources = Path.Combine(folder, "Resources");
+            Directory.CreateSymbolicLink(Resources, Path.Combine(head, "Resources"));
+
+            new Thread(() => PlannerApi.Program.Main(new[] { "--settings", settingsPath, "--port", port.ToString() })) { IsBackground = true }.Start();
+            for (var tries = 0; tries < 100 && !Listening(port); tries++)
+                Thread.Sleep(100);
+        }
+
+        static bool Listening(int port)
+        {
+            try
+            {
+                using var client = new TcpClient("127.0.0.1", port);
+                return true;
+            }
+            catch (SocketException)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Runs the commands on the device and answers what it printed.
+        /// </summary>
+        public static string Run(params string[] commands)
+        {
+            var script = Path.GetTempFileName();
+            File.WriteAllLines(script, commands);
+            var start = Output.ToString().Length;
+            DeviceRunner.Program.Main(new[] { "--res", Resources, script });
+            return Output.ToString().Substring(start);
+        }
+
+        /// <summary>
+        /// The last confirmation code mailed to the address.
+        /// </summary>
+        public static string MailedCode(string emailAddress)
+        {
+            var matches = Regex.Matches(Output.ToString(), "MAIL to " + Regex.Escape(emailAddress) + @": .*?(\d{6})");
+            return matches.Count == 0 ? null : matches[matches.Count - 1].Groups[1].Value;
+        }
+
+        /// <summary>
+        /// Signs a new user up on the device's own storage and confirms the device through the BL,
+        /// off the device's loop; answers the user's e-mail address.
+        /// </summary>
+        public static string LogInNewUser(string name = "Ann", string password = "secret1")
+        {
+            Run("quit");
+            var emailAddress = "user" + Guid.NewGuid().ToString("N").Substring(0, 8) + "@example.nl";
+            Task.Run(async () =>
+            {
+                var settings = new LocalSettingsService();
+                var configuration = new ConfigurationService();
+                var accountSAL = new AccountSAL(new HttpService(), new JWTService(), settings, configuration);
+                var accountBL = new AccountBL(configuration, accountSAL, new SessionBL(settings), new LocalSettingsBL(settings));
+                var device = await accountBL.SignUp(name, emailAddress, password, password);
+                await accountSAL.Confirm(new ConfirmDevice { Identifier = device.Identifier, Code = MailedCode(emailAddress) });
+            }).GetAwaiter().GetResult();
+            return emailAddress;
+        }
+    }
+}
