@@ -159,6 +159,19 @@ namespace Shared.BL.Account
             return device;
         }
 
+        /// <summary>
+        /// Confirms this device with the mailed code and keeps the user token the API answers.
+        /// </summary>
+        public async Task Confirm(string code)
+        {
+            var device = await _accountSAL.Confirm(new Models.Device.Actions.ConfirmDevice
+                                                      {
+                                                          Identifier = _sessionBL.GetIdentifier(),
+                                                          Code = code
+                                                      });
+            _sessionBL.SetUserToken(device.UserToken);
+        }
+
         public bool HasIdentifier()
         {
             return !string.IsNullOrEmpty(_sessionBL.GetIdentifier());

@@ -15,6 +15,7 @@ namespace Shared.BL.Interfaces
         Task<bool> ValidateSocialLogin(string guid);
         Task<Device> Login(string emailAddress, string password);
         Task<Device> SignUp(string name, string emailAddress, string password, string repeatPassword);
+        Task Confirm(string code);
         Task UpdateDeviceNotificationToken(string token);
         Task ForgotPassword(string emailAddress);
         Task SetPassword(SetPassword setPassword);

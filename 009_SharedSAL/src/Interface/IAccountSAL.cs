@@ -2,6 +2,7 @@ using System.Threading.Tasks;
 using Shared.Models.Device;
 using Shared.Models.Account.Actions;
 using Shared.Models.Device.Actions;
+using Shared.Models.Device.Actions;
 using Shared.Models.User.Actions.Password;
 using Shared.Models.User;
 
@@ -15,6 +16,7 @@ namespace Shared.SAL.Interface
         Task UpdateDeviceToken(Device model);
         Task<Device> SignUp(LoginDeviceModel model);
         Task<Device> Login(LoginAccount login);
+        Task<Device> Confirm(ConfirmDevice confirmDevice);
         Task<Device> Validate(Device device);
         Task ForgotPassword(ForgotPassword model);
         Task SetPassword(SetPassword model);

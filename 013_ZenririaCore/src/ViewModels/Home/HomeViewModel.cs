@@ -5,6 +5,7 @@ using MvvmCross.Navigation;
 using Shared.BL.Interfaces;
 using Zenriria.Core.Extensions;
 using Zenriria.Core.Services;
+using Zenriria.Core.ViewModels.Account;
 using Zenriria.Core.ViewModels.Main;
 
 namespace Zenriria.Core.ViewModels.Home
@@ -25,6 +26,8 @@ namespace Zenriria.Core.ViewModels.Home
 
             LoginByGoogleCommand = new MvxAsyncCommand(() => Run(() => SocialLogin(SocialLoginProvider.Google)));
             LoginByFacebookCommand = new MvxAsyncCommand(() => Run(() => SocialLogin(SocialLoginProvider.Facebook)));
+            LoginByEmailCommand = new MvxAsyncCommand(() => NavigationService.Navigate<LoginViewModel>());
+            SignUpCommand = new MvxAsyncCommand(() => NavigationService.Navigate<RegisterViewModel>());
         }
 
         public IEnumerable<HomeWizardItem> WizardItems { get; } = new List<HomeWizardItem>
