@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -75,6 +76,28 @@ namespace Droid.Tests
             var start = Output.ToString().Length;
             DeviceRunner.Program.Main(new[] { "--res", Resources, script });
             return Output.ToString().Substring(start);
+        }
+
+        /// <summary>
+        /// Runs the commands on the device, each taken only when the device asks for it, so a later
+        /// command can use what an earlier one brought about (a mailed code); answers what it printed.
+        /// </summary>
+        public static string Run(IEnumerable<string> commands)
+        {
+            using var lines = commands.GetEnumerator();
+            var start = Output.ToString().Length;
+            Console.SetIn(new Lines(lines));
+            DeviceRunner.Program.Main(new[] { "--res", Resources });
+            return Output.ToString().Substring(start);
+        }
+
+        sealed class Lines : TextReader
+        {
+            readonly IEnumerator<string> _lines;
+
+            public Lines(IEnumerator<string> lines) => _lines = lines;
+
+            public override string ReadLine() => _lines.MoveNext() ? _lines.Current : null;
         }
 
         /// <summary>

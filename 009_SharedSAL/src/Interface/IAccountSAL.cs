@@ -2,7 +2,6 @@ using System.Threading.Tasks;
 using Shared.Models.Device;
 using Shared.Models.Account.Actions;
 using Shared.Models.Device.Actions;
-using Shared.Models.Device.Actions;
 using Shared.Models.User.Actions.Password;
 using Shared.Models.User;
 
