@@ -62,7 +62,7 @@ namespace Droid.Tests
 
             var output = Run("restart", "wait", "tap LoginWithEmailButtonContainer", "wait",
                              "type LoginEmailTextField " + emailAddress, "type LoginPasswordTextField wrong11", "tap LoginButton", "wait", "screen",
-                             "type LoginPasswordTextField secret1", "tap LoginButton", "wait", "screen", "quit");
+                             "type LoginPasswordTextField secret1", "ime LoginPasswordTextField", "wait", "screen", "quit");
 
             Assert.Contains("toast: Your e-mail address or password is incorrect.", output);
             Assert.Contains("#EmailSendToTextView TextView \"We mailed a confirmation code to\"", output);
