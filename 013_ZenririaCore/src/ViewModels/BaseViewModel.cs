@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 using Shared.Core.Exceptions;
@@ -22,6 +23,7 @@ namespace Zenriria.Core.ViewModels
         protected BaseViewModel(IMvxNavigationService navigationService)
         {
             NavigationService = navigationService;
+            CloseCommand = new MvxCommand(() => NavigationService.Close(this));
         }
 
         protected IMvxNavigationService NavigationService { get; }
@@ -37,6 +39,11 @@ namespace Zenriria.Core.ViewModels
             get => _menuItems;
             set => SetProperty(ref _menuItems, value);
         }
+
+        /// <summary>
+        /// Closes the screen.
+        /// </summary>
+        public IMvxCommand CloseCommand { get; protected set; }
 
         public MvxInteraction<InteractionModel> Interaction { get; } = new MvxInteraction<InteractionModel>();
 

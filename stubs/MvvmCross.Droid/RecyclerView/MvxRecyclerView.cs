@@ -233,10 +233,21 @@ namespace MvvmCross.DroidX.RecyclerView
         {
             var itemBindingContext = new MvxAndroidBindingContext(parent.Context, BindingContext?.LayoutInflaterHolder ?? new MvxSimpleLayoutInflaterHolder(LayoutInflater.From(parent.Context)));
             var view = InflateViewForHolder(parent, viewType, itemBindingContext);
-            var holder = new MvxRecyclerViewHolder(view, itemBindingContext);
-            holder.Click += OnItemViewClick;
-            holder.LongClick += OnItemViewLongClick;
-            return holder;
+            return new MvxRecyclerViewHolder(view, itemBindingContext);
+        }
+
+        /// <summary>
+        /// A row listens for taps while it is on screen, whoever created its holder.
+        /// </summary>
+        public override void OnViewAttachedToWindow(Java.Lang.Object holder)
+        {
+            if (holder is IMvxRecyclerViewHolder viewHolder)
+            {
+                viewHolder.Click -= OnItemViewClick;
+                viewHolder.Click += OnItemViewClick;
+                viewHolder.LongClick -= OnItemViewLongClick;
+                viewHolder.LongClick += OnItemViewLongClick;
+            }
         }
 
         /// <summary>

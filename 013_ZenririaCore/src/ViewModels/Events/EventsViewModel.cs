@@ -3,12 +3,15 @@ using System.Linq;
 using System.Threading.Tasks;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
+using MvvmCross.Plugin.Messenger;
 using MvvmCross.ViewModels;
 using Shared.BL.Interfaces;
 using Shared.Models.Event.List;
 using Zenriria.Core.Extensions;
+using Zenriria.Core.Messages;
 using Zenriria.Core.Models.Sections;
 using Zenriria.Core.Models.View.Event;
+using Zenriria.Core.ViewModels.Event.Detail;
 
 namespace Zenriria.Core.ViewModels.Events
 {
@@ -21,12 +24,16 @@ namespace Zenriria.Core.ViewModels.Events
         readonly IEventsBL _eventsBL;
         IEnumerable<Section> _sections;
         MvxNotifyTask _refreshTask;
+        readonly MvxSubscriptionToken _changedToken;
 
-        public EventsViewModel(IMvxNavigationService navigationService, IEventsBL eventsBL) : base(navigationService)
+        public EventsViewModel(IMvxNavigationService navigationService, IEventsBL eventsBL, IMvxMessenger messenger) : base(navigationService)
         {
             _eventsBL = eventsBL;
             ViewTitle = "Events".Localize();
             RefreshCommand = new MvxCommand(() => RefreshTask = MvxNotifyTask.Create(Load, ShowError));
+            EventSelectedCommand = new MvxCommand<EventListModel>(Open);
+            // An event changed on its detail: the list is loaded again.
+            _changedToken = messenger.Subscribe<EventChangedMessage>(_ => RefreshCommand.Execute());
         }
 
         public string NoEventsYetLabel => "No_events_yet".Localize();
@@ -68,6 +75,18 @@ namespace Zenriria.Core.ViewModels.Events
                 }
                 .Where(it => it.Rows.Any())
                 .ToList();
+        }
+
+        /// <summary>
+        /// Opens the event's detail in the user's role: organizer or participant.
+        /// </summary>
+        void Open(EventListModel model)
+        {
+            var item = (EventListItem)model.Data;
+            if (item.IsOrganizer)
+                NavigationService.Navigate<OrganizerEventViewModel, string>(item.OrganizerKey);
+            else
+                NavigationService.Navigate<ParticipantEventViewModel, string>(item.ParticipantKey);
         }
 
         static Section Section(string headerKey, IEnumerable<EventListItem> items)

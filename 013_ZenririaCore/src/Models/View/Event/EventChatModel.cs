@@ -26,6 +26,11 @@ namespace Zenriria.Core.Models.View.Event
         public string Body { get; set; }
 
         /// <summary>
+        /// Whether the current user wrote the message.
+        /// </summary>
+        public bool Mine { get; set; }
+
+        /// <summary>
         /// Runs with this message as parameter when it is tapped, to offer what can be done with it.
         /// </summary>
         public IMvxCommand OptionsCommand { get; set; }

@@ -1,0 +1,15 @@
+using MvvmCross.Plugin.Messenger;
+
+namespace Zenriria.Core.Messages
+{
+    /// <summary>
+    /// Tells the list of events that an event was changed (archived, deleted, left), so it loads
+    /// the list again.
+    /// </summary>
+    public class EventChangedMessage : MvxMessage
+    {
+        public EventChangedMessage(object sender) : base(sender)
+        {
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using MvvmCross.Navigation;
+using MvvmCross.Plugin.Messenger;
+using Shared.BL.Interfaces;
+
+namespace Zenriria.Core.ViewModels.Event.Detail
+{
+    /// <summary>
+    /// The same detail as ParticipantEventViewModel, shown as a modal screen of its own.
+    /// </summary>
+    public class ModalParticipantEventViewModel : ParticipantEventViewModel
+    {
+        public ModalParticipantEventViewModel(IMvxNavigationService navigationService, IEventBL eventBL, IMvxMessenger messenger) : base(navigationService, eventBL, messenger)
+        {
+        }
+    }
+}

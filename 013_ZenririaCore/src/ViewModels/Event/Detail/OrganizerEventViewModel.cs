@@ -1,0 +1,72 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using MvvmCross.Commands;
+using MvvmCross.Navigation;
+using MvvmCross.Plugin.Messenger;
+using Shared.BL.Interfaces;
+using Shared.Models.Event.Detail;
+using Zenriria.Core.UI.Menu;
+
+namespace Zenriria.Core.ViewModels.Event.Detail
+{
+    /// <summary>
+    /// The detail of an event the user organizes. Its menu edits, finalizes, cancels, messages and
+    /// reminds (each through the command of its own screen, left out of the menu while not set),
+    /// shares, archives and deletes.
+    /// </summary>
+    public class OrganizerEventViewModel : EventViewModel
+    {
+        public OrganizerEventViewModel(IMvxNavigationService navigationService, IEventBL eventBL, IMvxMessenger messenger) : base(navigationService, eventBL, messenger)
+        {
+            DeleteCommand = new MvxCommand(() => Confirm("Delete_event_question", Delete));
+        }
+
+        /// <summary>
+        /// Opens the wizard on the event.
+        /// </summary>
+        public IMvxCommand EditCommand { get; protected set; }
+
+        /// <summary>
+        /// Opens the change of a participant's availability.
+        /// </summary>
+        public IMvxCommand ChangeAvailabilityCommand { get; protected set; }
+
+        public IMvxCommand FinalizeCommand { get; protected set; }
+
+        public IMvxCommand CancelCommand { get; protected set; }
+
+        /// <summary>
+        /// Opens the message to the participants.
+        /// </summary>
+        public IMvxCommand MessageCommand { get; protected set; }
+
+        public IMvxCommand ReminderCommand { get; protected set; }
+
+        public IMvxCommand DeleteCommand { get; }
+
+        public IMvxCommand CloseBtnCommand => CloseCommand;
+
+        protected override Task<EventDetail> Get(string key) => EventBL.GetOrganizerEvent(key);
+
+        protected override IEnumerable<MenuItem> Menu()
+        {
+            var manage = Event.CanManage;
+            yield return Item("Edit", manage ? EditCommand : null);
+            yield return Item("Change_availability", manage ? ChangeAvailabilityCommand : null);
+            yield return Item("Finalize", manage ? FinalizeCommand : null);
+            yield return Item("Send_message", MessageCommand);
+            yield return Item("Send_reminder", manage ? ReminderCommand : null);
+            yield return Item("Cancel_event", manage ? CancelCommand : null);
+            foreach (var item in LinkItems())
+                yield return item;
+            yield return Item("Delete_event", DeleteCommand);
+        }
+
+        async Task Delete()
+        {
+            await EventBL.DeleteEvent(Event);
+            Changed();
+            await Close();
+        }
+    }
+}
