@@ -1,8 +1,21 @@
+using Android.Core.Services;
+using Android.Core.Services.Calendar;
+using Android.Core.Services.Contacts;
+using Android.Core.Services.Locations;
+using Android.Core.Services.Notifications;
+using Android.Core.Services.OpenApp;
 using Android.Views;
 using MvvmCross.Binding.Bindings.Target.Construction;
 using MvvmCross.IoC;
 using MvvmCross.DroidX;
 using MvvmCross.Platforms.Android.Presenters;
+using Platform.ICore.Services;
+using Platform.ICore.Services.Calendar;
+using Platform.ICore.Services.Contacts;
+using Platform.ICore.Services.Contacts.Caching;
+using Platform.ICore.Services.Locations;
+using Platform.ICore.Services.Notifications;
+using Platform.ICore.Services.OpenApp;
 using Shared.Core.Interface;
 using Shared.Droid.MvxBindings;
 using Shared.Droid.Presenter;
@@ -29,6 +42,13 @@ namespace Zenriria.Droid
             iocProvider.LazyConstructAndRegisterSingleton<IConfigurationService, ConfigurationService>();
             iocProvider.LazyConstructAndRegisterSingleton<IDialogService, DialogService>();
             iocProvider.LazyConstructAndRegisterSingleton<ISocialLoginService, SocialLoginService>();
+            iocProvider.LazyConstructAndRegisterSingleton<INetworkService, NetworkService>();
+            iocProvider.LazyConstructAndRegisterSingleton<IOpenAppService, OpenAppService>();
+            iocProvider.LazyConstructAndRegisterSingleton<INotificationsService, NotificationsService>();
+            iocProvider.LazyConstructAndRegisterSingleton<ICalendarService, CalendarService>();
+            iocProvider.LazyConstructAndRegisterSingleton<ILocationsService, LocationsService>();
+            iocProvider.LazyConstructAndRegisterSingleton<IContactsCacheService, ContactsCacheService>();
+            iocProvider.LazyConstructAndRegisterSingleton<IContactsService, ContactsService>();
         }
 
         protected override void FillTargetFactories(IMvxTargetBindingFactoryRegistry registry)

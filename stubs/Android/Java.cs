@@ -113,6 +113,19 @@ namespace Java.Lang
         public static string SubSequence(this ICharSequence s, int start, int end) => s.ToString().Substring(start, end - start);
     }
 
+    public sealed class StringBuilder : Object
+    {
+        private readonly System.Text.StringBuilder _text = new System.Text.StringBuilder();
+
+        public StringBuilder Append(object value)
+        {
+            _text.Append(value);
+            return this;
+        }
+
+        public override string ToString() => _text.ToString();
+    }
+
     public sealed class String : Object, ICharSequence, IComparable
     {
         private readonly string _value;

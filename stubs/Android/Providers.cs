@@ -406,6 +406,7 @@ namespace AndroidStub
                 Data(PhoneType, phone, "2", null);
             }
 
+            NotifyChange(Uri.Parse("content://com.android.contacts"));
             return contactId;
         }
 
@@ -504,6 +505,14 @@ namespace AndroidStub
             var removed = RawTable(table).RemoveAll(r => ids.Any(id => Equals(id, r["_id"])));
             NotifyChange(uri);
             return removed;
+        }
+
+        public static void RegisterObserver(Uri uri, bool descendants, Android.Database.ContentObserver observer)
+        {
+            lock (_observers)
+            {
+                _observers.Add((uri, descendants, observer));
+            }
         }
 
         public static void NotifyChange(Uri uri)
@@ -735,6 +744,8 @@ namespace Android.Content
         public Android.Database.ICursor Query(Uri uri, string[] projection, Bundle queryArgs, CancellationSignal cancellationSignal) => AndroidStub.ContentStore.Query(uri, projection, null, null, null);
 
         public int Delete(Uri url, string where, string[] selectionArgs) => AndroidStub.ContentStore.Delete(url, where, selectionArgs);
+
+        public void RegisterContentObserver(Uri uri, bool notifyForDescendents, Android.Database.ContentObserver observer) => AndroidStub.ContentStore.RegisterObserver(uri, notifyForDescendents, observer);
 
         /// <summary>
         /// Files and photos: an empty stream for content URIs, the file for file URIs.

@@ -404,11 +404,17 @@ namespace AndroidX.RecyclerView.Widget
             }
 
             public int ItemCount { get; }
+
+            public bool DidStructureChange() => true;
         }
 
         public class Recycler : Java.Lang.Object
         {
             public View GetViewForPosition(int position) => null;
+
+            public void RecycleView(View view)
+            {
+            }
         }
 
         public abstract class LayoutManager : Java.Lang.Object
@@ -485,6 +491,10 @@ namespace AndroidX.RecyclerView.Widget
         public const int Vertical = 1;
 
         public LinearLayoutManager(Context context) : this(context, Vertical, false)
+        {
+        }
+
+        protected LinearLayoutManager(IntPtr javaReference, JniHandleOwnership transfer)
         {
         }
 

@@ -433,6 +433,7 @@ namespace Android.Util
     public enum ComplexUnitType
     {
         Dip = 1,
+        Dp = 1,
         Sp = 2,
         Pt = 3,
         In = 4,
@@ -526,6 +527,8 @@ namespace Android.Util
 
         public int Type { get; set; }
 
+        public float Float { get; set; }
+
         public static float ApplyDimension(ComplexUnitType unit, float value, DisplayMetrics metrics)
         {
             metrics = metrics ?? DisplayMetrics.Default;
@@ -613,6 +616,11 @@ namespace Android.Content.Res
         public int GetColor(int id) => AndroidStub.ResourceTable.GetColor(id);
 
         public float GetDimension(int id) => AndroidStub.ResourceTable.GetDimension(id);
+
+        /// <summary>
+        /// A dimension resource's number, kept as the value's Float.
+        /// </summary>
+        public void GetValue(int id, TypedValue outValue, bool resolveRefs) => outValue.Float = GetDimension(id);
 
         public Drawable GetDrawable(int id) => new ResourceDrawable(id);
 

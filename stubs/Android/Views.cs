@@ -134,6 +134,10 @@ namespace Android.Views
         public float GetX(int pointerIndex) => X;
 
         public float GetY(int pointerIndex) => Y;
+
+        public float GetX() => X;
+
+        public float GetY() => Y;
     }
 
     public interface IViewParent : IJavaObject
@@ -290,6 +294,12 @@ namespace Android.Views
         public bool Pressed { get; set; }
 
         public bool Clickable { get; set; }
+
+        public bool VerticalScrollBarEnabled { get; set; } = true;
+
+        public void DrawableHotspotChanged(float x, float y)
+        {
+        }
 
         public bool LongClickable { get; set; }
 

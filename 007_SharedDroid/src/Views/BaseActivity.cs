@@ -46,6 +46,15 @@ namespace Shared.Droid.Views
 
             return base.OnOptionsItemSelected(item);
         }
+
+        /// <summary>
+        /// Hands the person's answer on to the phone services waiting for it.
+        /// </summary>
+        public override void OnRequestPermissionsResult(int requestCode, string[] permissions, Android.Content.PM.Permission[] grantResults)
+        {
+            base.OnRequestPermissionsResult(requestCode, permissions, grantResults);
+            Android.Core.Services.PermissionsService.OnRequestPermissionsResult(requestCode, permissions, grantResults);
+        }
     }
 
     /// <summary>

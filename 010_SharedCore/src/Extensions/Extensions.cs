@@ -31,6 +31,14 @@ namespace Shared.Core.Extensions
         }
 
         /// <summary>
+        /// Milliseconds since 1970-01-01 UTC; a local time is turned into UTC first.
+        /// </summary>
+        public static long ToUnixTimestampMilliseconds(this DateTime dateTime)
+        {
+            return new DateTimeOffset(dateTime.ToUniversalTime()).ToUnixTimeMilliseconds();
+        }
+
+        /// <summary>
         /// Turns a hexadecimal code point such as "2714" or "1f30d" into the character it names,
         /// for the icon fonts. Null, empty or unreadable codes come back as they are.
         /// </summary>

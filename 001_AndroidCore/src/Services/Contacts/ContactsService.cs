@@ -121,9 +121,13 @@ namespace Android.Core.Services.Contacts
             return CursorExtensions.CreateCursor(_emailUri, _emailProjection);
         }
 
+        /// <summary>
+        /// Resets the cache whenever the phone's contacts change.
+        /// </summary>
         public void RegisterForUpdates()
         {
-            // Not used on Android
+            Application.Context.ContentResolver.RegisterContentObserver(ContactsContract.Contacts.ContentUri, true,
+                new ContactsContentObserver(new Android.OS.Handler(Android.OS.Looper.MainLooper), _contactsCacheService));
         }
 
         static Uri GetThumbnailUri(ICursor cursor)

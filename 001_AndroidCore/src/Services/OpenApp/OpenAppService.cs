@@ -89,21 +89,21 @@ namespace Android.Core.Services.OpenApp
                 new OpenAppModel
                 {
                     Url       = $"http:///www.facebook.com/sharer.php?s=100&t={WebUtility.UrlEncode(text)}&u={url}-3",
-                    Icon      = Shared.Core.Extensions.StringExtensions.ToHex("e910"),
+                    Icon      = Shared.Core.Extensions.Extensions.ToHex("e910"),
                     IconColor = "385185",
                     Name      = "Facebook"
                 },
                 new OpenAppModel
                 {
                     Url       = $"whatsapp://send?text={text} - {url}",
-                    Icon      = Shared.Core.Extensions.StringExtensions.ToHex("e902"),
+                    Icon      = Shared.Core.Extensions.Extensions.ToHex("e902"),
                     IconColor = "4dc247",
                     Name      = "Whatsapp"
                 },
                 new OpenAppModel
                 {
                     Url       = $"twitter://post?message={text} - {url}",
-                    Icon      = Shared.Core.Extensions.StringExtensions.ToHex("e911"),
+                    Icon      = Shared.Core.Extensions.Extensions.ToHex("e911"),
                     IconColor = "38aaef",
                     Name      = "Twitter"
                 },
@@ -111,7 +111,7 @@ namespace Android.Core.Services.OpenApp
                 {
                     Message = $"{text} - {url}",
                     Type    = OpenAppType.Sms,
-                    Icon    = Shared.Core.Extensions.StringExtensions.ToHex("1f5ea"),
+                    Icon    = Shared.Core.Extensions.Extensions.ToHex("1f5ea"),
                     IconColor = "179fe8",
                     Name      = "SMS"
                 },
@@ -119,7 +119,7 @@ namespace Android.Core.Services.OpenApp
                 {
                     Message = $"{text} - {url}",
                     Type    = OpenAppType.Email,
-                    Icon    = Shared.Core.Extensions.StringExtensions.ToHex("2709"),
+                    Icon    = Shared.Core.Extensions.Extensions.ToHex("2709"),
                     IconColor = "999999",
                     Name      = "Email"
                 },

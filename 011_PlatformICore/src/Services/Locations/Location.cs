@@ -5,7 +5,7 @@ namespace Platform.ICore.Services.Locations
     /// </summary>
     public class Location
     {
-        public Coordinate Coordinate { get; set; }
+        public LocationCoordinate Coordinate { get; set; }
 
         /// <summary>
         /// Two-letter ISO country code, such as "NL".
@@ -13,7 +13,7 @@ namespace Platform.ICore.Services.Locations
         public string CountryCode { get; set; }
     }
 
-    public class Coordinate
+    public class LocationCoordinate
     {
         public double Latitude { get; set; }
 

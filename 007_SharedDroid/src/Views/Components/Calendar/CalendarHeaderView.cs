@@ -469,6 +469,24 @@ namespace Shared.Droid.Views.Components.Calendar
             }
         }
 
+        /// <summary>
+        /// Gives the day's header item the width of its column, placed after the days before it.
+        /// </summary>
+        public void SetViewWidth(DateTime date, int width)
+        {
+            int offset = 0;
+
+            foreach(var item in _headerItems ?? new List<HeaderItem>()) {
+                if(item.Day.DateTime.Date == date.Date) {
+                    item.SetWidth(offset, width);
+                    item.SetXPos(offset, width);
+                    return;
+                }
+
+                offset += item.EventsContainer.LayoutParameters.Width;
+            }
+        }
+
         public void SetHeaderScrollListener(IScrollListener scrollListener)
         {
             _scrollListener = scrollListener;
