@@ -24,7 +24,6 @@ namespace Zenriria.Core.ViewModels.Account
         {
             _accountBL = accountBL;
 
-            CloseCommand = new MvxAsyncCommand(() => NavigationService.Close(this));
             LoginCommand = new MvxAsyncCommand(() => Run(Login));
             ResetPasswordCommand = new MvxAsyncCommand(() => Run(ResetPassword));
         }
@@ -46,7 +45,6 @@ namespace Zenriria.Core.ViewModels.Account
             set => SetProperty(ref _password, value);
         }
 
-        public IMvxAsyncCommand CloseCommand { get; }
         public IMvxAsyncCommand LoginCommand { get; }
         public IMvxAsyncCommand ResetPasswordCommand { get; }
 

@@ -22,7 +22,6 @@ namespace Zenriria.Core.ViewModels.Account
         {
             _accountBL = accountBL;
 
-            CloseCommand = new MvxAsyncCommand(() => NavigationService.Close(this));
             SignUpCommand = new MvxAsyncCommand(() => Run(SignUp));
         }
 
@@ -57,7 +56,6 @@ namespace Zenriria.Core.ViewModels.Account
             set => SetProperty(ref _repeatPassword, value);
         }
 
-        public IMvxAsyncCommand CloseCommand { get; }
         public IMvxAsyncCommand SignUpCommand { get; }
 
         async Task SignUp()
