@@ -49,6 +49,11 @@ namespace MvvmCross.Navigation
 
         Task<bool> Navigate<TViewModel, TParameter>(TParameter param, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default)
             where TViewModel : IMvxViewModel<TParameter>;
+
+        Task<TResult> Navigate<TViewModel, TParameter, TResult>(TParameter param, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default)
+            where TViewModel : IMvxViewModel<TParameter, TResult>;
+
+        Task<bool> Close<TResult>(IMvxViewModelResult<TResult> viewModel, TResult result, CancellationToken cancellationToken = default);
     }
 
     /// <summary>
@@ -100,6 +105,32 @@ namespace MvvmCross.Navigation
             var request = new MvxViewModelRequest(viewModelType, null, presentationBundle);
             var viewModel = _viewModelLoader.LoadViewModel(request, param, null);
             return Show(viewModel, presentationBundle);
+        }
+
+        /// <summary>
+        /// Shows the view model and completes when it is closed, with its result.
+        /// </summary>
+        public async Task<TResult> Navigate<TViewModel, TParameter, TResult>(TParameter param, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default)
+            where TViewModel : IMvxViewModel<TParameter, TResult>
+        {
+            var request = new MvxViewModelRequest(typeof(TViewModel), null, presentationBundle);
+            var viewModel = (IMvxViewModelResult<TResult>)_viewModelLoader.LoadViewModel(request, param, null);
+            var closed = viewModel.CloseCompletionSource = new TaskCompletionSource<object>();
+            if (!await Show(viewModel, presentationBundle))
+            {
+                return default;
+            }
+
+            return (TResult)await closed.Task;
+        }
+
+        /// <summary>
+        /// Closes the view model's view and hands the result to the navigation that waits for it.
+        /// </summary>
+        public async Task<bool> Close<TResult>(IMvxViewModelResult<TResult> viewModel, TResult result, CancellationToken cancellationToken = default)
+        {
+            viewModel.CloseCompletionSource?.TrySetResult(result);
+            return await OnMainThread(() => Presenter.Close(viewModel));
         }
 
         private async Task<bool> Show(IMvxViewModel viewModel, IMvxBundle presentationBundle)

@@ -46,7 +46,7 @@ namespace Shared.Droid.Adapters.PagerAdapters
             var page = _activity.LayoutInflater.Inflate(ItemTemplateId, container, false);
             var recyclerView = page.FindViewById<MvxRecyclerView>(Resource.Id.MvxRecycler);
             recyclerView.SetLayoutManager(new LinearLayoutManager(_activity, LinearLayoutManager.Vertical, false));
-            recyclerView.SetAdapter(new AddressBookDefinitionAdapter((IMvxAndroidBindingContext)_bindingContext, IsContacts(position) ? _viewModel.Contacts?.Cast<object>() : _viewModel.Groups?.Cast<object>(), IsContacts(position)));
+            recyclerView.SetAdapter(new AddressBookDefinitionAdapter((IMvxAndroidBindingContext)_bindingContext, Items(IsContacts(position)), IsContacts(position)));
             container.AddView(page);
             return page;
         }
@@ -61,6 +61,11 @@ namespace Shared.Droid.Adapters.PagerAdapters
         public override int GetItemPosition(Java.Lang.Object @object) => PositionNone;
 
         bool IsContacts(int position) => ItemsSource.ElementAt(position) == 0;
+
+        /// <summary>
+        /// The rows of the contacts page or of the groups page.
+        /// </summary>
+        protected virtual IEnumerable<object> Items(bool contacts) => contacts ? _viewModel.Contacts?.Cast<object>() : _viewModel.Groups?.Cast<object>();
 
         /// <summary>
         /// One row per contact or group.
