@@ -376,18 +376,45 @@ namespace Google.Android.Material.Tabs
         public void SetupWithViewPager(AndroidX.ViewPager.Widget.ViewPager viewPager, bool autoRefresh)
         {
             _pager = viewPager;
-            RemoveAllTabs();
+            PopulateFromPager();
             if (viewPager?.Adapter == null)
             {
                 return;
             }
 
-            for (var i = 0; i < viewPager.Adapter.Count; i++)
+            if (autoRefresh)
             {
-                AddTab(NewTab().SetText(viewPager.Adapter.GetPageTitle(i)), i == viewPager.CurrentItem);
+                viewPager.Adapter.RegisterDataSetObserver(new PagerTabsObserver(this));
             }
 
             viewPager.PageSelected += (s, e) => SelectTab(GetTabAt(e.Position));
+        }
+
+        /// <summary>
+        /// One tab per page of the pager's adapter, the current page's tab selected.
+        /// </summary>
+        private void PopulateFromPager()
+        {
+            RemoveAllTabs();
+            for (var i = 0; i < (_pager?.Adapter?.Count ?? 0); i++)
+            {
+                AddTab(NewTab().SetText(_pager.Adapter.GetPageTitle(i)), i == _pager.CurrentItem);
+            }
+        }
+
+        /// <summary>
+        /// Rebuilds the tabs when the pager's pages change.
+        /// </summary>
+        private class PagerTabsObserver : global::Android.Database.DataSetObserver
+        {
+            private readonly TabLayout _owner;
+
+            public PagerTabsObserver(TabLayout owner)
+            {
+                _owner = owner;
+            }
+
+            public override void OnChanged() => _owner.PopulateFromPager();
         }
 
         public interface IOnTabSelectedListener : IJavaObject
