@@ -51,6 +51,11 @@ namespace MvvmCross.Navigation
             where TViewModel : IMvxViewModel<TParameter>;
 
         Task<bool> Close(IMvxViewModel viewModel, CancellationToken cancellationToken = default);
+
+        Task<TResult> Navigate<TViewModel, TParameter, TResult>(TParameter param, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default)
+            where TViewModel : IMvxViewModel<TParameter, TResult>;
+
+        Task<bool> Close<TResult>(IMvxViewModelResult<TResult> viewModel, TResult result, CancellationToken cancellationToken = default);
     }
 
     /// <summary>
@@ -110,6 +115,32 @@ namespace MvvmCross.Navigation
         public Task<bool> Close(IMvxViewModel viewModel, CancellationToken cancellationToken = default)
         {
             return OnMainThread(() => Presenter.Close(viewModel));
+        }
+
+        /// <summary>
+        /// Shows the view model and completes when it is closed, with its result.
+        /// </summary>
+        public async Task<TResult> Navigate<TViewModel, TParameter, TResult>(TParameter param, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default)
+            where TViewModel : IMvxViewModel<TParameter, TResult>
+        {
+            var request = new MvxViewModelRequest(typeof(TViewModel), null, presentationBundle);
+            var viewModel = (IMvxViewModelResult<TResult>)_viewModelLoader.LoadViewModel(request, param, null);
+            var closed = viewModel.CloseCompletionSource = new TaskCompletionSource<object>();
+            if (!await Show(viewModel, presentationBundle))
+            {
+                return default;
+            }
+
+            return (TResult)await closed.Task;
+        }
+
+        /// <summary>
+        /// Closes the view model's view and hands the result to the navigation that waits for it.
+        /// </summary>
+        public async Task<bool> Close<TResult>(IMvxViewModelResult<TResult> viewModel, TResult result, CancellationToken cancellationToken = default)
+        {
+            viewModel.CloseCompletionSource?.TrySetResult(result);
+            return await OnMainThread(() => Presenter.Close(viewModel));
         }
 
         private async Task<bool> Show(IMvxViewModel viewModel, IMvxBundle presentationBundle)
