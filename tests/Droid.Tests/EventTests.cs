@@ -54,6 +54,7 @@ namespace Droid.Tests
                 await accountBL.IsLoggedIn();
                 var draft = await eventBL.CreateEventTemplate();
                 draft.Title = title;
+                draft.UseOpenRegistration = true;
                 draft.AddDate(new EventDate { StartDateTime = DateTime.Today.AddDays(3).AddHours(19) });
                 if (invite != null)
                     draft.AddParticipant(new EventParticipant { Name = "Ann", Emailaddress = invite });
@@ -66,7 +67,7 @@ namespace Droid.Tests
         {
             AnnWithTwoEvents();
 
-            var output = Run("restart", "wait", "screen", "item MvxRecycler 1", "wait", "screen", "back", "wait", "item MvxRecycler 4", "wait", "screen", "quit");
+            var output = Run("restart", "wait", "item MvxRecycler 1", "wait", "menu \"Copy link\"", "wait", "menu \"Share link\"", "wait", "screen", "back", "wait", "item MvxRecycler 4", "wait", "menu \"Leave event\"", "dialog \"Yes\"", "wait", "screen", "quit");
             System.IO.File.WriteAllText("/tmp/ev10.txt", output);
 
             Assert.Contains("#TitleTextView TextView \"Dinner\"", output);
