@@ -11,6 +11,12 @@ namespace Localization
         static readonly Dictionary<string, string> English = new Dictionary<string, string>
         {
             ["ErrorOccurred"] = "An error occurred, please try again.",
+            ["Status_Concept"] = "Draft",
+            ["Status_Created"] = "Not sent yet",
+            ["Status_InvitationsSent"] = "Waiting for answers",
+            ["Status_EveryoneResponded"] = "Everyone answered",
+            ["Status_Completed"] = "Final",
+            ["Status_Cancelled"] = "Cancelled",
             ["Dates"] = "Dates",
             ["Locations"] = "Locations",
             ["Participants"] = "Participants",

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 using Shared.BL.Account;
 using Shared.BL.Event;
@@ -62,16 +63,136 @@ namespace Droid.Tests
             }).GetAwaiter().GetResult();
         }
 
+        /// <summary>
+        /// Runs the commands from the app's start with the events tab on screen.
+        /// </summary>
+        static string OnTheList(params string[] commands)
+        {
+            return Run(new[] { "restart", "wait" }.Concat(commands).Append("quit").ToArray());
+        }
+
         [Fact]
         public void TheListShowsBothEventsAndOpensEachInItsRole()
         {
             AnnWithTwoEvents();
 
-            var output = Run("restart", "wait", "item MvxRecycler 1", "wait", "menu \"Copy link\"", "wait", "menu \"Share link\"", "wait", "screen", "back", "wait", "item MvxRecycler 4", "wait", "menu \"Leave event\"", "dialog \"Yes\"", "wait", "screen", "quit");
-            System.IO.File.WriteAllText("/tmp/ev10.txt", output);
+            var output = OnTheList("screen", "item MvxRecycler 1", "wait", "screen", "back", "wait", "item MvxRecycler 4", "wait", "screen");
+
+            Assert.Contains("[0] #TitleTextView TextView \"My events\"", output);
+            Assert.Contains("[3] #TitleTextView TextView \"Invitations\"", output);
+            Assert.Contains("#TitleTextView TextView \"Picnic\"", output);
+            Assert.Contains("GET event/organisor/", output);
+            Assert.Contains("#OrganizerTextView TextView \"Organized by Ann\"", output);
+            Assert.Contains("[Delete event](overflow)", output);
+            Assert.Contains("GET event/participant/", output);
+            Assert.Contains("#OrganizerTextView TextView \"Organized by Bob\"", output);
+            Assert.Contains("[Leave event](overflow)", output);
+            Assert.Contains("#LabelTextView TextView \"" + DateTime.Today.AddDays(3).ToString("ddd d MMM yyyy", System.Globalization.CultureInfo.InvariantCulture) + " 19:00\"", output);
+            Assert.Contains("#StatusTextView TextView \"Not responded yet\"", output);
+            Assert.Contains("#EmptySectionTextView TextView \"No messages yet. \"", output);
+        }
+
+        [Fact]
+        public void PullingTheListShowsAnEventMadeMeanwhile()
+        {
+            LogInNewUser("Ann");
+            Run("restart", "wait", "quit");
+            Organize("Dinner", null);
+
+            var output = OnTheList("refresh SwipeRefresherView", "wait", "screen");
 
             Assert.Contains("#TitleTextView TextView \"Dinner\"", output);
-            Assert.Contains("#TitleTextView TextView \"Picnic\"", output);
         }
+
+        [Fact]
+        public void APostedMessageShowsInTheChat()
+        {
+            AnnWithTwoEvents();
+
+            var output = OnTheList("item MvxRecycler 4", "wait", "type MessageTextField Hello all", "tap SendButton", "wait", "screen");
+
+            Assert.Contains("POST message/create -> ok", output);
+            Assert.Contains("#MessageTextView TextView \"Hello all\"", output);
+            Assert.Contains("#MessageCountTextView IconFontTextView \"1\"", output);
+        }
+
+        [Fact]
+        public void AMessageIsEditedAndDeleted()
+        {
+            AnnWithTwoEvents();
+
+            var output = OnTheList("item MvxRecycler 4", "wait", "type MessageTextField Hello all", "tap SendButton", "wait",
+                "item MvxRecycler 10", "dialog \"Edit\"", "type TextField Hello everyone", "dialog \"Save\"", "wait", "screen",
+                "item MvxRecycler 10", "dialog \"Delete\"", "wait", "screen");
+
+            Assert.Contains("#MessageTextView TextView \"Hello everyone\"", output);
+            Assert.Contains("POST message/delete -> ok", output);
+            Assert.Contains("No messages yet.", Screens(output)[^1]);
+            Assert.DoesNotContain("Hello", Screens(output)[^1]);
+        }
+
+        [Fact]
+        public void AnEmptyMessageIsRefusedWithItsMessage()
+        {
+            AnnWithTwoEvents();
+
+            var output = OnTheList("item MvxRecycler 4", "wait", "type MessageTextField Hello all", "tap SendButton", "wait",
+                "item MvxRecycler 10", "dialog \"Edit\"", "type TextField  ", "dialog \"Save\"", "wait", "screen");
+
+            Assert.Contains("toast: Please enter a comment.", output);
+            Assert.Contains("#MessageTextView TextView \"Hello all\"", output);
+        }
+
+        [Fact]
+        public void ArchivingMovesTheInvitationToTheArchivedSection()
+        {
+            AnnWithTwoEvents();
+
+            var output = OnTheList("item MvxRecycler 4", "wait", "menu \"Archive\"", "wait", "screen", "back", "wait", "screen");
+
+            Assert.Contains("[Restore from archive](overflow)", output);
+            Assert.Contains("[3] #TitleTextView TextView \"Archived\"", output);
+            Assert.DoesNotContain("\"Invitations\"", Screens(output)[^1]);
+        }
+
+        [Fact]
+        public void DeletingTheOrganizedEventTakesItOffTheList()
+        {
+            AnnWithTwoEvents();
+
+            var output = OnTheList("item MvxRecycler 1", "wait", "menu \"Delete event\"", "dialog \"Yes\"", "wait", "screen");
+
+            Assert.Contains("POST event/delete -> ok", output);
+            Assert.Contains("== MainActivity", Screens(output)[^1]);
+            Assert.DoesNotContain("\"Dinner\"", Screens(output)[^1]);
+        }
+
+        [Fact]
+        public void LeavingTheJoinedEventTakesItOffTheList()
+        {
+            AnnWithTwoEvents();
+
+            var output = OnTheList("item MvxRecycler 4", "wait", "menu \"Leave event\"", "dialog \"Yes\"", "wait", "screen");
+
+            Assert.Contains("no longer takes part in \"Picnic\"", output);
+            Assert.DoesNotContain("\"Picnic\"", Screens(output)[^1]);
+        }
+
+        [Fact]
+        public void TheLinkIsCopiedAndShared()
+        {
+            AnnWithTwoEvents();
+
+            var output = OnTheList("item MvxRecycler 1", "wait", "menu \"Copy link\"", "wait", "menu \"Share link\"", "wait", "screen");
+
+            Assert.Matches("clipboard: /event/key/\\w+", output);
+            Assert.Contains("toast: The link is copied.", output);
+            Assert.Matches("share: /event/key/\\w+", output);
+        }
+
+        /// <summary>
+        /// What each screen command printed.
+        /// </summary>
+        static string[] Screens(string output) => output.Split("> screen").Skip(1).ToArray();
     }
 }

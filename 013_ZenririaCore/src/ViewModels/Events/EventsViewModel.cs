@@ -6,6 +6,7 @@ using MvvmCross.Navigation;
 using MvvmCross.Plugin.Messenger;
 using MvvmCross.ViewModels;
 using Shared.BL.Interfaces;
+using Shared.Models.Enums;
 using Shared.Models.Event.List;
 using Zenriria.Core.Extensions;
 using Zenriria.Core.Messages;
@@ -100,7 +101,8 @@ namespace Zenriria.Core.ViewModels.Events
                            FontCode = it.FontCode,
                            IsOrganizer = it.IsOrganizer,
                            OrganizerLabel = it.OrganizerName,
-                           StatusLabel = it.StatusString,
+                           StatusLabel = ("Status_" + it.EventStatus).Localize(),
+                           StatusColor = (it.EventStatus == EventStatus.Cancelled ? EventMessageType.Error : EventMessageType.Info).GetBackgroundColor(),
                            ParticipantCountLabel = it.ParticipantCount,
                            Data = it
                        }).ToList() ?? new List<Row>()

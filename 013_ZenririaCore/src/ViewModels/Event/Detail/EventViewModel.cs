@@ -14,6 +14,7 @@ using Shared.Models.Event.Location;
 using Zenriria.Core.Extensions;
 using Zenriria.Core.Messages;
 using Zenriria.Core.Models.Message;
+using Zenriria.Core.Models.Message.AddToAgenda;
 using Zenriria.Core.Models.Message.Alert;
 using Zenriria.Core.Models.Message.Copy;
 using Zenriria.Core.Models.Message.Input;
@@ -217,6 +218,15 @@ namespace Zenriria.Core.ViewModels.Event.Detail
                 },
                 AddToCalendarLabel = "Add_to_calendar".Localize(),
                 BackgroundColor = EventMessageType.Info.GetBackgroundColor(),
+                // One final date goes to the phone's calendar at once; several have their own screen.
+                AddToCalendarCommand = date == null || e.FinalDates.Count() > 1 ? null : new MvxCommand(() => Interaction.Raise(new InteractionAddToAgendaModel
+                {
+                    Start = date.StartDateTime,
+                    End = date.EndDateTime,
+                    Title = e.Title,
+                    Description = e.Description,
+                    Label = "Add_to_calendar".Localize()
+                })),
                 ScrollToDatesCommand = new MvxCommand(() => Interaction.Raise(new InteractionScrollModel(dates))),
                 ScrollToLocationsCommand = new MvxCommand(() => Interaction.Raise(new InteractionScrollModel(locations)))
             };
