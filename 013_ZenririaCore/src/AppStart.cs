@@ -3,6 +3,8 @@ using System.Threading.Tasks;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 using Shared.BL.Interfaces;
+using Zenriria.Core.Services.Notifications.Model;
+using Zenriria.Core.ViewModels.Event.Detail;
 using Zenriria.Core.ViewModels.Home;
 using Zenriria.Core.ViewModels.Main;
 
@@ -10,7 +12,8 @@ namespace Zenriria.Core
 {
     /// <summary>
     /// Opens the main screen when the API confirms this device's session, and the home screen
-    /// otherwise: no session, a refused one, or no answer at all.
+    /// otherwise: no session, a refused one, or no answer at all. A push notification as hint
+    /// opens its event over the main screen, as organizer or participant by its type.
     /// </summary>
     public class AppStart : MvxAppStart
     {
@@ -24,7 +27,16 @@ namespace Zenriria.Core
         protected override async Task NavigateToFirstViewModel(object hint = null)
         {
             if (await IsLoggedIn())
+            {
                 await NavigationService.Navigate<MainViewModel>();
+                if (hint is PushNotification notification && !string.IsNullOrEmpty(notification.Key))
+                {
+                    if (notification.Type == PushNotificationType.Organizer)
+                        await NavigationService.Navigate<ModalOrganizerEventViewModel, string>(notification.Key);
+                    else
+                        await NavigationService.Navigate<ModalParticipantEventViewModel, string>(notification.Key);
+                }
+            }
             else
                 await NavigationService.Navigate<HomeViewModel>();
         }

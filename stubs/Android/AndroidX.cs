@@ -318,14 +318,14 @@ namespace AndroidX.Core.Content
 
         public static int GetColor(Context context, int id) => context.Resources.GetColor(id);
 
-        public static Permission CheckSelfPermission(Context context, string permission) => Permission.Granted;
+        public static Permission CheckSelfPermission(Context context, string permission) => AndroidStub.Device.PermissionOf(permission);
     }
 
     public static class PermissionChecker
     {
         public const int PermissionGranted = 0;
 
-        public static int CheckSelfPermission(Context context, string permission) => PermissionGranted;
+        public static int CheckSelfPermission(Context context, string permission) => (int)AndroidStub.Device.PermissionOf(permission);
     }
 }
 

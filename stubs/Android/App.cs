@@ -1312,13 +1312,13 @@ namespace AndroidStub
         }
 
         /// <summary>
-        /// Every permission is granted; the answer arrives on the main loop.
+        /// Every permission is granted unless refused; the answer arrives on the main loop.
         /// </summary>
         public static void GrantPermissions(Activity activity, string[] permissions, int requestCode)
         {
             Device.MainLoop.Post(() =>
             {
-                var results = permissions.Select(_ => Permission.Granted).ToArray();
+                var results = permissions.Select(Device.PermissionOf).ToArray();
                 activity.OnRequestPermissionsResult(requestCode, permissions, results);
                 Xamarin.Essentials.Platform.OnRequestPermissionsResult(requestCode, permissions, results);
             });

@@ -124,7 +124,7 @@ namespace Android.Content
 
         public TypedArray ObtainStyledAttributes(int resId, int[] attrs) => new TypedArray(null, attrs);
 
-        public Permission CheckSelfPermission(string permission) => Permission.Granted;
+        public Permission CheckSelfPermission(string permission) => AndroidStub.Device.PermissionOf(permission);
     }
 
     public class ContextWrapper : Context

@@ -104,6 +104,14 @@ namespace AndroidStub
         public static List<DeviceNotification> Notifications { get; } = new List<DeviceNotification>();
 
         /// <summary>
+        /// Permissions the person refused (the runner's deny command); every other one is granted.
+        /// </summary>
+        public static HashSet<string> RefusedPermissions { get; } = new HashSet<string>();
+
+        public static Android.Content.PM.Permission PermissionOf(string permission) =>
+            RefusedPermissions.Contains(permission) ? Android.Content.PM.Permission.Denied : Android.Content.PM.Permission.Granted;
+
+        /// <summary>
         /// Dialogs on screen, oldest first.
         /// </summary>
         public static List<Dialog> Dialogs { get; } = new List<Dialog>();

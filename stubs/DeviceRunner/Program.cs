@@ -67,6 +67,8 @@ namespace DeviceRunner
             }
 
             Device.InitMainThread();
+            // Each run starts with every permission granted.
+            Device.RefusedPermissions.Clear();
             var path = Manifest.Find(manifestPath);
             if (path == null)
             {
@@ -319,6 +321,11 @@ namespace DeviceRunner
                     TapNotification(words[1]);
                     Wait(false);
                     break;
+                case "deny":
+                    // The person refuses the permission (android.permission. may be left out).
+                    Need(words, 2);
+                    Device.RefusedPermissions.Add(words[1].Contains('.') ? words[1] : "android.permission." + words[1]);
+                    break;
                 case "restart":
                     AppHost.Stop();
                     StartApp();
@@ -334,7 +341,7 @@ namespace DeviceRunner
 
                     break;
                 default:
-                    Console.WriteLine("error: unknown command '" + words[0] + "' (screen, tap, type, item, menu, dialog, back, wait, push, tapnotification, restart, refresh, ime, log, quit)");
+                    Console.WriteLine("error: unknown command '" + words[0] + "' (screen, tap, type, item, menu, dialog, back, wait, push, tapnotification, deny, restart, refresh, ime, log, quit)");
                     break;
             }
 
