@@ -321,6 +321,11 @@ namespace DeviceRunner
                     TapNotification(words[1]);
                     Wait(false);
                     break;
+                case "newtoken":
+                    // Firebase hands the app a new push token.
+                    Need(words, 2);
+                    Deliver(service => service.OnNewToken(words[1]));
+                    break;
                 case "deny":
                     // The person refuses the permission (android.permission. may be left out).
                     Need(words, 2);
@@ -341,7 +346,7 @@ namespace DeviceRunner
 
                     break;
                 default:
-                    Console.WriteLine("error: unknown command '" + words[0] + "' (screen, tap, type, item, menu, dialog, back, wait, push, tapnotification, deny, restart, refresh, ime, log, quit)");
+                    Console.WriteLine("error: unknown command '" + words[0] + "' (screen, tap, type, item, menu, dialog, back, wait, push, newtoken, tapnotification, deny, restart, refresh, ime, log, quit)");
                     break;
             }
 
@@ -707,13 +712,6 @@ namespace DeviceRunner
         /// </summary>
         private static void Push(string json)
         {
-            var serviceType = _manifest.Resolve(_manifest.MessagingServiceName) ?? TypeFinder.AllTypes().FirstOrDefault(t => typeof(FirebaseMessagingService).IsAssignableFrom(t) && t != typeof(FirebaseMessagingService) && !t.IsAbstract);
-            if (serviceType == null)
-            {
-                Error("the app has no FirebaseMessagingService");
-                return;
-            }
-
             var data = new Dictionary<string, string>();
             RemoteMessage.Notification notification = null;
             using (var doc = JsonDocument.Parse(string.IsNullOrWhiteSpace(json) ? "{}" : json))
@@ -731,9 +729,24 @@ namespace DeviceRunner
                 }
             }
 
-            var service = (FirebaseMessagingService)AppHost.CreateService(serviceType);
             var message = new RemoteMessage(data, null, notification);
-            var task = Task.Run(() => service.OnMessageReceived(message));
+            Deliver(service => service.OnMessageReceived(message));
+        }
+
+        /// <summary>
+        /// Calls the app's FirebaseMessagingService on a worker thread, as Firebase does, and waits.
+        /// </summary>
+        private static void Deliver(Action<FirebaseMessagingService> call)
+        {
+            var serviceType = _manifest.Resolve(_manifest.MessagingServiceName) ?? TypeFinder.AllTypes().FirstOrDefault(t => typeof(FirebaseMessagingService).IsAssignableFrom(t) && t != typeof(FirebaseMessagingService) && !t.IsAbstract);
+            if (serviceType == null)
+            {
+                Error("the app has no FirebaseMessagingService");
+                return;
+            }
+
+            var service = (FirebaseMessagingService)AppHost.CreateService(serviceType);
+            var task = Task.Run(() => call(service));
             var start = DateTime.UtcNow;
             while (!task.IsCompleted && DateTime.UtcNow - start < TimeSpan.FromSeconds(20))
             {
@@ -742,11 +755,11 @@ namespace DeviceRunner
 
             if (task.IsFaulted)
             {
-                Error("OnMessageReceived threw " + task.Exception?.GetBaseException().Message);
+                Error(serviceType.Name + " threw " + task.Exception?.GetBaseException().Message);
             }
 
             Wait(false);
-            Console.WriteLine("push delivered to " + serviceType.Name);
+            Console.WriteLine("delivered to " + serviceType.Name);
         }
 
         private static void TapNotification(string number)

@@ -57,6 +57,16 @@ namespace Droid.Tests
         }
 
         [Fact]
+        public void ANewTokenIsSentOnceTheEventsAppear()
+        {
+            AnnWithDinner();
+
+            var output = Run("newtoken token-" + Guid.NewGuid().ToString("N"), "restart", "wait", "quit");
+
+            Assert.Contains("POST account/syncapplicationguidanddevice -> ok", output, StringComparison.OrdinalIgnoreCase);
+        }
+
+        [Fact]
         public void APushWithAnEmptyKeyPostsNothing()
         {
             AnnWithDinner();

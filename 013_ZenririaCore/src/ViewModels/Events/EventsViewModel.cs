@@ -9,6 +9,7 @@ using Shared.BL.Interfaces;
 using Shared.Models.Event.List;
 using Zenriria.Core.Extensions;
 using Zenriria.Core.Messages;
+using Zenriria.Core.Models.Message;
 using Zenriria.Core.Models.Sections;
 using Zenriria.Core.Models.View.Event;
 using Zenriria.Core.ViewModels.Event.Detail;
@@ -25,6 +26,7 @@ namespace Zenriria.Core.ViewModels.Events
         IEnumerable<Section> _sections;
         MvxNotifyTask _refreshTask;
         readonly MvxSubscriptionToken _changedToken;
+        bool _tokenRequested;
 
         public EventsViewModel(IMvxNavigationService navigationService, IEventsBL eventsBL, IMvxMessenger messenger) : base(navigationService)
         {
@@ -62,6 +64,20 @@ namespace Zenriria.Core.ViewModels.Events
         }
 
         public override Task Initialize() => Run(Load);
+
+        /// <summary>
+        /// The first time the list appears, the screen is asked to hand the device's push token to
+        /// the API.
+        /// </summary>
+        public override void ViewAppeared()
+        {
+            base.ViewAppeared();
+            if (_tokenRequested)
+                return;
+
+            _tokenRequested = true;
+            Interaction.Raise(new InteractionNotificationTokenModel());
+        }
 
         async Task Load()
         {
