@@ -324,7 +324,7 @@ namespace DeviceRunner
                 case "newtoken":
                     // Firebase hands the app a new push token.
                     Need(words, 2);
-                    Deliver(service => service.OnNewToken(words[1]));
+                    Deliver("token", service => service.OnNewToken(words[1]));
                     break;
                 case "deny":
                     // The person refuses the permission (android.permission. may be left out).
@@ -730,13 +730,13 @@ namespace DeviceRunner
             }
 
             var message = new RemoteMessage(data, null, notification);
-            Deliver(service => service.OnMessageReceived(message));
+            Deliver("push", service => service.OnMessageReceived(message));
         }
 
         /// <summary>
         /// Calls the app's FirebaseMessagingService on a worker thread, as Firebase does, and waits.
         /// </summary>
-        private static void Deliver(Action<FirebaseMessagingService> call)
+        private static void Deliver(string what, Action<FirebaseMessagingService> call)
         {
             var serviceType = _manifest.Resolve(_manifest.MessagingServiceName) ?? TypeFinder.AllTypes().FirstOrDefault(t => typeof(FirebaseMessagingService).IsAssignableFrom(t) && t != typeof(FirebaseMessagingService) && !t.IsAbstract);
             if (serviceType == null)
@@ -759,7 +759,7 @@ namespace DeviceRunner
             }
 
             Wait(false);
-            Console.WriteLine("delivered to " + serviceType.Name);
+            Console.WriteLine(what + " delivered to " + serviceType.Name);
         }
 
         private static void TapNotification(string number)
