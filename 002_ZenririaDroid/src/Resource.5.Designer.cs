@@ -102,6 +102,12 @@ namespace Zenriria.Droid
 
 		public partial class Layout
 		{
+			public const int fragment_eventstep_general = 2131558600;
+			public const int item_eventstep_category = 2131558601;
+			public const int item_eventstep_where_suggestion = 2131558602;
+			public const int item_eventstep_selected_location = 2131558603;
+			public const int item_eventstep_selected_participant = 2131558604;
+
 			// aapt resource value: 0x7f0d0000
 			public const int activity_main = 2131558400;
 

@@ -820,6 +820,7 @@ namespace FFImageLoading
     {
         public enum CornerTransformType
         {
+            LeftCut = 5
         }
 
         public abstract class TransformationBase : Work.ITransformation

@@ -18,7 +18,7 @@ namespace Shared.Droid.Helpers
         /// current activity's display metrics. With no current activity it returns 0 rather than
         /// throwing, so callers get a zero size.
         /// </summary>
-        public static float ConvertToPx(int value, ComplexUnitType type = ComplexUnitType.Dip)
+        public static float ConvertToPx(this int value, ComplexUnitType type = ComplexUnitType.Dip)
         {
             var activity = Xamarin.Essentials.Platform.CurrentActivity;
             // Early return keeps this usable before an activity exists or after it is gone.

@@ -138,7 +138,7 @@ namespace MvvmCross.Binding.BindingContext
         where TOwningTarget : class, IMvxBindingContextOwner
     {
         private readonly TOwningTarget _owner;
-        private readonly List<IMvxApplicable> _descriptions = new List<IMvxApplicable>();
+        private readonly List<Action> _descriptions = new List<Action>();
 
         public MvxFluentBindingDescriptionSet(TOwningTarget bindingContextOwner)
         {
@@ -153,19 +153,19 @@ namespace MvvmCross.Binding.BindingContext
         public MvxFluentBindingDescription<TChildTarget, TSource> Bind<TChildTarget>(TChildTarget childTarget)
             where TChildTarget : class
         {
-            var description = new MvxFluentBindingDescription<TChildTarget, TSource>(_owner, childTarget);
-            _descriptions.Add(description);
+            var description = new MvxFluentBindingDescription<TChildTarget, TSource>(_owner, childTarget) { Add = _descriptions.Add, ApplySet = Apply };
+            _descriptions.Add(description.ApplyOwn);
             return description;
         }
 
         public void Apply()
         {
-            foreach (var description in _descriptions)
-            {
-                description.Apply();
-            }
-
+            var descriptions = _descriptions.ToList();
             _descriptions.Clear();
+            foreach (var apply in descriptions)
+            {
+                apply();
+            }
         }
     }
 
@@ -268,10 +268,35 @@ namespace MvvmCross.Binding.BindingContext
             return this;
         }
 
+        internal Action<Action> Add { get; set; }
+
+        internal Action ApplySet { get; set; }
+
+        /// <summary>
+        /// Chains the next binding of the same set.
+        /// </summary>
+        public MvxFluentBindingDescription<TChildTarget, TSource> Bind<TChildTarget>(TChildTarget childTarget) where TChildTarget : class
+        {
+            var description = new MvxFluentBindingDescription<TChildTarget, TSource>(_owner, childTarget) { Add = Add, ApplySet = ApplySet };
+            Add(description.ApplyOwn);
+            return description;
+        }
+
+        /// <summary>
+        /// Applies the whole set this binding belongs to, or this binding alone.
+        /// </summary>
+        public void Apply()
+        {
+            if (ApplySet != null)
+                ApplySet();
+            else
+                ApplyOwn();
+        }
+
         /// <summary>
         /// Without For, the target's default binding name is used (Text for text views, ...).
         /// </summary>
-        public void Apply()
+        internal void ApplyOwn()
         {
             if (string.IsNullOrEmpty(_description.TargetName))
             {

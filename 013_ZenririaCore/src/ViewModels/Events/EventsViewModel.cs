@@ -22,9 +22,10 @@ namespace Zenriria.Core.ViewModels.Events
         IEnumerable<Section> _sections;
         MvxNotifyTask _refreshTask;
 
-        public EventsViewModel(IMvxNavigationService navigationService, IEventsBL eventsBL) : base(navigationService)
+        public EventsViewModel(IMvxNavigationService navigationService, IEventsBL eventsBL, IEventBL eventBL) : base(navigationService)
         {
             _eventsBL = eventsBL;
+            CreateEventCommand = new MvxAsyncCommand(() => Run(() => ManageEventModel.Create(NavigationService, eventBL)));
             ViewTitle = "Events".Localize();
             RefreshCommand = new MvxCommand(() => RefreshTask = MvxNotifyTask.Create(Load, ShowError));
         }

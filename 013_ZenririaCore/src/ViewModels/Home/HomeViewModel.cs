@@ -4,6 +4,7 @@ using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using Shared.BL.Interfaces;
 using Zenriria.Core.Extensions;
+using Zenriria.Core.Models.View.Event;
 using Zenriria.Core.Services;
 using Zenriria.Core.ViewModels.Main;
 
@@ -18,10 +19,11 @@ namespace Zenriria.Core.ViewModels.Home
         readonly IAccountBL _accountBL;
         readonly ISocialLoginService _socialLoginService;
 
-        public HomeViewModel(IMvxNavigationService navigationService, IAccountBL accountBL, ISocialLoginService socialLoginService) : base(navigationService)
+        public HomeViewModel(IMvxNavigationService navigationService, IAccountBL accountBL, ISocialLoginService socialLoginService, IEventBL eventBL) : base(navigationService)
         {
             _accountBL = accountBL;
             _socialLoginService = socialLoginService;
+            CreateEventCommand = new MvxAsyncCommand(() => Run(() => ManageEventModel.Create(NavigationService, eventBL)));
 
             LoginByGoogleCommand = new MvxAsyncCommand(() => Run(() => SocialLogin(SocialLoginProvider.Google)));
             LoginByFacebookCommand = new MvxAsyncCommand(() => Run(() => SocialLogin(SocialLoginProvider.Facebook)));

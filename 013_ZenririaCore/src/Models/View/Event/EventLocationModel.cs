@@ -105,5 +105,7 @@ namespace Zenriria.Core.Models.View.Event
         /// Runs with this location as parameter when the names of who voted are tapped.
         /// </summary>
         public IMvxCommand ShowAllResponsesCommand { get; set; }
+
+        public IMvxCommand RemoveCommand { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using MvvmCross.Commands;
 using MvvmCross.UI;
 using Zenriria.Core.Models.Sections;
 
@@ -24,6 +25,14 @@ namespace Zenriria.Core.Models.View.Event
         /// The address of the participant's picture, or null.
         /// </summary>
         public string Url { get; set; }
+
+        public bool Delete { get; set; }
+
+        public bool IsOrganizer { get; set; }
+
+        public IMvxCommand AddCommand { get; set; }
+
+        public IMvxCommand RemoveCommand { get; set; }
 
         public string Status
         {

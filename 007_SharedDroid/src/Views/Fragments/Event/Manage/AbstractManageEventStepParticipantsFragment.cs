@@ -14,6 +14,7 @@ using Google.Android.Material.TextField;
 using MvvmCross;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Binding;
+using MvvmCross.Platforms.Android.Binding.BindingContext;
 using Platform.ICore.Services.OpenApp;
 using Shared.Droid.Adapters.RecyclerAdapters;
 using Shared.Droid.Helpers;
@@ -168,7 +169,7 @@ namespace Shared.Droid.Views.Fragments.Event.Manage
             _emailTextField.SetOnEditorActionListener(this);
 
             searchRecyclerView.SetLayoutManager(new LinearLayoutManager(Context, LinearLayoutManager.Vertical, false));
-            var contactsRecyclerAdapter = new ContactSearchRecyclerAdapter(BindingContext, this);
+            var contactsRecyclerAdapter = new ContactSearchRecyclerAdapter((IMvxAndroidBindingContext)BindingContext, this);
             searchRecyclerView.Adapter = contactsRecyclerAdapter;
             searchRecyclerView.AddItemDecoration(new MarginItemDecoration
             {
@@ -182,7 +183,7 @@ namespace Shared.Droid.Views.Fragments.Event.Manage
                 Bottom = 10
             });
 
-            var selectedAdapter = new SelectedParticipantsRecyclerAdapter(BindingContext);
+            var selectedAdapter = new SelectedParticipantsRecyclerAdapter((IMvxAndroidBindingContext)BindingContext);
             selectedRecycler.Adapter = selectedAdapter;
 
             // Focus is cleared and the fields reset before the command runs, so the keyboard

@@ -79,7 +79,7 @@ namespace Shared.Droid.Views.Fragments.Event.Manage
 
             // The preview image follows the selected cover's medium preview path. Picking an item
             // in the cover list runs CoverSelectedCommand.
-            CreateBindingSet<AbstractManageEventStepPreviewFragment<TViewModel>, TViewModel>()
+            this.CreateBindingSet<AbstractManageEventStepPreviewFragment<TViewModel>, TViewModel>()
                 .Bind(previewImage)
                     .For(prop => prop.ImagePath)
                     .To(vm => vm.SelectedCover.Preview.Medium)

@@ -43,7 +43,7 @@ namespace Shared.Droid.Views.Fragments.Event.Manage
 
             // The calendar's days follow the view model's Dates, so candidate dates are read from
             // and shown through that collection.
-            CreateBindingSet<AbstractManageEventStepTimeFragment<TViewModel>, TViewModel>()
+            this.CreateBindingSet<AbstractManageEventStepTimeFragment<TViewModel>, TViewModel>()
                 .Bind(calendarView)
                 .For(x => x.CalendarDays)
                 .To(vm => vm.Dates)

@@ -8,7 +8,6 @@ using Android.Views.InputMethods;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 using Zenriria.Core.ViewModels.Event.Manage;
-using FFImageLoading.Helpers;
 using Google.Android.Material.TextField;
 using MvvmCross;
 using MvvmCross.Base;
@@ -16,14 +15,10 @@ using MvvmCross.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Binding.Views;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
 using MvvmCross.Plugin.Visibility;
-using Shared.Droid.Bindings;
 using Shared.Droid.Converters;
-using Shared.Droid.Dialogs;
 using Shared.Droid.Helpers;
 using Shared.Droid.Views.Activities.ActivityViewModels;
-using Shared.Droid.Views.Bindings;
 using Shared.Droid.Views.Components;
-using Shared.Droid.Views.Fragments.Base;
 
 namespace Shared.Droid.Views.Fragments.Event.Manage
 {

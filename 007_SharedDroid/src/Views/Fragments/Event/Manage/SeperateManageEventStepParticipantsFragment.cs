@@ -14,8 +14,6 @@ using AndroidX.RecyclerView.Widget;
 using Zenriria.Core;
 using Zenriria.Core.ViewModels.Base;
 using Zenriria.Core.ViewModels.Event.Manage;
-using Zenriria.Models.Models;
-using FFImageLoading.Helpers;
 using Google.Android.Material.TextField;
 using MvvmCross;
 using MvvmCross.Base;
@@ -26,11 +24,8 @@ using MvvmCross.Platforms.Android.Presenters.Attributes;
 using MvvmCross.Plugin.Messenger;
 using Plugin.Multilingual;
 using Shared.Droid.Adapters;
-using Shared.Droid.Bindings;
-using Shared.Droid.Handlers;
 using Shared.Droid.Helpers;
 using Shared.Droid.Views.Components;
-using Shared.Droid.Views.Fragments.Base;
 
 namespace Shared.Droid.Views.Fragments.Event.Manage
 {
