@@ -233,10 +233,7 @@ namespace MvvmCross.DroidX.RecyclerView
         {
             var itemBindingContext = new MvxAndroidBindingContext(parent.Context, BindingContext?.LayoutInflaterHolder ?? new MvxSimpleLayoutInflaterHolder(LayoutInflater.From(parent.Context)));
             var view = InflateViewForHolder(parent, viewType, itemBindingContext);
-            var holder = new MvxRecyclerViewHolder(view, itemBindingContext);
-            holder.Click += OnItemViewClick;
-            holder.LongClick += OnItemViewLongClick;
-            return holder;
+            return new MvxRecyclerViewHolder(view, itemBindingContext);
         }
 
         /// <summary>
@@ -254,12 +251,17 @@ namespace MvvmCross.DroidX.RecyclerView
         }
 
         /// <summary>
-        /// The row's item becomes its holder's DataContext.
+        /// The row's item becomes its holder's DataContext; a tap on the row runs ItemClick, also
+        /// for holders that an adapter creates itself.
         /// </summary>
         public override void OnBindViewHolder(AndroidX.RecyclerView.Widget.RecyclerView.ViewHolder holder, int position)
         {
             if (holder is IMvxRecyclerViewHolder viewHolder)
             {
+                viewHolder.Click -= OnItemViewClick;
+                viewHolder.Click += OnItemViewClick;
+                viewHolder.LongClick -= OnItemViewLongClick;
+                viewHolder.LongClick += OnItemViewLongClick;
                 viewHolder.DataContext = GetItem(position);
             }
         }

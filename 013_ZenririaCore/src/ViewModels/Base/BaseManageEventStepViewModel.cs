@@ -57,8 +57,7 @@ namespace Zenriria.Core.ViewModels.Base
         public virtual void Prepare(ManageEventModel parameter)
         {
             Model = parameter;
-            if (Model.FirstStep == null)
-                Model.FirstStep = this;
+            Model.Steps.Add(this);
             ViewTitle = (Event.IsEditing ? "Edit_event" : "New_event").Localize();
             NotifyChangesToParticipantsItems = new[] { NotifyItem(true), NotifyItem(false) };
         }
@@ -130,7 +129,8 @@ namespace Zenriria.Core.ViewModels.Base
             var notify = Event.IsCreating || Model.NotifyParticipants;
             Event.SendUpdatesToParticipants = notify;
             Model.Event = await EventBL.SaveEvent(Event, false, notify);
-            await NavigationService.Close(Model.FirstStep);
+            foreach (var step in Enumerable.Reverse(Model.Steps).ToList())
+                await NavigationService.Close(step);
         }
     }
 }

@@ -19,9 +19,9 @@ namespace Zenriria.Core.Models.View.Event
         public EventDetail Event { get; set; }
 
         /// <summary>
-        /// The wizard's first step; closing it closes the whole wizard.
+        /// The wizard's steps in the order they were opened; closing them all closes the wizard.
         /// </summary>
-        public IMvxViewModel FirstStep { get; set; }
+        public List<IMvxViewModel> Steps { get; } = new List<IMvxViewModel>();
 
         /// <summary>
         /// Whether the participants of an edited event hear of the changes.

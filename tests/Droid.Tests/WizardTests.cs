@@ -1,0 +1,53 @@
+using System;
+using AndroidStub;
+using Xunit;
+using static Droid.Tests.Runner;
+
+namespace Droid.Tests
+{
+    /// <summary>
+    /// The event wizard on the device: its steps from the events list to the saved event.
+    /// </summary>
+    public class WizardTests
+    {
+        [Fact]
+        public void AnEventIsMadeStepByStepAndShowsInTheEventsList()
+        {
+            LogInNewUser();
+            var first = DateTime.Today.AddDays(1);
+            var second = DateTime.Today.AddDays(2);
+            ContentStore.AddEvent(ContentStore.AddCalendar("Work", "me@work.example", unchecked((int)0xFF4DC247)), "Conference", first, first.AddDays(1), null, true);
+            ContentStore.AddContact("Dora", "Vos", "dora@example.com", null);
+
+            var output = Run("restart", "wait", "tap CreateEventButton", "wait", "item mvx_recycler 0", "tap RightButton", "wait",
+                "type TitleTextField Summer party", "tap RightButton", "wait",
+                $"tap \"{first.Day}\"", $"tap \"{second.Day}\"", "tap RightButton", "wait",
+                $"tap \"{first:dd}\"", $"tap \"{second:dd}\"", "wait", "screen", "tap RightButton", "wait",
+                "type SearchField Loetje", "wait", "item SearchResultRecycler 1", "wait", "screen", "tap RightButton", "wait",
+                "type SearchField Ann Smith", "type EmailField ann@example.com", "tap AddCustomButton", "wait",
+                "type SearchField Dora", "wait", "item SearchResultRecycler 1", "wait", "screen",
+                "tap RightButton", "wait", "tap RightButton", "wait", "screen", "tap RightButton", "wait",
+                "refresh SwipeRefresherView", "wait", "screen", "quit");
+
+            Assert.Contains("#EventTitleLabel TextView \"Conference\"", output);
+            Assert.Contains("#NameLabel TextView \"Cafe Loetje\"", output);
+            Assert.Contains("#NameLabel TextView \"Dora Vos\"", output);
+            Assert.Contains("#OrganizerTextView TextView \"Organized by Ann\"", output);
+            Assert.Contains("MAIL to ann@example.com: Ann invites you to \"Summer party\"", output);
+            Assert.Contains("MAIL to dora@example.com: Ann invites you to \"Summer party\"", output);
+            Assert.Contains("== MainActivity", output.Substring(output.LastIndexOf("> refresh", StringComparison.Ordinal)));
+            Assert.Contains("\"Summer party\"", output.Substring(output.LastIndexOf("> refresh", StringComparison.Ordinal)));
+        }
+
+        [Fact]
+        public void NextWithoutATitleShowsTheTitleIsRequiredOnItsField()
+        {
+            LogInNewUser();
+
+            var output = Run("restart", "wait", "tap CreateEventButton", "wait", "item mvx_recycler 1", "tap RightButton", "wait", "tap RightButton", "wait", "screen", "quit");
+
+            Assert.Contains("#TitleContainer TextInputLayout hint=\"Title\" error=\"Give the event a title.\"", output);
+            Assert.Contains("#StepSubTitleTextView TextView \"Step 2 of 8\"", output);
+        }
+    }
+}
