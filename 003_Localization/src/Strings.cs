@@ -11,6 +11,8 @@ namespace Localization
         static readonly Dictionary<string, string> English = new Dictionary<string, string>
         {
             ["ErrorOccurred"] = "An error occurred, please try again.",
+            ["EventTitleRequired"] = "Give the event a title.",
+            ["EventMinimumOneDateRequired"] = "Select one or more dates.",
             ["New_event"] = "New event",
             ["Edit_event"] = "Edit event",
             ["Step_of"] = "Step {0} of {1}",
