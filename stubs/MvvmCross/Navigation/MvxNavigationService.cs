@@ -56,6 +56,8 @@ namespace MvvmCross.Navigation
             where TViewModel : IMvxViewModel<TParameter, TResult>;
 
         Task<bool> Close<TResult>(IMvxViewModelResult<TResult> viewModel, TResult result, CancellationToken cancellationToken = default);
+
+        Task<bool> Navigate<TParameter>(Type viewModelType, TParameter param, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default);
     }
 
     /// <summary>

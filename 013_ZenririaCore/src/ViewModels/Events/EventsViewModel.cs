@@ -29,9 +29,10 @@ namespace Zenriria.Core.ViewModels.Events
         readonly MvxSubscriptionToken _changedToken;
         bool _tokenRequested;
 
-        public EventsViewModel(IMvxNavigationService navigationService, IEventsBL eventsBL, IMvxMessenger messenger) : base(navigationService)
+        public EventsViewModel(IMvxNavigationService navigationService, IEventsBL eventsBL, IEventBL eventBL, IMvxMessenger messenger) : base(navigationService)
         {
             _eventsBL = eventsBL;
+            CreateEventCommand = new MvxAsyncCommand(() => Run(() => ManageEventModel.Create(NavigationService, eventBL)));
             ViewTitle = "Events".Localize();
             RefreshCommand = new MvxCommand(() => RefreshTask = MvxNotifyTask.Create(Load, ShowError));
             EventSelectedCommand = new MvxCommand<EventListModel>(Open);
