@@ -1,16 +1,53 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Localization
 {
     /// <summary>
     /// The app's labels and messages by key. A key without a text comes back as the key itself,
-    /// so a missing text shows up on screen instead of failing.
+    /// so a missing text shows up on screen instead of failing; in Dutch, a key
+    /// without a Dutch text shows the English one.
     /// </summary>
     public class Strings
     {
         static readonly Dictionary<string, string> English = new Dictionary<string, string>
         {
             ["ErrorOccurred"] = "An error occurred, please try again.",
+            ["Name"] = "Name",
+            ["Account_type"] = "Account type",
+            ["Account_Free"] = "Free",
+            ["Account_Premium"] = "Premium",
+            ["Account"] = "Account",
+            ["Email_addresses"] = "E-mail addresses",
+            ["Email_address"] = "E-mail address",
+            ["Add_email_address"] = "Add e-mail address",
+            ["Primary"] = "Primary",
+            ["Make_primary"] = "Make primary",
+            ["Remove"] = "Remove",
+            ["Please_enter_the_email_address_of_the_participant"] = "Enter the e-mail address.",
+            ["_is_already_linked_to_your_account"] = "This e-mail address is already linked to your account.",
+            ["Password"] = "Password",
+            ["Current_password"] = "Current password",
+            ["New_password"] = "New password",
+            ["Repeat_new_password"] = "Repeat new password",
+            ["Password_changed"] = "Your password has been changed.",
+            ["Calendar_feed"] = "Calendar feed",
+            ["Activate"] = "Activate",
+            ["App"] = "App",
+            ["Language"] = "Language",
+            ["Information"] = "Information",
+            ["Version"] = "Version",
+            ["Terms"] = "Terms of use",
+            ["Terms_url"] = "https://www.zenriria.example/terms",
+            ["Privacy"] = "Privacy policy",
+            ["Privacy_url"] = "https://www.zenriria.example/privacy",
+            ["Helpdesk"] = "Helpdesk",
+            ["Helpdesk_description"] = "Questions or feedback? Write to us and we will answer by e-mail.",
+            ["Your_message"] = "Your message",
+            ["Helpdesk_sent"] = "Thank you, your message has been sent.",
+            ["Log_out"] = "Log out",
+            ["Save"] = "Save",
+            ["Cancel"] = "Cancel",
             ["AccountIsRemoved"] = "This account has been removed.",
             ["YourAccountIsNotActivated"] = "Your account is not activated yet.",
             ["DeviceNotActivated"] = "Confirm this device with the code that was mailed to you.",
@@ -57,6 +94,27 @@ namespace Localization
             ["Groups"] = "Groups"
         };
 
-        public string this[string key] => key != null && English.TryGetValue(key, out var text) ? text : key;
+        /// <summary>
+        /// The settings screens' labels in Dutch, shown while the app's culture is Dutch.
+        /// </summary>
+        static readonly Dictionary<string, string> Dutch = new Dictionary<string, string>
+        {
+            ["_settings_"] = "Instellingen",
+            ["Name"] = "Naam",
+            ["Account_type"] = "Accounttype",
+            ["Account_Free"] = "Gratis",
+            ["Account"] = "Account",
+            ["Email_addresses"] = "E-mailadressen",
+            ["Password"] = "Wachtwoord",
+            ["Calendar_feed"] = "Agendafeed",
+            ["Activate"] = "Activeren",
+            ["App"] = "App",
+            ["Language"] = "Taal",
+            ["Information"] = "Informatie",
+            ["Helpdesk"] = "Helpdesk",
+            ["Log_out"] = "Uitloggen"
+        };
+
+        public string this[string key] => key != null && (CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == "nl" && Dutch.TryGetValue(key, out var text) || English.TryGetValue(key, out text)) ? text : key;
     }
 }

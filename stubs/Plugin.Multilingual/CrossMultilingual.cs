@@ -1,12 +1,12 @@
 // Stand-in for the Plugin.Multilingual package (not served here): the app's current culture,
-// which is the culture of the thread that asks.
+// which is the culture of the thread that asks; setting it sets it for every thread.
 using System.Globalization;
 
 namespace Plugin.Multilingual
 {
     public interface IMultilingual
     {
-        CultureInfo CurrentCultureInfo { get; }
+        CultureInfo CurrentCultureInfo { get; set; }
     }
 
     public static class CrossMultilingual
@@ -15,7 +15,11 @@ namespace Plugin.Multilingual
 
         class Multilingual : IMultilingual
         {
-            public CultureInfo CurrentCultureInfo => CultureInfo.CurrentUICulture;
+            public CultureInfo CurrentCultureInfo
+            {
+                get => CultureInfo.CurrentUICulture;
+                set => CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = value;
+            }
         }
     }
 }

@@ -49,6 +49,8 @@ namespace MvvmCross.Navigation
 
         Task<bool> Navigate<TViewModel, TParameter>(TParameter param, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default)
             where TViewModel : IMvxViewModel<TParameter>;
+
+        Task<bool> Close(IMvxViewModel viewModel, CancellationToken cancellationToken = default);
     }
 
     /// <summary>
@@ -100,6 +102,14 @@ namespace MvvmCross.Navigation
             var request = new MvxViewModelRequest(viewModelType, null, presentationBundle);
             var viewModel = _viewModelLoader.LoadViewModel(request, param, null);
             return Show(viewModel, presentationBundle);
+        }
+
+        /// <summary>
+        /// Asks the presenter, on the UI thread, to take the view model's view away.
+        /// </summary>
+        public Task<bool> Close(IMvxViewModel viewModel, CancellationToken cancellationToken = default)
+        {
+            return OnMainThread(() => Presenter.Close(viewModel));
         }
 
         private async Task<bool> Show(IMvxViewModel viewModel, IMvxBundle presentationBundle)

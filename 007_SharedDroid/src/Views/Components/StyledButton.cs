@@ -139,7 +139,7 @@ namespace Shared.Droid.Views.Components
         public override void SetText(ICharSequence text, BufferType type)
         {
             var localSettings = Mvx.IoCProvider.Resolve<ILocalSettingsService>();
-            if (localSettings?.GetString(LocalSettingsKeys.Language)?.ToLower() == "nl")
+            if (localSettings?.GetString(LocalSettingsKeys.CurrentLanguage)?.ToLower() == "nl")
             {
                 if (text != null && text.Any())
                 {

@@ -10,7 +10,7 @@ namespace Zenriria.Core.Models.Sections
     {
         public string Header { get; set; }
 
-        public IEnumerable<Row> Rows { get; set; }
+        public IList<Row> Rows { get; set; }
 
         public string Footer { get; set; }
 

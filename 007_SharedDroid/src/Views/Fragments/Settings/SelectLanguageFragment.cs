@@ -30,7 +30,7 @@ namespace Shared.Droid.Views.Fragments.Settings
             // view-model order.
             recyclerView.SetLayoutManager(new LinearLayoutManager(Context, LinearLayoutManager.Vertical, false));
             
-            var adapter = new EmailMvxDefinitionAdapter(BindingContext);
+            var adapter = new EmailMvxDefinitionAdapter((MvvmCross.Platforms.Android.Binding.BindingContext.IMvxAndroidBindingContext)BindingContext);
             recyclerView.SetAdapter(adapter);
             var set = this.CreateBindingSet<SelectLanguageFragment, SelectLanguageViewModel>();
             set.Bind(adapter).For(x => x.Sections).To(vm => vm.Sections);

@@ -30,7 +30,7 @@ namespace Shared.Droid.Views.Fragments.Settings
             
             // The password adapter shares this fragment's BindingContext, so its rows bind against
             // the same view model.
-            var adapter = new PasswordMvxDefinitionAdapter(BindingContext);
+            var adapter = new PasswordMvxDefinitionAdapter((MvvmCross.Platforms.Android.Binding.BindingContext.IMvxAndroidBindingContext)BindingContext);
             recyclerView.SetAdapter(adapter);
             var set = this.CreateBindingSet<SettingsPasswordFragment, SettingsPasswordViewModel>();
             set.Bind(adapter).For(x => x.Sections).To(vm => vm.Sections);
