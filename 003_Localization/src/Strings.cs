@@ -24,6 +24,7 @@ namespace Localization
             ["Primary"] = "Primary",
             ["Make_primary"] = "Make primary",
             ["Remove"] = "Remove",
+            ["PrimaryEmailAddressCannotBeRemoved"] = "The primary e-mail address cannot be removed.",
             ["Please_enter_the_email_address_of_the_participant"] = "Enter the e-mail address.",
             ["_is_already_linked_to_your_account"] = "This e-mail address is already linked to your account.",
             ["Password"] = "Password",
