@@ -84,12 +84,14 @@ namespace Droid.Tests
             var culture = CultureInfo.DefaultThreadCurrentUICulture;
             try
             {
-                var output = RunInSettings("item MvxRecycler 18", "wait", "item MvxRecycler 5", "wait", "screen", "back", "wait", "screen", "item MvxRecycler 18", "wait", "item MvxRecycler 2", "wait", "quit");
+                var output = RunInSettings("item MvxRecycler 18", "wait", "item MvxRecycler 5", "wait", "screen", "back", "wait", "screen",
+                    "restart", "wait", "tap \"Instellingen\"", "wait", "screen", "item MvxRecycler 18", "wait", "item MvxRecycler 2", "wait", "quit");
 
                 Assert.Contains("#Label TextView \"Taal\"", output);
                 Assert.Contains("#TitleLabel TextView \"Wachtwoord\"", output);
                 Assert.Contains("#TitleLabel TextView \"Uitloggen\"", output);
                 Assert.Contains("#ValueLabel TextView \"Nederlands\"", output);
+                Assert.Contains("== MainActivity — \"Instellingen\"", output);
             }
             finally
             {
