@@ -15,8 +15,9 @@ namespace Zenriria.Core
 {
     /// <summary>
     /// The app's portable start: every business rule and API client as a lazy singleton under its
-    /// interfaces, the language kept in the local settings, then the app start that picks the first screen. The platform registers its own
-    /// services (local settings, configuration, dialogs) before this runs.
+    /// interfaces, the language kept in the local settings, then the app start that picks the first
+    /// screen. The platform registers its own services (local settings, configuration, dialogs)
+    /// before this runs.
     /// </summary>
     public class App : MvxApplication
     {
