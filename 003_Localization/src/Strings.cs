@@ -11,6 +11,16 @@ namespace Localization
         static readonly Dictionary<string, string> English = new Dictionary<string, string>
         {
             ["ErrorOccurred"] = "An error occurred, please try again.",
+            ["Back"] = "Back",
+            ["Next"] = "Next",
+            ["Finalize_pick_a_date"] = "Pick the final date first.",
+            ["Finalize_message"] = "Message to the participants",
+            ["Cancel_event_description"] = "The participants get a message that the event is cancelled.",
+            ["Send"] = "Send",
+            ["Message"] = "Message",
+            ["Send_to"] = "Send to",
+            ["All_participants"] = "All participants",
+            ["MessageRequired"] = "Write a message first.",
             ["Log_in"] = "Log in",
             ["Email_address"] = "E-mail address",
             ["Password"] = "Password",

@@ -50,7 +50,12 @@ namespace MvvmCross.Navigation
         Task<bool> Navigate<TViewModel, TParameter>(TParameter param, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default)
             where TViewModel : IMvxViewModel<TParameter>;
 
+        Task<TResult> Navigate<TViewModel, TParameter, TResult>(TParameter param, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default)
+            where TViewModel : IMvxViewModel<TParameter, TResult>;
+
         Task<bool> Close(IMvxViewModel viewModel, CancellationToken cancellationToken = default);
+
+        Task<bool> Close<TResult>(IMvxViewModelResult<TResult> viewModel, TResult result, CancellationToken cancellationToken = default);
     }
 
     /// <summary>
@@ -102,6 +107,27 @@ namespace MvvmCross.Navigation
             var request = new MvxViewModelRequest(viewModelType, null, presentationBundle);
             var viewModel = _viewModelLoader.LoadViewModel(request, param, null);
             return Show(viewModel, presentationBundle);
+        }
+
+        /// <summary>
+        /// Shows the view model and completes with its result when it is closed.
+        /// </summary>
+        public async Task<TResult> Navigate<TViewModel, TParameter, TResult>(TParameter param, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default)
+            where TViewModel : IMvxViewModel<TParameter, TResult>
+        {
+            var viewModel = (IMvxViewModelResult<TResult>)_viewModelLoader.LoadViewModel(new MvxViewModelRequest(typeof(TViewModel), null, presentationBundle), param, null);
+            var closed = viewModel.CloseCompletionSource = new TaskCompletionSource<object>();
+            await Show(viewModel, presentationBundle);
+            return (TResult)await closed.Task;
+        }
+
+        /// <summary>
+        /// Hands the result to the navigation that waits for it, then closes the view model.
+        /// </summary>
+        public Task<bool> Close<TResult>(IMvxViewModelResult<TResult> viewModel, TResult result, CancellationToken cancellationToken = default)
+        {
+            viewModel.CloseCompletionSource?.TrySetResult(result);
+            return Close(viewModel, cancellationToken);
         }
 
         /// <summary>

@@ -218,7 +218,8 @@ namespace Zenriria.Core.ViewModels.Event.Detail
                 AddToCalendarLabel = "Add_to_calendar".Localize(),
                 BackgroundColor = EventMessageType.Info.GetBackgroundColor(),
                 ScrollToDatesCommand = new MvxCommand(() => Interaction.Raise(new InteractionScrollModel(dates))),
-                ScrollToLocationsCommand = new MvxCommand(() => Interaction.Raise(new InteractionScrollModel(locations)))
+                ScrollToLocationsCommand = new MvxCommand(() => Interaction.Raise(new InteractionScrollModel(locations))),
+                AddToCalendarCommand = new MvxCommand(() => Actions.EventActions.Open<Actions.AddToAgendaViewModel>(NavigationService, Event))
             };
         }
 

@@ -6,6 +6,9 @@ using MvvmCross.Plugin.Messenger;
 using Shared.BL.Interfaces;
 using Shared.Models.Event.Detail;
 using Zenriria.Core.UI.Menu;
+using Zenriria.Core.ViewModels.Event.Actions;
+using Zenriria.Core.ViewModels.Event.Actions.CancelEvent;
+using Zenriria.Core.ViewModels.Event.Actions.SendEmailToParticipants;
 
 namespace Zenriria.Core.ViewModels.Event.Detail
 {
@@ -19,6 +22,10 @@ namespace Zenriria.Core.ViewModels.Event.Detail
         public OrganizerEventViewModel(IMvxNavigationService navigationService, IEventBL eventBL, IMvxMessenger messenger) : base(navigationService, eventBL, messenger)
         {
             DeleteCommand = new MvxCommand(() => Confirm("Delete_event_question", Delete));
+            FinalizeCommand = new MvxCommand(async () => Show(await NavigationService.Finalize(Event) ?? Event));
+            CancelCommand = new MvxCommand(async () => Show(await NavigationService.Open<EventDetailCancelViewModel>(Event) ?? Event));
+            MessageCommand = new MvxCommand(() => NavigationService.Open<SendExtraMessageToParticipantViewModel>(Event));
+            ReminderCommand = new MvxCommand(() => NavigationService.Open<SendReminderMessageToParticipantsViewModel>(Event));
         }
 
         /// <summary>

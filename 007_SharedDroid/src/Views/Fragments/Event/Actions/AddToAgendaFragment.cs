@@ -17,7 +17,6 @@ using Shared.Droid.Views.Adapters;
 using Java.Util;
 using Zenriria.Core.ViewModels.Event.Actions;
 using Zenriria.Core.Models.Sections;
-using Shared.Droid.Dialogs;
 using Shared.Droid.Adapters.PagerAdapters;
 using AndroidX.ViewPager.Widget;
 using Google.Android.Material.Tabs;
