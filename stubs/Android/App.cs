@@ -1073,6 +1073,7 @@ namespace AndroidStub
                 case Intent.ActionInsert:
                     kind = "calendar";
                     text = "insert " + target.GetStringExtra("title") + " at " + target.Extras?.GetValue("beginTime");
+                    AndroidStub.ContentStore.SaveEvent(target);
                     break;
                 case Intent.ActionView when data != null && data.StartsWith("sms:"):
                     kind = "sms";

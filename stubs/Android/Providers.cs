@@ -371,6 +371,22 @@ namespace AndroidStub
             return id;
         }
 
+        /// <summary>
+        /// The calendar app saves the event an insert intent hands it in the first calendar.
+        /// </summary>
+        public static void SaveEvent(Intent intent)
+        {
+            DateTime Time(string extra) => DateTimeOffset.FromUnixTimeMilliseconds(Convert.ToInt64(intent.Extras.GetValue(extra))).LocalDateTime;
+            lock (_tables)
+            {
+                EnsureSeeded();
+            }
+
+            var start = Time("beginTime");
+            AddEvent(Convert.ToInt64(RawTable("calendars").First()["_id"]), intent.GetStringExtra("title"), start, intent.Extras.GetValue("endTime") == null ? start : Time("endTime"), null);
+            NotifyChange(Uri.Parse("content://com.android.calendar"));
+        }
+
         public static long AddContact(string givenName, string familyName, string email, string phone)
         {
             var contactId = NextId();

@@ -122,12 +122,13 @@ namespace MvvmCross.Navigation
         }
 
         /// <summary>
-        /// Hands the result to the navigation that waits for it, then closes the view model.
+        /// Closes the view model, then hands the result to the navigation that waits for it.
         /// </summary>
-        public Task<bool> Close<TResult>(IMvxViewModelResult<TResult> viewModel, TResult result, CancellationToken cancellationToken = default)
+        public async Task<bool> Close<TResult>(IMvxViewModelResult<TResult> viewModel, TResult result, CancellationToken cancellationToken = default)
         {
+            var closed = await Close(viewModel, cancellationToken);
             viewModel.CloseCompletionSource?.TrySetResult(result);
-            return Close(viewModel, cancellationToken);
+            return closed;
         }
 
         /// <summary>

@@ -44,7 +44,7 @@ namespace Zenriria.Core.ViewModels.Event.Actions.Finalize
         Row DateRow(Shared.Models.Event.Date.EventDate date)
         {
             var row = new EventDateModel { EventDetail = Event, Title = date.DateText, Percentage = date.ScorePercentage, HideCounts = true };
-            void Show() => row.ActionButtonType = (row.Picked = date.Picked) ? ActionButtonType.Yes : ActionButtonType.Outline;
+            void Show() => row.ActionButtonType = (row.Picked = date.Picked) ? ActionButtonType.Yes : ActionButtonType.Add;
             Show();
             row.ActionCommand = new MvxCommand(() =>
             {
@@ -57,7 +57,7 @@ namespace Zenriria.Core.ViewModels.Event.Actions.Finalize
         Row LocationRow(Shared.Models.Event.Location.EventLocation location)
         {
             var row = new EventLocationModel { Name = location.Name, Address = location.Address, Percentage = location.Percentage };
-            void Show() => row.ActionButtonType = (row.Picked = location.Picked) ? ActionButtonType.Yes : ActionButtonType.Outline;
+            void Show() => row.ActionButtonType = (row.Picked = location.Picked) ? ActionButtonType.Yes : ActionButtonType.Add;
             Show();
             row.ActionCommand = new MvxCommand(() =>
             {
