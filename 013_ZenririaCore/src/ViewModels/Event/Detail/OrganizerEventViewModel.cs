@@ -22,8 +22,8 @@ namespace Zenriria.Core.ViewModels.Event.Detail
         public OrganizerEventViewModel(IMvxNavigationService navigationService, IEventBL eventBL, IMvxMessenger messenger) : base(navigationService, eventBL, messenger)
         {
             DeleteCommand = new MvxCommand(() => Confirm("Delete_event_question", Delete));
-            FinalizeCommand = new MvxCommand(async () => Show(await NavigationService.Finalize(Event) ?? await EventBL.GetEvent(Event)));
-            CancelCommand = new MvxCommand(async () => Show(await NavigationService.Open<EventDetailCancelViewModel>(Event) ?? Event));
+            FinalizeCommand = new MvxCommand(() => Run(async () => Show(await NavigationService.Finalize(Event) ?? await EventBL.GetEvent(Event))));
+            CancelCommand = new MvxCommand(() => Run(async () => Show(await NavigationService.Open<EventDetailCancelViewModel>(Event) ?? Event)));
             MessageCommand = new MvxCommand(() => NavigationService.Open<SendExtraMessageToParticipantViewModel>(Event));
             ReminderCommand = new MvxCommand(() => NavigationService.Open<SendReminderMessageToParticipantsViewModel>(Event));
         }
