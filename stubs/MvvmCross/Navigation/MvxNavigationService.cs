@@ -112,37 +112,33 @@ namespace MvvmCross.Navigation
         }
 
         /// <summary>
+        /// Shows the view model and completes with its result when it is closed.
+        /// </summary>
+        public async Task<TResult> Navigate<TViewModel, TParameter, TResult>(TParameter param, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default)
+            where TViewModel : IMvxViewModel<TParameter, TResult>
+        {
+            var viewModel = (IMvxViewModelResult<TResult>)_viewModelLoader.LoadViewModel(new MvxViewModelRequest(typeof(TViewModel), null, presentationBundle), param, null);
+            var closed = viewModel.CloseCompletionSource = new TaskCompletionSource<object>();
+            await Show(viewModel, presentationBundle);
+            return (TResult)await closed.Task;
+        }
+
+        /// <summary>
+        /// Closes the view model, then hands the result to the navigation that waits for it.
+        /// </summary>
+        public async Task<bool> Close<TResult>(IMvxViewModelResult<TResult> viewModel, TResult result, CancellationToken cancellationToken = default)
+        {
+            var closed = await Close(viewModel, cancellationToken);
+            viewModel.CloseCompletionSource?.TrySetResult(result);
+            return closed;
+        }
+
+        /// <summary>
         /// Closes the view model's view through the presenter, on the UI thread.
         /// </summary>
         public Task<bool> Close(IMvxViewModel viewModel, CancellationToken cancellationToken = default)
         {
             return OnMainThread(() => Presenter.Close(viewModel));
-        }
-
-        /// <summary>
-        /// Shows the view model and completes when it is closed, with its result.
-        /// </summary>
-        public async Task<TResult> Navigate<TViewModel, TParameter, TResult>(TParameter param, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default)
-            where TViewModel : IMvxViewModel<TParameter, TResult>
-        {
-            var request = new MvxViewModelRequest(typeof(TViewModel), null, presentationBundle);
-            var viewModel = (IMvxViewModelResult<TResult>)_viewModelLoader.LoadViewModel(request, param, null);
-            var closed = viewModel.CloseCompletionSource = new TaskCompletionSource<object>();
-            if (!await Show(viewModel, presentationBundle))
-            {
-                return default;
-            }
-
-            return (TResult)await closed.Task;
-        }
-
-        /// <summary>
-        /// Closes the view model's view and hands the result to the navigation that waits for it.
-        /// </summary>
-        public async Task<bool> Close<TResult>(IMvxViewModelResult<TResult> viewModel, TResult result, CancellationToken cancellationToken = default)
-        {
-            viewModel.CloseCompletionSource?.TrySetResult(result);
-            return await OnMainThread(() => Presenter.Close(viewModel));
         }
 
         private async Task<bool> Show(IMvxViewModel viewModel, IMvxBundle presentationBundle)
