@@ -118,19 +118,19 @@ namespace MvvmCross.Navigation
             where TViewModel : IMvxViewModel<TParameter, TResult>
         {
             var viewModel = (IMvxViewModelResult<TResult>)_viewModelLoader.LoadViewModel(new MvxViewModelRequest(typeof(TViewModel), null, presentationBundle), param, null);
-            var closed = viewModel.CloseCompletionSource = new TaskCompletionSource<object>();
+            var closed = viewModel.CloseCompletionSource = new TaskCompletionSource<object>(TaskCreationOptions.RunContinuationsAsynchronously);
             await Show(viewModel, presentationBundle);
             return (TResult)await closed.Task;
         }
 
         /// <summary>
-        /// Closes the view model, then hands the result to the navigation that waits for it.
+        /// Closes the view model and hands the result to the navigation that waits for it, which
+        /// goes on once the close has run.
         /// </summary>
         public async Task<bool> Close<TResult>(IMvxViewModelResult<TResult> viewModel, TResult result, CancellationToken cancellationToken = default)
         {
-            var closed = await Close(viewModel, cancellationToken);
             viewModel.CloseCompletionSource?.TrySetResult(result);
-            return closed;
+            return await Close(viewModel, cancellationToken);
         }
 
         /// <summary>
