@@ -3,6 +3,8 @@ using System.Threading.Tasks;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 using Shared.BL.Interfaces;
+using Zenriria.Core.Services.Notifications.Model;
+using Zenriria.Core.ViewModels.Event.Detail;
 using Zenriria.Core.ViewModels.Home;
 using Zenriria.Core.ViewModels.Main;
 
@@ -10,7 +12,8 @@ namespace Zenriria.Core
 {
     /// <summary>
     /// Opens the main screen when the API confirms this device's session, and the home screen
-    /// otherwise: no session, a refused one, or no answer at all.
+    /// otherwise: no session, a refused one, or no answer at all. A notification of a public
+    /// event opens that event over it.
     /// </summary>
     public class AppStart : MvxAppStart
     {
@@ -27,6 +30,9 @@ namespace Zenriria.Core
                 await NavigationService.Navigate<MainViewModel>();
             else
                 await NavigationService.Navigate<HomeViewModel>();
+
+            if (hint is PushNotification { Type: PushNotificationType.Public } publicEvent)
+                await NavigationService.Navigate<PublicEventViewModel, string>(publicEvent.Key);
         }
 
         async Task<bool> IsLoggedIn()

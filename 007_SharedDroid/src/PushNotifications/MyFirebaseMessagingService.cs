@@ -77,6 +77,10 @@ public class MyFirebaseMessagingService : FirebaseMessagingService
                 Type = PushNotificationType.Organizer
             };
         }
+        else if (message.Data.ContainsKey("PublicKey"))
+        {
+            notification = new PushNotification { Title = title, Key = message.Data["PublicKey"], Type = PushNotificationType.Public };
+        }
 
         if (notification != null && !string.IsNullOrEmpty(notification.Key))
         {

@@ -6,7 +6,12 @@ namespace Zenriria.Core.Services.Notifications.Model
     public enum PushNotificationType
     {
         Participant,
-        Organizer
+        Organizer,
+
+        /// <summary>
+        /// A public event, opened by its public key for a visitor.
+        /// </summary>
+        Public
     }
 
     /// <summary>

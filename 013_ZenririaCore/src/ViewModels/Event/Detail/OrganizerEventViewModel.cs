@@ -19,6 +19,7 @@ namespace Zenriria.Core.ViewModels.Event.Detail
         public OrganizerEventViewModel(IMvxNavigationService navigationService, IEventBL eventBL, IMvxMessenger messenger) : base(navigationService, eventBL, messenger)
         {
             DeleteCommand = new MvxCommand(() => Confirm("Delete_event_question", Delete));
+            ChangeAvailabilityCommand = new MvxCommand(() => NavigationService.Navigate<Actions.Availability.SetAvailabilityOrganizerViewModel, EventViewModel>(this));
         }
 
         /// <summary>

@@ -18,6 +18,7 @@ namespace Zenriria.Core.ViewModels.Event.Detail
         public ParticipantEventViewModel(IMvxNavigationService navigationService, IEventBL eventBL, IMvxMessenger messenger) : base(navigationService, eventBL, messenger)
         {
             LeaveCommand = new MvxCommand(() => Confirm("Leave_event_question", Leave));
+            ChangeAvailabilityCommand = new MvxCommand(() => NavigationService.Navigate<Actions.Availability.SetDateAvailabilityViewModel, Actions.Availability.SetAvailabilityModel>(new Actions.Availability.SetAvailabilityModel(this)));
         }
 
         /// <summary>

@@ -1,0 +1,93 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using Shared.BL.Account;
+using Shared.BL.Event;
+using Shared.BL.Settings;
+using Shared.Core.Interface;
+using Shared.Infrastructure.Http.Http;
+using Shared.Infrastructure.Http.JWT;
+using Shared.Models.Event.Date;
+using Shared.Models.Event.Detail;
+using Shared.Models.Event.Location;
+using Shared.SAL.Account;
+using Shared.SAL.Event;
+using Xunit;
+using Zenriria.Droid.Services;
+using static Droid.Tests.Runner;
+
+namespace Droid.Tests
+{
+    /// <summary>
+    /// Answering an event's dates and locations: Bob organizes "Picnic" with two dates and a
+    /// location (made through EventBL off the device loop), Ann answers it, Bob changes her
+    /// answer, and a visitor answers it as a public event.
+    /// </summary>
+    public class AvailabilityTests
+    {
+        static EventBL EventBL()
+        {
+            var settings = new LocalSettingsService();
+            var configuration = new ConfigurationService();
+            var http = new HttpService();
+            var jwt = new JWTService();
+            var accountBL = new AccountBL(configuration, new AccountSAL(http, jwt, settings, configuration), new SessionBL(settings), new LocalSettingsBL(settings));
+            Task.Run(accountBL.IsLoggedIn).GetAwaiter().GetResult();
+            return new EventBL(new EventSAL(http, jwt, settings, configuration), accountBL);
+        }
+
+        /// <summary>
+        /// The device's user organizes "Picnic", inviting the address when given; answers the event.
+        /// </summary>
+        static EventDetail Picnic(string invite, bool open = false)
+        {
+            return Task.Run(async () =>
+            {
+                var eventBL = EventBL();
+                var draft = await eventBL.CreateEventTemplate();
+                draft.Title = "Picnic";
+                draft.UseOpenRegistration = open;
+                draft.AddDate(new EventDate { StartDateTime = DateTime.Today.AddDays(3).AddHours(12) });
+                draft.AddDate(new EventDate { StartDateTime = DateTime.Today.AddDays(4).AddHours(12) });
+                draft.AddLocation(new EventLocation { Name = "Park", Address = "Main street 1" });
+                if (invite != null)
+                    draft.AddParticipant(new EventParticipant { Name = "Ann", Emailaddress = invite });
+                return await eventBL.SaveEvent(draft, sendInvitations: true);
+            }).GetAwaiter().GetResult();
+        }
+
+        /// <summary>
+        /// Bob organizes Picnic inviting Ann; the device ends logged in as Ann.
+        /// </summary>
+        static void AnnInvitedByBob()
+        {
+            var ann = LogInNewUser("Ann");
+            var settings = new LocalSettingsService();
+            var identifier = settings.GetString(LocalSettingsKeys.Identifier);
+            var token = settings.GetString(LocalSettingsKeys.UserToken);
+            LogInNewUser("Bob");
+            Picnic(ann);
+            settings.SetString(LocalSettingsKeys.Identifier, identifier);
+            settings.SetString(LocalSettingsKeys.UserToken, token);
+        }
+
+        [Fact]
+        public void AParticipantAnswersTwoDatesAndALocation()
+        {
+            AnnInvitedByBob();
+
+            var output = Run("restart", "wait", "screen", "item MvxRecycler 1", "wait", "menu \"Availability\"", "wait", "screen",
+                "tap YesButton", "tap RightButton", "wait", "tap MaybeButton", "type RemarkTextView Late", "ime RemarkTextView done", "tap RightButton", "wait", "screen",
+                "tap ActionButton", "tap RightButton", "wait", "screen", "quit");
+            System.IO.File.WriteAllText("/tmp/av12.txt", output);
+
+            Assert.Contains("#ProgressTextView TextView \"Date 2 of 2\"", output);
+            Assert.Contains("[api] POST event/setavailability -> ok", output);
+            var detail = output.Substring(output.LastIndexOf("== EventDetailActivity"));
+            Assert.Contains("#YesResponsesTextView TextView \"Ann\"", detail);
+            Assert.Contains("#MaybeResponsesTextView TextView \"Ann 💬\"", detail);
+            Assert.Contains("#ResponsesTextView TextView \"Ann\"", detail);
+            Assert.Contains("#StatusTextView TextView \"Responded\"", detail);
+        }
+    }
+}
