@@ -71,6 +71,24 @@ namespace Droid.Tests
             settings.SetString(LocalSettingsKeys.UserToken, token);
         }
 
+        /// <summary>
+        /// Bob organizes Picnic inviting Ann, who answers yes to its first date; the device ends
+        /// logged in as Bob.
+        /// </summary>
+        static void BobWithAnnsAnswer()
+        {
+            var ann = LogInNewUser("Ann");
+            LogInNewUser("Bob");
+            var picnic = Picnic(ann);
+            Task.Run(async () =>
+            {
+                var eventBL = EventBL();
+                var e = await eventBL.GetParticipantEvent(picnic.Participants.First(it => it.Name == "Ann").Key);
+                e.Dates.First().UpdateResponse(e, e.Participant, Shared.Models.Enums.EventScore.Yes);
+                await eventBL.SetAvailability(e);
+            }).GetAwaiter().GetResult();
+        }
+
         [Fact]
         public void AParticipantAnswersTwoDatesAndALocation()
         {
@@ -79,8 +97,6 @@ namespace Droid.Tests
             var output = Run("restart", "wait", "screen", "item MvxRecycler 1", "wait", "menu \"Availability\"", "wait", "screen",
                 "tap YesButton", "tap RightButton", "wait", "tap MaybeButton", "type RemarkTextView Late", "ime RemarkTextView done", "tap RightButton", "wait", "screen",
                 "tap ActionButton", "tap RightButton", "wait", "screen", "quit");
-            System.IO.File.WriteAllText("/tmp/av12.txt", output);
-
             Assert.Contains("#ProgressTextView TextView \"Date 2 of 2\"", output);
             Assert.Contains("[api] POST event/setavailability -> ok", output);
             var detail = output.Substring(output.LastIndexOf("== EventDetailActivity"));
@@ -88,6 +104,22 @@ namespace Droid.Tests
             Assert.Contains("#MaybeResponsesTextView TextView \"Ann 💬\"", detail);
             Assert.Contains("#ResponsesTextView TextView \"Ann\"", detail);
             Assert.Contains("#StatusTextView TextView \"Responded\"", detail);
+        }
+    
+
+        [Fact]
+        public void TheOrganizerChangesAParticipantsAnswer()
+        {
+            BobWithAnnsAnswer();
+
+            var output = Run("restart", "wait", "item MvxRecycler 1", "wait", "menu \"Change availability\"", "wait", "screen",
+                "tap NoButton", "wait", "back", "wait", "screen", "quit");
+
+            Assert.Contains("[0] #TitleTextView TextView \"Ann\"", output);
+            Assert.Contains("[api] POST Event/OrganizerSetParticipantAvailability -> ok", output);
+            var detail = output.Substring(output.LastIndexOf("== EventDetailActivity"));
+            Assert.Contains("#NoResponsesTextView TextView \"Ann\"", detail);
+            Assert.DoesNotContain("#YesResponsesTextView", detail);
         }
     }
 }
