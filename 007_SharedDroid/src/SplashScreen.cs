@@ -2,7 +2,9 @@ using System;
 using Android.App;
 using Android.Content.PM;
 using Android.OS;
+using MvvmCross;
 using MvvmCross.Platforms.Android.Views;
+using MvvmCross.ViewModels;
 using Zenriria.Core.Services.Notifications.Model;
 
 namespace Shared.Droid
@@ -15,6 +17,17 @@ namespace Shared.Droid
     [Activity(MainLauncher = true, NoHistory = true, ScreenOrientation = ScreenOrientation.Portrait)]
     public class SplashScreen : MvxSplashScreenAppCompatActivity
     {
+        /// <summary>
+        /// Opened from a notification while the app runs, the start runs again to open its event.
+        /// </summary>
+        protected override void RunAppStart(Bundle bundle)
+        {
+            if (Intent.GetBooleanExtra("Notification", false))
+                Mvx.IoCProvider.Resolve<IMvxAppStart>().ResetStart();
+
+            base.RunAppStart(bundle);
+        }
+
         protected override object GetAppStartHint(object hint = null)
         {
             if (!Intent.GetBooleanExtra("Notification", false))

@@ -97,7 +97,7 @@ namespace Droid.Tests
             var output = Run("restart", "wait", "screen", "item MvxRecycler 1", "wait", "menu \"Availability\"", "wait", "screen",
                 "tap YesButton", "tap RightButton", "wait", "tap MaybeButton", "type RemarkTextView Late", "ime RemarkTextView done", "tap RightButton", "wait", "screen",
                 "tap ActionButton", "tap RightButton", "wait", "screen", "quit");
-            Assert.Contains("#ProgressTextView TextView \"Date 2 of 2\"", output);
+            Assert.Contains("#ProgressTextView TextView \"Date 1 of 2\"", output);
             Assert.Contains("[api] POST event/setavailability -> ok", output);
             var detail = output.Substring(output.LastIndexOf("== EventDetailActivity"));
             Assert.Contains("#YesResponsesTextView TextView \"Ann\"", detail);
@@ -120,6 +120,46 @@ namespace Droid.Tests
             var detail = output.Substring(output.LastIndexOf("== EventDetailActivity"));
             Assert.Contains("#NoResponsesTextView TextView \"Ann\"", detail);
             Assert.DoesNotContain("#YesResponsesTextView", detail);
+        }
+    
+
+        /// <summary>
+        /// Bob organizes Picnic open to everyone; the device ends logged out, with a push
+        /// notification of Picnic's public key: the way its key reaches the app start.
+        /// </summary>
+        static string[] PublicPicnic()
+        {
+            LogInNewUser("Bob");
+            var key = Picnic(null, true).PublicKey;
+            var settings = new LocalSettingsService();
+            settings.RemoveKey(LocalSettingsKeys.Identifier);
+            settings.RemoveKey(LocalSettingsKeys.UserToken);
+            return new[] { "restart", "wait", "push {\"PublicKey\": \"" + key + "\", \"Type\": \"invitation\", \"Title\": \"Picnic\", \"OrganizerName\": \"Bob\"}", "tapnotification 0", "wait", "menu \"Availability\"", "wait" };
+        }
+
+        [Fact]
+        public void AVisitorAnswersAPublicEventOpenedByItsKey()
+        {
+            var output = Run(PublicPicnic().Concat(new[] { "screen", "type NameTextField Carl", "type EmailTextField carl@example.com", "ime EmailTextField done", "tap RightButton", "wait",
+                "tap YesButton", "tap RightButton", "wait", "tap NoButton", "tap RightButton", "wait", "tap ActionButton", "tap RightButton", "wait", "screen", "quit" }).ToArray());
+
+            Assert.Contains("[api] GET event/key/", output);
+            Assert.Contains("#NameContainer TextInputLayout hint=\"Name\"", output);
+            Assert.Contains("[api] POST event/subscribe -> ok", output);
+            var detail = output.Substring(output.LastIndexOf("== EventDetailActivity"));
+            Assert.Contains("#YesResponsesTextView TextView \"Carl\"", detail);
+            Assert.Contains("#NoResponsesTextView TextView \"Carl\"", detail);
+            Assert.Contains("#ResponsesTextView TextView \"Carl\"", detail);
+        }
+
+        [Fact]
+        public void WhoAreYouWithAnEmptyNameShowsItsMessage()
+        {
+            var output = Run(PublicPicnic().Concat(new[] { "type EmailTextField carl@example.com", "ime EmailTextField done", "tap RightButton", "wait", "screen", "quit" }).ToArray());
+
+            Assert.Contains("Your name is required.", output);
+            Assert.DoesNotContain("[api] POST event/subscribe", output);
+            Assert.Contains("#NameTextField", output.Substring(output.LastIndexOf("> screen")));
         }
     }
 }

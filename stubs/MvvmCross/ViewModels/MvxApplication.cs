@@ -48,6 +48,7 @@ namespace MvvmCross.ViewModels
     {
         void Start(object hint = null);
         Task StartAsync(object hint = null);
+        void ResetStart();
     }
 
     /// <summary>
@@ -81,6 +82,11 @@ namespace MvvmCross.ViewModels
             var applicationHint = await ApplicationStartup(hint);
             await NavigateToFirstViewModel(applicationHint ?? hint);
         }
+
+        /// <summary>
+        /// Lets the next Start run again.
+        /// </summary>
+        public virtual void ResetStart() => _isStarted = 0;
 
         protected virtual async Task<object> ApplicationStartup(object hint = null)
         {
