@@ -11,8 +11,6 @@ namespace Localization
         static readonly Dictionary<string, string> English = new Dictionary<string, string>
         {
             ["ErrorOccurred"] = "An error occurred, please try again.",
-            ["Next"] = "Next",
-            ["Back"] = "Back",
             ["Remark"] = "Remark",
             ["Date_0_of_1"] = "Date {0} of {1}",
             ["Log_in"] = "Log in",

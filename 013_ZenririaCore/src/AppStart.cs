@@ -12,8 +12,9 @@ namespace Zenriria.Core
 {
     /// <summary>
     /// Opens the main screen when the API confirms this device's session, and the home screen
-    /// otherwise: no session, a refused one, or no answer at all. A notification of a public
-    /// event opens that event over it.
+    /// otherwise: no session, a refused one, or no answer at all. A push notification as hint
+    /// opens its event over the main screen, as organizer or participant by its type; a public
+    /// event's opens it for its visitor, logged in or not.
     /// </summary>
     public class AppStart : MvxAppStart
     {
@@ -27,7 +28,16 @@ namespace Zenriria.Core
         protected override async Task NavigateToFirstViewModel(object hint = null)
         {
             if (await IsLoggedIn())
+            {
                 await NavigationService.Navigate<MainViewModel>();
+                if (hint is PushNotification notification && !string.IsNullOrEmpty(notification.Key))
+                {
+                    if (notification.Type == PushNotificationType.Organizer)
+                        await NavigationService.Navigate<ModalOrganizerEventViewModel, string>(notification.Key);
+                    else if (notification.Type == PushNotificationType.Participant)
+                        await NavigationService.Navigate<ModalParticipantEventViewModel, string>(notification.Key);
+                }
+            }
             else
                 await NavigationService.Navigate<HomeViewModel>();
 
