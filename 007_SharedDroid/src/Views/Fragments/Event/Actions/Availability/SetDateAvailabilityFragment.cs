@@ -20,12 +20,4 @@ namespace Shared.Droid.Views.Fragments.Event.Actions.Availability
     public class NextSetDateAvailabilityFragment : AbstractSetDateAvailabilityFragment<NextSetDateAvailabilityViewModel>
     {
     }
-
-    /// <summary>
-    /// The participant's location step.
-    /// </summary>
-    [MvxFragmentPresentation(typeof(HelpDeskActivityViewModel), "fragment_container", true)]
-    public class SetLocationAvailabilityFragment : AbstractSetLocationAvailabilityFragment<SetLocationAvailabilityViewModel>
-    {
-    }
 }
