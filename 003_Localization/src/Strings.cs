@@ -23,6 +23,8 @@ namespace Localization
             ["Send_to"] = "Send to",
             ["All_participants"] = "All participants",
             ["MessageRequired"] = "Write a message first.",
+            ["Remark"] = "Remark",
+            ["Date_0_of_1"] = "Date {0} of {1}",
             ["Log_in"] = "Log in",
             ["Email_address"] = "E-mail address",
             ["Password"] = "Password",

@@ -13,7 +13,8 @@ namespace Zenriria.Core
     /// <summary>
     /// Opens the main screen when the API confirms this device's session, and the home screen
     /// otherwise: no session, a refused one, or no answer at all. A push notification as hint
-    /// opens its event over the main screen, as organizer or participant by its type.
+    /// opens its event over the main screen, as organizer or participant by its type; a public
+    /// event's opens it for its visitor, logged in or not.
     /// </summary>
     public class AppStart : MvxAppStart
     {
@@ -33,12 +34,15 @@ namespace Zenriria.Core
                 {
                     if (notification.Type == PushNotificationType.Organizer)
                         await NavigationService.Navigate<ModalOrganizerEventViewModel, string>(notification.Key);
-                    else
+                    else if (notification.Type == PushNotificationType.Participant)
                         await NavigationService.Navigate<ModalParticipantEventViewModel, string>(notification.Key);
                 }
             }
             else
                 await NavigationService.Navigate<HomeViewModel>();
+
+            if (hint is PushNotification { Type: PushNotificationType.Public } publicEvent)
+                await NavigationService.Navigate<PublicEventViewModel, string>(publicEvent.Key);
         }
 
         async Task<bool> IsLoggedIn()

@@ -26,6 +26,7 @@ namespace Zenriria.Core.ViewModels.Event.Detail
             CancelCommand = new MvxCommand(() => Run(async () => Show(await NavigationService.Open<EventDetailCancelViewModel>(Event) ?? Event)));
             MessageCommand = new MvxCommand(() => NavigationService.Open<SendExtraMessageToParticipantViewModel>(Event));
             ReminderCommand = new MvxCommand(() => NavigationService.Open<SendReminderMessageToParticipantsViewModel>(Event));
+            ChangeAvailabilityCommand = new MvxCommand(() => NavigationService.Navigate<Actions.Availability.SetAvailabilityOrganizerViewModel, EventViewModel>(this));
         }
 
         /// <summary>
