@@ -27,7 +27,7 @@ namespace Droid.Tests
                 "type SearchField Ann Smith", "type EmailField ann@example.com", "tap AddCustomButton", "wait",
                 "type SearchField Dora", "wait", "item SearchResultRecycler 1", "wait", "screen",
                 "tap RightButton", "wait", "tap RightButton", "wait", "screen", "tap RightButton", "wait",
-                "refresh SwipeRefresherView", "wait", "screen", "quit");
+                "back", "wait", "refresh SwipeRefresherView", "wait", "screen", "quit");
 
             Assert.Contains("#EventTitleLabel TextView \"Conference\"", output);
             Assert.Contains("#NameLabel TextView \"Cafe Loetje\"", output);

@@ -11,6 +11,7 @@ using Zenriria.Core.Extensions;
 using Zenriria.Core.Models.View.Event;
 using Zenriria.Core.UI.Components.Radio;
 using Zenriria.Core.UI.Style.Button;
+using Zenriria.Core.ViewModels.Event.Detail;
 using Zenriria.Core.ViewModels.Event.Manage;
 
 namespace Zenriria.Core.ViewModels.Base
@@ -122,15 +123,18 @@ namespace Zenriria.Core.ViewModels.Base
 
         /// <summary>
         /// Saves the event through EventBL (a new event sends its invitations; an edited one tells
-        /// the participants when chosen so), then closes the wizard.
+        /// the participants when chosen so), then closes the wizard; a new event opens its detail.
         /// </summary>
         async Task Save()
         {
-            var notify = Event.IsCreating || Model.NotifyParticipants;
+            var creating = Event.IsCreating;
+            var notify = creating || Model.NotifyParticipants;
             Event.SendUpdatesToParticipants = notify;
             Model.Event = await EventBL.SaveEvent(Event, false, notify);
             foreach (var step in Enumerable.Reverse(Model.Steps).ToList())
                 await NavigationService.Close(step);
+            if (creating)
+                await NavigationService.Navigate<OrganizerEventViewModel, string>(Model.Event.Organizer.OrganizerKey);
         }
     }
 }

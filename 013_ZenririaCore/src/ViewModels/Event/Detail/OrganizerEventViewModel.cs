@@ -5,6 +5,7 @@ using MvvmCross.Navigation;
 using MvvmCross.Plugin.Messenger;
 using Shared.BL.Interfaces;
 using Shared.Models.Event.Detail;
+using Zenriria.Core.Models.View.Event;
 using Zenriria.Core.UI.Menu;
 
 namespace Zenriria.Core.ViewModels.Event.Detail
@@ -16,9 +17,30 @@ namespace Zenriria.Core.ViewModels.Event.Detail
     /// </summary>
     public class OrganizerEventViewModel : EventViewModel
     {
+        bool _edited;
+
         public OrganizerEventViewModel(IMvxNavigationService navigationService, IEventBL eventBL, IMvxMessenger messenger) : base(navigationService, eventBL, messenger)
         {
             DeleteCommand = new MvxCommand(() => Confirm("Delete_event_question", Delete));
+            EditCommand = new MvxCommand(() =>
+            {
+                _edited = true;
+                Run(() => ManageEventModel.Edit(NavigationService, Event));
+            });
+        }
+
+        /// <summary>
+        /// Back from the wizard, the event is loaded again and the list told of the change.
+        /// </summary>
+        public override void ViewAppeared()
+        {
+            base.ViewAppeared();
+            if (!_edited)
+                return;
+
+            _edited = false;
+            RefreshCommand.Execute();
+            Changed();
         }
 
         /// <summary>

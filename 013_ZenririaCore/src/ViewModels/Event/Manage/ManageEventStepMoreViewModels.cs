@@ -9,6 +9,7 @@ using Platform.ICore.Services.Locations;
 using Platform.ICore.Services.OpenApp;
 using Shared.BL.Interfaces;
 using Shared.Core.Extensions;
+using Shared.Models.AddressBook;
 using Shared.Models.Event.Cover;
 using Shared.Models.Event.Detail;
 using Shared.Models.Event.Location;
@@ -19,6 +20,7 @@ using Zenriria.Core.Models.Message.Copy;
 using Zenriria.Core.Models.Message.Share;
 using Zenriria.Core.Models.View.Event;
 using Zenriria.Core.ViewModels.Base;
+using Zenriria.Core.ViewModels.Event.Actions;
 
 namespace Zenriria.Core.ViewModels.Event.Manage
 {
@@ -232,6 +234,7 @@ namespace Zenriria.Core.ViewModels.Event.Manage
             ReceiveMessageCommand = new MvxCommand(() => ReceiveMessages = !ReceiveMessages);
             HideParticipantsCommand = new MvxCommand(() => HideParticipants = !HideParticipants);
             AddToAddressBookCommand = new MvxCommand(() => AddToAddressBook = !AddToAddressBook);
+            ShowSelectContactFromAddresBookView = new MvxAsyncCommand(() => Run(AddFromAddressBook));
         }
 
         public override string StepTitleLabel => "Step_participants_title".Localize();
@@ -385,6 +388,20 @@ namespace Zenriria.Core.ViewModels.Event.Manage
             RaisePropertyChanged(nameof(Name));
             EmailAddress = null;
             SearchContactModels = null;
+            ShowParticipants();
+        }
+
+        /// <summary>
+        /// The contacts and groups' members picked from the address book become participants.
+        /// </summary>
+        async Task AddFromAddressBook()
+        {
+            var contacts = await NavigationService.Navigate<AddFromAddressBookViewModel, AddressBookGroup, IEnumerable<AddressBookContact>>(null);
+            if (contacts == null)
+                return;
+
+            foreach (var contact in contacts)
+                Event.AddParticipant(contact);
             ShowParticipants();
         }
 

@@ -120,6 +120,8 @@ namespace Shared.Droid.Views.Fragments.Event.Detail
             // The adapter builds its rows from Sections, so section headers only get positions
             // once this binding has delivered data.
             set.Bind(_adapter).For(x => x.Sections).To(vm => vm.Sections);
+            // Each load sets the title again (after an edit it may have changed).
+            set.Bind(Activity).For(x => x.Title).To(vm => vm.ViewTitle).OneWay();
 
             set.Apply();
         }

@@ -1,0 +1,102 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using Shared.BL.Account;
+using Shared.BL.Event;
+using Shared.BL.Settings;
+using Shared.Infrastructure.Http.Http;
+using Shared.Infrastructure.Http.JWT;
+using Shared.Models.AddressBook;
+using Shared.Models.Event.Date;
+using Shared.SAL.Account;
+using Shared.SAL.Event;
+using Xunit;
+using Zenriria.Droid.Services;
+using static Droid.Tests.Runner;
+
+namespace Droid.Tests
+{
+    /// <summary>
+    /// Where the wizard meets the other screens: saving opens the event's detail, the detail's
+    /// edit opens the wizard filled in, and the participants step picks from the address book.
+    /// </summary>
+    public class WizardJoinTests
+    {
+        /// <summary>
+        /// The commands from the app's start through the wizard's category, title and one date,
+        /// then the given number of right taps.
+        /// </summary>
+        static string[] Wizard(string title, int rights, params string[] more)
+        {
+            var start = new[] { "restart", "wait", "tap CreateEventButton", "wait", "item mvx_recycler 0", "tap RightButton", "wait",
+                "type TitleTextField " + title, "tap RightButton", "wait", $"tap \"{DateTime.Today.AddDays(1).Day}\"" };
+            return start.Concat(Enumerable.Repeat(new[] { "tap RightButton", "wait" }, rights).SelectMany(it => it)).Concat(more).Append("quit").ToArray();
+        }
+
+        /// <summary>
+        /// Runs the work off the device loop with the device's settings and a logged-in AccountBL.
+        /// </summary>
+        static void OffTheDevice(Func<AccountBL, Task> work)
+        {
+            Task.Run(async () =>
+            {
+                var settings = new LocalSettingsService();
+                var accountBL = new AccountBL(new ConfigurationService(), new AccountSAL(new HttpService(), new JWTService(), settings, new ConfigurationService()), new SessionBL(settings), new LocalSettingsBL(settings));
+                await accountBL.IsLoggedIn();
+                await work(accountBL);
+            }).GetAwaiter().GetResult();
+        }
+
+        [Fact]
+        public void SavingANewEventOpensItsDetail()
+        {
+            LogInNewUser();
+
+            var output = Run(Wizard("Picnic", 6, "screen"));
+
+            var detail = output.Substring(output.LastIndexOf("> screen", StringComparison.Ordinal));
+            Assert.Contains("== EventDetailActivity — \"Picnic\"", detail);
+        }
+
+        [Fact]
+        public void TheDetailsEditSavesANewTitle()
+        {
+            LogInNewUser();
+            OffTheDevice(async accountBL =>
+            {
+                var eventBL = new EventBL(new EventSAL(new HttpService(), new JWTService(), new LocalSettingsService(), new ConfigurationService()), accountBL);
+                var draft = await eventBL.CreateEventTemplate();
+                draft.Title = "Dinner";
+                draft.AddDate(new EventDate { StartDateTime = DateTime.Today.AddDays(3).AddHours(19) });
+                await eventBL.SaveEvent(draft, sendInvitations: true);
+            });
+
+            var output = Run(new[] { "restart", "wait", "item MvxRecycler 1", "wait", "menu \"Edit\"", "wait", "tap RightButton", "wait", "type TitleTextField Dinner party" }
+                .Concat(Enumerable.Repeat(new[] { "tap RightButton", "wait" }, 6).SelectMany(it => it))
+                .Concat(new[] { "screen", "tap RightButton", "wait", "screen", "quit" }).ToArray());
+
+            Assert.Contains("\"Do not tell the participants\"", output);
+            Assert.Contains("== EventDetailActivity — \"Dinner party\"", output.Substring(output.LastIndexOf("> screen", StringComparison.Ordinal)));
+        }
+
+        [Fact]
+        public void AGroupPickedFromTheAddressBookBringsItsMembersAsParticipants()
+        {
+            LogInNewUser();
+            OffTheDevice(async accountBL =>
+            {
+                var addressBookBL = new AddressBookBL(accountBL, new AddressBookSAL(new HttpService(), new JWTService(), new LocalSettingsService(), new ConfigurationService()));
+                await addressBookBL.AddContact(new AddressBookContact { Name = "Bob Jansen", EmailAddress = "bob@example.nl" });
+                await addressBookBL.AddContact(new AddressBookContact { Name = "Carla", EmailAddress = "carla@example.nl" });
+                var contacts = (await addressBookBL.GetAddressBook()).Contacts;
+                await addressBookBL.AddGroup(new AddressBookGroup { Name = "Friends", Contacts = contacts });
+            });
+
+            var output = Run(Wizard("Picnic", 3, "tap AddressBookButton", "wait", "tap \"Groups\"", "wait", "screen", "item MvxRecycler 0", "menu \"Done\"", "wait", "screen"));
+
+            var participants = output.Substring(output.LastIndexOf("> screen", StringComparison.Ordinal));
+            Assert.Contains("\"Bob Jansen\"", participants);
+            Assert.Contains("\"Carla\"", participants);
+        }
+    }
+}
