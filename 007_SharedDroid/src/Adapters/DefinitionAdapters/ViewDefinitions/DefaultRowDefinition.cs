@@ -17,9 +17,6 @@ namespace Shared.Droid.Adapters.DefinitionAdapters.ViewDefinitions
         public DefaultRowDefinition(View itemView, IMvxAndroidBindingContext context)
             : base(itemView, context)
         {
-            // The row is listened to only once the holder's Click has a subscriber; this one makes a
-            // tap reach OnItemViewClick.
-            Click += delegate { };
             var titleLabel = itemView.FindViewById<TextView>(Resource.Id.TitleLabel);
             var valueLabel = itemView.FindViewById<TextView>(Resource.Id.ValueLabel);
             var accessoryView = itemView.FindViewById<ImageView>(Resource.Id.AccessoryView);
