@@ -5,6 +5,7 @@ using MvvmCross.Navigation;
 using MvvmCross.Plugin.Messenger;
 using Shared.BL.Interfaces;
 using Shared.Models.Event.Detail;
+using Zenriria.Core.Models.View.Event;
 using Zenriria.Core.UI.Menu;
 using Zenriria.Core.ViewModels.Event.Actions;
 using Zenriria.Core.ViewModels.Event.Actions.CancelEvent;
@@ -19,6 +20,8 @@ namespace Zenriria.Core.ViewModels.Event.Detail
     /// </summary>
     public class OrganizerEventViewModel : EventViewModel
     {
+        bool _edited;
+
         public OrganizerEventViewModel(IMvxNavigationService navigationService, IEventBL eventBL, IMvxMessenger messenger) : base(navigationService, eventBL, messenger)
         {
             DeleteCommand = new MvxCommand(() => Confirm("Delete_event_question", Delete));
@@ -27,6 +30,25 @@ namespace Zenriria.Core.ViewModels.Event.Detail
             MessageCommand = new MvxCommand(() => NavigationService.Open<SendExtraMessageToParticipantViewModel>(Event));
             ReminderCommand = new MvxCommand(() => NavigationService.Open<SendReminderMessageToParticipantsViewModel>(Event));
             ChangeAvailabilityCommand = new MvxCommand(() => NavigationService.Navigate<Actions.Availability.SetAvailabilityOrganizerViewModel, EventViewModel>(this));
+            EditCommand = new MvxCommand(() =>
+            {
+                _edited = true;
+                Run(() => ManageEventModel.Edit(NavigationService, Event));
+            });
+        }
+
+        /// <summary>
+        /// Back from the wizard, the event is loaded again and the list told of the change.
+        /// </summary>
+        public override void ViewAppeared()
+        {
+            base.ViewAppeared();
+            if (!_edited)
+                return;
+
+            _edited = false;
+            RefreshCommand.Execute();
+            Changed();
         }
 
         /// <summary>
