@@ -13,6 +13,9 @@ namespace Localization
         static readonly Dictionary<string, string> English = new Dictionary<string, string>
         {
             ["ErrorOccurred"] = "An error occurred, please try again.",
+            ["OpeningHours"] = "Opening hours",
+            ["Navigate"] = "Navigate",
+            ["Cover_image"] = "Cover image",
             ["Log_in"] = "Log in",
             ["Email_address"] = "E-mail address",
             ["Password"] = "Password",

@@ -14,11 +14,14 @@ namespace Shared.CS.SAL.Location
         {
         }
 
-        public Task<Venue> GetVenue(RequestVenue model)
+        /// <summary>
+        /// Reads the venue of the request's key; the service answers with its own venue shape,
+        /// which is turned into Venue here. No answer gives null.
+        /// </summary>
+        public async Task<Venue> GetVenue(RequestVenue model)
         {
-            // Completes at once with a fresh Venue on every call; the request is never read, so
-            // null is accepted.
-            return Task.FromResult(new Venue());
+            var venue = await Get<VenueGraphQL>("venues/venue?" + model.ToQueryString());
+            return venue?.ToVenue();
         }
     }
 }

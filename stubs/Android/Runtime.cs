@@ -88,6 +88,11 @@ namespace Android
             public const int SelectableItemBackground = 16843534;
         }
 
+        public static class Transition
+        {
+            public const int Move = 17760256;
+        }
+
         public static class Color
         {
             public const int White = 17170443;

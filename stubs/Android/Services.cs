@@ -181,6 +181,16 @@ namespace Android.Gms.Maps.Model
 
     public class CameraPosition : Java.Lang.Object
     {
+        public CameraPosition()
+        {
+        }
+
+        public CameraPosition(LatLng target, float zoom, float tilt, float bearing)
+        {
+            Target = target;
+            Zoom = zoom;
+        }
+
         public LatLng Target { get; private set; }
 
         public float Zoom { get; private set; }

@@ -64,6 +64,7 @@ namespace PlannerApi
             api.Post(app, "helpdesk", Helpdesk);
             api.GetBare(app, "venues/search", SearchVenues);
             api.PostBare(app, "venues/suggestions", SuggestVenues);
+            api.GetBare(app, "venues/venue", GetVenue);
         }
 
         /// <summary>
@@ -185,6 +186,15 @@ namespace PlannerApi
             }
 
             return Ordered(call, found, call.String("geocode"), call.String("country")).Take(5).ToList();
+        }
+
+        /// <summary>
+        /// venues/venue?key=..&amp;organizer=..: the venue of that key.
+        /// </summary>
+        static object GetVenue(Call call)
+        {
+            var venue = Venues.Where(it => it.Key == call.Query("key"));
+            return Ordered(call, venue, null, null).FirstOrDefault() ?? throw new ApiException(Errors.LocationNotFound);
         }
 
         static IEnumerable<VenueGraphQL> Ordered(Call call, IEnumerable<VenueDefinition> venues, string geocode, string country)

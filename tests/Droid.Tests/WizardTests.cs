@@ -23,7 +23,7 @@ namespace Droid.Tests
                 "type TitleTextField Summer party", "tap RightButton", "wait",
                 $"tap \"{first.Day}\"", $"tap \"{second.Day}\"", "tap RightButton", "wait",
                 $"tap \"{first:dd}\"", $"tap \"{second:dd}\"", "wait", "screen", "tap RightButton", "wait",
-                "type SearchField Loetje", "wait", "item SearchResultRecycler 1", "wait", "screen", "tap RightButton", "wait",
+                "type SearchField Loetje", "wait", "item SearchResultRecycler 1", "wait", "tap ActionButton", "back", "wait", "screen", "tap RightButton", "wait",
                 "type SearchField Ann Smith", "type EmailField ann@example.com", "tap AddCustomButton", "wait",
                 "type SearchField Dora", "wait", "item SearchResultRecycler 1", "wait", "screen",
                 "tap RightButton", "wait", "tap RightButton", "wait", "screen", "tap RightButton", "wait",

@@ -13,5 +13,6 @@ namespace Shared.BL.Interfaces
     {
         Task<IEnumerable<Venue>> Suggestions(EventDetail eventDetail, Location location = null);
         Task<IEnumerable<Venue>> Search(string query, Location location = null);
+        Task<Venue> GetVenue(EventDetail eventDetail, Shared.Models.Event.Location.EventLocation eventLocation);
     }
 }

@@ -162,8 +162,17 @@ namespace Zenriria.Core.ViewModels.Event.Manage
                 Address = it.Address,
                 ImageUrl = it.Images?.FirstOrDefault()?.TemplateUrl,
                 Data = it,
-                AddCommand = new MvxCommand(() => Add(it.ToEventLocation()))
+                AddCommand = new MvxCommand(() => NavigationService.Navigate<VenuesDetailViewModel, (EventDetail, EventLocation)>((Event, it.ToEventLocation())))
             }).ToList() ?? new List<EventVenueModel>();
+        }
+
+        /// <summary>
+        /// Back from a venue's detail, which may have added or removed it.
+        /// </summary>
+        public override void ViewAppearing()
+        {
+            base.ViewAppearing();
+            ShowSelected();
         }
 
         void Add(EventLocation location)
