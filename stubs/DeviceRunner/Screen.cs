@@ -215,6 +215,8 @@ namespace DeviceRunner
                     return true;
                 case TextView text:
                     return !string.IsNullOrEmpty(text.Text);
+                case ImageView image:
+                    return image.ImageSource != null;
                 default:
                     return false;
             }

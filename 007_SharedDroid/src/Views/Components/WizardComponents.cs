@@ -50,7 +50,23 @@ namespace Shared.Droid.Views.Components
         {
         }
 
-        public string ImagePath { get; set; }
+        string _imagePath;
+
+        /// <summary>
+        /// Loads the image of the address; no address clears it.
+        /// </summary>
+        public string ImagePath
+        {
+            get => _imagePath;
+            set
+            {
+                _imagePath = value;
+                if (string.IsNullOrEmpty(value))
+                    SetImageDrawable(null);
+                else
+                    FFImageLoading.ImageService.Instance.LoadUrl(value).Into(this);
+            }
+        }
     }
 
     /// <summary>
