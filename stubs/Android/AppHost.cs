@@ -72,7 +72,8 @@ namespace AndroidStub
 
         /// <summary>
         /// Closes the app as the system does when its process ends: every activity is destroyed,
-        /// dialogs and snackbars go away; storage, content providers and notifications stay.
+        /// dialogs, snackbars and the process's pending work go away; storage, content providers and
+        /// notifications stay.
         /// </summary>
         public static void Stop()
         {
@@ -80,6 +81,7 @@ namespace AndroidStub
             Device.MainLoop.RunPending();
             Device.Application?.OnTerminate();
             Device.RaiseProcessRestarting();
+            Device.MainLoop.Reset();
             Device.Application = null;
             Device.InBackground = false;
             FocusTracker.Focus(null);

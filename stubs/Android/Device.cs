@@ -223,11 +223,31 @@ namespace AndroidStub
             }
         }
 
+        /// <summary>
+        /// Drops the queued and delayed work and the outstanding operations of a process that ended.
+        /// </summary>
+        public void Reset()
+        {
+            while (_queue.TryDequeue(out _))
+            {
+            }
+
+            lock (_delayed)
+            {
+                _delayed.Clear();
+            }
+
+            Interlocked.Exchange(ref _outstanding, 0);
+        }
+
         internal void OperationStarted() => Interlocked.Increment(ref _outstanding);
 
         internal void OperationCompleted()
         {
-            Interlocked.Decrement(ref _outstanding);
+            if (Interlocked.Decrement(ref _outstanding) < 0)
+            {
+                Interlocked.Exchange(ref _outstanding, 0);
+            }
             Touch();
             _signal.Set();
         }
