@@ -61,10 +61,10 @@ namespace Droid.Tests
             LogOut();
 
             var output = Run("restart", "wait", "tap LoginWithEmailButtonContainer", "wait",
-                             "type LoginEmailTextField " + emailAddress, "type LoginPasswordTextField wrong11", "tap LoginButton", "wait", "screen",
+                             "type LoginEmailTextField " + emailAddress, "type LoginPasswordTextField wrong11", "tap LoginButton", "wait", "screen", "dialog \"OK\"",
                              "type LoginPasswordTextField secret1", "ime LoginPasswordTextField", "wait", "screen", "quit");
 
-            Assert.Contains("toast: Your e-mail address or password is incorrect.", output);
+            Assert.Contains("-- dialog (AlertDialog) --\n  TextView \"Your e-mail address or password is incorrect.\"", output);
             Assert.Contains("#EmailSendToTextView TextView \"We mailed a confirmation code to\"", output);
             Assert.Matches("MAIL to " + emailAddress + ": your confirmation code is", output);
         }

@@ -139,7 +139,7 @@ namespace Droid.Tests
             var output = OnTheList("item MvxRecycler 4", "wait", "type MessageTextField Hello all", "tap SendButton", "wait",
                 "item MvxRecycler 10", "dialog \"Edit\"", "type TextField  ", "dialog \"Save\"", "wait", "screen");
 
-            Assert.Contains("toast: Please enter a comment.", output);
+            Assert.Contains("-- dialog (AlertDialog) --\n  TextView \"Please enter a comment.\"", output);
             Assert.Contains("#MessageTextView TextView \"Hello all\"", output);
         }
 

@@ -125,7 +125,7 @@ namespace Droid.Tests
 
             var output = Open("menu \"Finalize\"", "wait", "tap RightButton", "wait", "screen");
 
-            Assert.Contains("toast: Pick the final date first.", output);
+            Assert.Contains("-- dialog (AlertDialog) --\n  TextView \"Pick the final date first.\"", output);
         }
     }
 }

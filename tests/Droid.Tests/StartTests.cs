@@ -24,7 +24,7 @@ namespace Droid.Tests
             Assert.Contains("#SignupButtonTextView TextView \"Sign up\"", output);
             Assert.Contains("#CreateEventButton StyledButton \"Create event\"", output);
             Assert.Contains("#TitleLabel TextView \"Plan together\"", output);
-            Assert.Contains("toast: Signing in with this account is not available right now.", output);
+            Assert.Contains("-- dialog (AlertDialog) --\n  TextView \"Signing in with this account is not available right now.\"", output);
         }
 
         [Fact]

@@ -5,7 +5,9 @@ using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 using Shared.Core.Exceptions;
+using Zenriria.Core.Extensions;
 using Zenriria.Core.Models.Message;
+using Zenriria.Core.Models.Message.Alert;
 using Zenriria.Core.UI.Menu;
 
 namespace Zenriria.Core.ViewModels
@@ -66,12 +68,23 @@ namespace Zenriria.Core.ViewModels
         }
 
         /// <summary>
-        /// Shows the error's message; an error the app did not foresee shows the general one.
+        /// Shows an argument error's message on the field it names, and any other error as an
+        /// alert; an error the app did not foresee shows the general one.
         /// </summary>
         protected void ShowError(Exception exception)
         {
             var error = exception as DTPException ?? new DTPException("ErrorOccurred");
-            Interaction.Raise(new InteractionMessageModel(error.Key ?? "ErrorOccurred", error.Field));
+            if (error is DTPArgumentException && error.Field != null)
+            {
+                Interaction.Raise(new InteractionMessageModel(error.Key, error.Field));
+                return;
+            }
+
+            Interaction.Raise(new InteractionAlertModel
+            {
+                Description = (error.Key ?? "ErrorOccurred").Localize(),
+                Buttons = { new InteractionButtonModel { Label = "Ok".Localize() } }
+            });
         }
     }
 }
