@@ -1,17 +1,10 @@
 using System;
 using System.Linq;
-using System.Threading.Tasks;
-using Shared.BL.Account;
 using Shared.BL.Event;
-using Shared.BL.Settings;
 using Shared.Core.Interface;
-using Shared.Infrastructure.Http.Http;
-using Shared.Infrastructure.Http.JWT;
 using Shared.Models.Event.Date;
 using Shared.Models.Event.Detail;
 using Shared.Models.Event.Location;
-using Shared.SAL.Account;
-using Shared.SAL.Event;
 using Xunit;
 using Zenriria.Droid.Services;
 using static Droid.Tests.Runner;
@@ -25,25 +18,15 @@ namespace Droid.Tests
     /// </summary>
     public class AvailabilityTests
     {
-        static EventBL EventBL()
-        {
-            var settings = new LocalSettingsService();
-            var configuration = new ConfigurationService();
-            var http = new HttpService();
-            var jwt = new JWTService();
-            var accountBL = new AccountBL(configuration, new AccountSAL(http, jwt, settings, configuration), new SessionBL(settings), new LocalSettingsBL(settings));
-            Task.Run(accountBL.IsLoggedIn).GetAwaiter().GetResult();
-            return new EventBL(new EventSAL(http, jwt, settings, configuration), accountBL);
-        }
-
         /// <summary>
         /// The device's user organizes "Picnic", inviting the address when given; answers the event.
         /// </summary>
         static EventDetail Picnic(string invite, bool open = false)
         {
-            return Task.Run(async () =>
+            return OffTheDevice(async device =>
             {
-                var eventBL = EventBL();
+                await device.Account.IsLoggedIn();
+                var eventBL = device.Event;
                 var draft = await eventBL.CreateEventTemplate();
                 draft.Title = "Picnic";
                 draft.UseOpenRegistration = open;
@@ -53,7 +36,7 @@ namespace Droid.Tests
                 if (invite != null)
                     draft.AddParticipant(new EventParticipant { Name = "Ann", Emailaddress = invite });
                 return await eventBL.SaveEvent(draft, sendInvitations: true);
-            }).GetAwaiter().GetResult();
+            });
         }
 
         /// <summary>
@@ -80,13 +63,14 @@ namespace Droid.Tests
             var ann = LogInNewUser("Ann");
             LogInNewUser("Bob");
             var picnic = Picnic(ann);
-            Task.Run(async () =>
+            OffTheDevice(async device =>
             {
-                var eventBL = EventBL();
+                await device.Account.IsLoggedIn();
+                var eventBL = device.Event;
                 var e = await eventBL.GetParticipantEvent(picnic.Participants.First(it => it.Name == "Ann").Key);
                 e.Dates.First().UpdateResponse(e, e.Participant, Shared.Models.Enums.EventScore.Yes);
                 await eventBL.SetAvailability(e);
-            }).GetAwaiter().GetResult();
+            });
         }
 
         [Fact]

@@ -1,16 +1,9 @@
 using System;
 using System.Linq;
-using System.Threading.Tasks;
-using Shared.BL.Account;
 using Shared.BL.Event;
-using Shared.BL.Settings;
 using Shared.Core.Interface;
-using Shared.Infrastructure.Http.Http;
-using Shared.Infrastructure.Http.JWT;
 using Shared.Models.Event.Date;
 using Shared.Models.Event.Detail;
-using Shared.SAL.Account;
-using Shared.SAL.Event;
 using Xunit;
 using Zenriria.Droid.Services;
 using static Droid.Tests.Runner;
@@ -44,23 +37,17 @@ namespace Droid.Tests
         /// </summary>
         static void Organize(string title, string invite)
         {
-            Task.Run(async () =>
+            OffTheDevice(async device =>
             {
-                var settings = new LocalSettingsService();
-                var configuration = new ConfigurationService();
-                var http = new HttpService();
-                var jwt = new JWTService();
-                var accountBL = new AccountBL(configuration, new AccountSAL(http, jwt, settings, configuration), new SessionBL(settings), new LocalSettingsBL(settings));
-                var eventBL = new EventBL(new EventSAL(http, jwt, settings, configuration), accountBL);
-                await accountBL.IsLoggedIn();
-                var draft = await eventBL.CreateEventTemplate();
+                await device.Account.IsLoggedIn();
+                var draft = await device.Event.CreateEventTemplate();
                 draft.Title = title;
                 draft.UseOpenRegistration = true;
                 draft.AddDate(new EventDate { StartDateTime = DateTime.Today.AddDays(3).AddHours(19) });
                 if (invite != null)
                     draft.AddParticipant(new EventParticipant { Name = "Ann", Emailaddress = invite });
-                await eventBL.SaveEvent(draft, sendInvitations: true);
-            }).GetAwaiter().GetResult();
+                await device.Event.SaveEvent(draft, sendInvitations: true);
+            });
         }
 
         /// <summary>

@@ -1,18 +1,10 @@
 using System;
 using System.Linq;
-using System.Threading.Tasks;
 using Android.Core.Services.Calendar;
-using Shared.BL.Account;
 using Shared.BL.Event;
-using Shared.BL.Settings;
-using Shared.Infrastructure.Http.Http;
-using Shared.Infrastructure.Http.JWT;
 using Shared.Models.Event.Date;
 using Shared.Models.Event.Detail;
-using Shared.SAL.Account;
-using Shared.SAL.Event;
 using Xunit;
-using Zenriria.Droid.Services;
 using static Droid.Tests.Runner;
 
 namespace Droid.Tests
@@ -32,16 +24,10 @@ namespace Droid.Tests
         {
             LogInNewUser("Ann");
             var title = "Dinner" + Guid.NewGuid().ToString("N").Substring(0, 4);
-            Task.Run(async () =>
+            OffTheDevice(async device =>
             {
-                var settings = new LocalSettingsService();
-                var configuration = new ConfigurationService();
-                var http = new HttpService();
-                var jwt = new JWTService();
-                var accountBL = new AccountBL(configuration, new AccountSAL(http, jwt, settings, configuration), new SessionBL(settings), new LocalSettingsBL(settings));
-                var eventBL = new EventBL(new EventSAL(http, jwt, settings, configuration), accountBL);
-                await accountBL.IsLoggedIn();
-                var draft = await eventBL.CreateEventTemplate();
+                await device.Account.IsLoggedIn();
+                var draft = await device.Event.CreateEventTemplate();
                 draft.Title = title;
                 if (type != null)
                     typeof(EventDetail).GetProperty("Type", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(draft, type);
@@ -49,8 +35,8 @@ namespace Droid.Tests
                 draft.AddDate(new EventDate { StartDateTime = First.AddDays(1) });
                 draft.AddParticipant(new EventParticipant { Name = "Bob", Emailaddress = title + "bob@example.nl" });
                 draft.AddParticipant(new EventParticipant { Name = "Cas", Emailaddress = title + "cas@example.nl" });
-                await eventBL.SaveEvent(draft, sendInvitations: true);
-            }).GetAwaiter().GetResult();
+                await device.Event.SaveEvent(draft, sendInvitations: true);
+            });
             return title;
         }
 

@@ -1,15 +1,7 @@
 using System;
-using System.Threading.Tasks;
-using Shared.BL.Account;
 using Shared.BL.Event;
-using Shared.BL.Settings;
-using Shared.Infrastructure.Http.Http;
-using Shared.Infrastructure.Http.JWT;
 using Shared.Models.Event.Date;
-using Shared.SAL.Account;
-using Shared.SAL.Event;
 using Xunit;
-using Zenriria.Droid.Services;
 using static Droid.Tests.Runner;
 
 namespace Droid.Tests
@@ -25,20 +17,14 @@ namespace Droid.Tests
         static string AnnWithDinner()
         {
             LogInNewUser("Ann");
-            return Task.Run(async () =>
+            return OffTheDevice(async device =>
             {
-                var settings = new LocalSettingsService();
-                var configuration = new ConfigurationService();
-                var http = new HttpService();
-                var jwt = new JWTService();
-                var accountBL = new AccountBL(configuration, new AccountSAL(http, jwt, settings, configuration), new SessionBL(settings), new LocalSettingsBL(settings));
-                var eventBL = new EventBL(new EventSAL(http, jwt, settings, configuration), accountBL);
-                await accountBL.IsLoggedIn();
-                var draft = await eventBL.CreateEventTemplate();
+                await device.Account.IsLoggedIn();
+                var draft = await device.Event.CreateEventTemplate();
                 draft.Title = "Dinner";
                 draft.AddDate(new EventDate { StartDateTime = DateTime.Today.AddDays(3).AddHours(19) });
-                return (await eventBL.SaveEvent(draft, sendInvitations: true)).Organizer.OrganizerKey;
-            }).GetAwaiter().GetResult();
+                return (await device.Event.SaveEvent(draft, sendInvitations: true)).Organizer.OrganizerKey;
+            });
         }
 
         static string Push(string key) =>

@@ -8,11 +8,13 @@ using System.Threading;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using Shared.BL.Account;
+using Shared.BL.Event;
 using Shared.BL.Settings;
 using Shared.Infrastructure.Http.Http;
 using Shared.Infrastructure.Http.JWT;
 using Shared.Models.Device.Actions;
 using Shared.SAL.Account;
+using Shared.SAL.Event;
 using Xunit;
 using Zenriria.Droid.Services;
 
@@ -117,16 +119,46 @@ namespace Droid.Tests
         {
             Run("quit");
             var emailAddress = "user" + Guid.NewGuid().ToString("N").Substring(0, 8) + "@example.nl";
-            Task.Run(async () =>
+            OffTheDevice(async device =>
             {
-                var settings = new LocalSettingsService();
-                var configuration = new ConfigurationService();
-                var accountSAL = new AccountSAL(new HttpService(), new JWTService(), settings, configuration);
-                var accountBL = new AccountBL(configuration, accountSAL, new SessionBL(settings), new LocalSettingsBL(settings));
-                var device = await accountBL.SignUp(name, emailAddress, password, password);
-                await accountSAL.Confirm(new ConfirmDevice { Identifier = device.Identifier, Code = MailedCode(emailAddress) });
-            }).GetAwaiter().GetResult();
+                var signedUp = await device.Account.SignUp(name, emailAddress, password, password);
+                await device.AccountSAL.Confirm(new ConfirmDevice { Identifier = signedUp.Identifier, Code = MailedCode(emailAddress) });
+            });
             return emailAddress;
         }
+
+        /// <summary>
+        /// Runs the work off the device's loop with the device's own BL classes.
+        /// </summary>
+        public static void OffTheDevice(Func<DeviceBL, Task> work) => Task.Run(() => work(new DeviceBL())).GetAwaiter().GetResult();
+
+        /// <summary>
+        /// Runs the work off the device's loop with the device's own BL classes; answers its result.
+        /// </summary>
+        public static T OffTheDevice<T>(Func<DeviceBL, Task<T>> work) => Task.Run(() => work(new DeviceBL())).GetAwaiter().GetResult();
+    }
+
+    /// <summary>
+    /// The device's own storage and settings with the real SAL and BL classes, joined as the app's
+    /// start joins them.
+    /// </summary>
+    class DeviceBL
+    {
+        public DeviceBL()
+        {
+            var settings = new LocalSettingsService();
+            var configuration = new ConfigurationService();
+            var http = new HttpService();
+            var jwt = new JWTService();
+            AccountSAL = new AccountSAL(http, jwt, settings, configuration);
+            Account = new AccountBL(configuration, AccountSAL, new SessionBL(settings), new LocalSettingsBL(settings));
+            Event = new EventBL(new EventSAL(http, jwt, settings, configuration), Account);
+            AddressBook = new AddressBookBL(Account, new AddressBookSAL(http, jwt, settings, configuration));
+        }
+
+        public AccountSAL AccountSAL { get; }
+        public AccountBL Account { get; }
+        public EventBL Event { get; }
+        public AddressBookBL AddressBook { get; }
     }
 }

@@ -1,10 +1,5 @@
 using System.Globalization;
-using System.Threading.Tasks;
-using Shared.BL.Account;
-using Shared.BL.Settings;
 using Shared.Core.Interface;
-using Shared.Infrastructure.Http.Http;
-using Shared.Infrastructure.Http.JWT;
 using Shared.Models.Device.Actions;
 using Shared.SAL.Account;
 using Xunit;
@@ -153,14 +148,11 @@ namespace Droid.Tests
         /// </summary>
         static void LogIn(string email, string password)
         {
-            Task.Run(async () =>
+            OffTheDevice(async device =>
             {
-                var settings = new LocalSettingsService();
-                var configuration = new ConfigurationService();
-                var accountSAL = new AccountSAL(new HttpService(), new JWTService(), settings, configuration);
-                var device = await new AccountBL(configuration, accountSAL, new SessionBL(settings), new LocalSettingsBL(settings)).Login(email, password);
-                await accountSAL.Confirm(new ConfirmDevice { Identifier = device.Identifier, Code = MailedCode(email) });
-            }).GetAwaiter().GetResult();
+                var loggedIn = await device.Account.Login(email, password);
+                await device.AccountSAL.Confirm(new ConfirmDevice { Identifier = loggedIn.Identifier, Code = MailedCode(email) });
+            });
         }
     }
 }

@@ -1,17 +1,8 @@
 using System;
 using System.Linq;
-using System.Threading.Tasks;
-using Shared.BL.Account;
-using Shared.BL.Event;
-using Shared.BL.Settings;
-using Shared.Infrastructure.Http.Http;
-using Shared.Infrastructure.Http.JWT;
 using Shared.Models.AddressBook;
 using Shared.Models.Event.Date;
-using Shared.SAL.Account;
-using Shared.SAL.Event;
 using Xunit;
-using Zenriria.Droid.Services;
 using static Droid.Tests.Runner;
 
 namespace Droid.Tests
@@ -33,20 +24,6 @@ namespace Droid.Tests
             return start.Concat(Enumerable.Repeat(new[] { "tap RightButton", "wait" }, rights).SelectMany(it => it)).Concat(more).Append("quit").ToArray();
         }
 
-        /// <summary>
-        /// Runs the work off the device loop with the device's settings and a logged-in AccountBL.
-        /// </summary>
-        static void OffTheDevice(Func<AccountBL, Task> work)
-        {
-            Task.Run(async () =>
-            {
-                var settings = new LocalSettingsService();
-                var accountBL = new AccountBL(new ConfigurationService(), new AccountSAL(new HttpService(), new JWTService(), settings, new ConfigurationService()), new SessionBL(settings), new LocalSettingsBL(settings));
-                await accountBL.IsLoggedIn();
-                await work(accountBL);
-            }).GetAwaiter().GetResult();
-        }
-
         [Fact]
         public void SavingANewEventOpensItsDetail()
         {
@@ -62,9 +39,10 @@ namespace Droid.Tests
         public void TheDetailsEditSavesANewTitle()
         {
             LogInNewUser();
-            OffTheDevice(async accountBL =>
+            OffTheDevice(async device =>
             {
-                var eventBL = new EventBL(new EventSAL(new HttpService(), new JWTService(), new LocalSettingsService(), new ConfigurationService()), accountBL);
+                await device.Account.IsLoggedIn();
+                var eventBL = device.Event;
                 var draft = await eventBL.CreateEventTemplate();
                 draft.Title = "Dinner";
                 draft.AddDate(new EventDate { StartDateTime = DateTime.Today.AddDays(3).AddHours(19) });
@@ -83,9 +61,10 @@ namespace Droid.Tests
         public void AGroupPickedFromTheAddressBookBringsItsMembersAsParticipants()
         {
             LogInNewUser();
-            OffTheDevice(async accountBL =>
+            OffTheDevice(async device =>
             {
-                var addressBookBL = new AddressBookBL(accountBL, new AddressBookSAL(new HttpService(), new JWTService(), new LocalSettingsService(), new ConfigurationService()));
+                await device.Account.IsLoggedIn();
+                var addressBookBL = device.AddressBook;
                 await addressBookBL.AddContact(new AddressBookContact { Name = "Bob Jansen", EmailAddress = "bob@example.nl" });
                 await addressBookBL.AddContact(new AddressBookContact { Name = "Carla", EmailAddress = "carla@example.nl" });
                 var contacts = (await addressBookBL.GetAddressBook()).Contacts;
