@@ -99,7 +99,7 @@ namespace MvvmCross.Binding.Bindings.Source
 
                 var parent = _objects[_steps.Count - 1];
                 var (name, _) = SplitIndex(_steps[_steps.Count - 1]);
-                return Property(parent, name)?.PropertyType ?? typeof(object);
+                return parent?.GetType().GetProperty(name, BindingFlags.Public | BindingFlags.Instance)?.PropertyType ?? typeof(object);
             }
         }
 
@@ -125,7 +125,7 @@ namespace MvvmCross.Binding.Bindings.Source
                 return false;
             }
 
-            var property = Property(parent, name);
+            var property = parent.GetType().GetProperty(name, BindingFlags.Public | BindingFlags.Instance);
             if (property == null || !property.CanWrite)
             {
                 return false;
@@ -192,23 +192,6 @@ namespace MvvmCross.Binding.Bindings.Source
             }
         }
 
-        /// <summary>
-        /// The public property of that name; one that a derived class hides with new wins.
-        /// </summary>
-        private static PropertyInfo Property(object parent, string name)
-        {
-            for (var type = parent?.GetType(); type != null; type = type.BaseType)
-            {
-                var property = type.GetProperty(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-                if (property != null)
-                {
-                    return property;
-                }
-            }
-
-            return null;
-        }
-
         private static bool TryRead(object parent, string step, out object value)
         {
             value = null;
@@ -216,7 +199,7 @@ namespace MvvmCross.Binding.Bindings.Source
             object current = parent;
             if (!string.IsNullOrEmpty(name))
             {
-                var property = Property(parent, name);
+                var property = parent.GetType().GetProperty(name, BindingFlags.Public | BindingFlags.Instance);
                 if (property != null && property.GetIndexParameters().Length == 0)
                 {
                     current = property.GetValue(parent);
