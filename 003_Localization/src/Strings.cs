@@ -205,7 +205,27 @@ namespace Localization
             ["Invitations"] = "Invitations",
             ["Archived"] = "Archived",
             ["Contacts"] = "Contacts",
-            ["Groups"] = "Groups"
+            ["Groups"] = "Groups",
+            ["Sort"] = "Sort",
+            ["Sort_Name"] = "Default order",
+            ["Sort_ByCreated"] = "Newest first",
+            ["Sort_ByTitle"] = "By title",
+            ["RequestInvalid"] = "The app sent a request that could not be read, please try again.",
+            ["EmailAddressNotFound"] = "This e-mail address is not known.",
+            ["CurrentPasswordInvalid"] = "Your current password is not correct.",
+            ["EventNotFound"] = "This event could not be found.",
+            ["EventCancelled"] = "This event is cancelled.",
+            ["ParticipantNotFound"] = "This participant could not be found.",
+            ["DateNotFound"] = "This date could not be found.",
+            ["LocationNotFound"] = "This location could not be found.",
+            ["MessageNotFound"] = "This message could not be found.",
+            ["NotAllowed"] = "You are not allowed to do this.",
+            ["AlreadyPicked"] = "This has already been picked.",
+            ["MaxParticipantsPerDate"] = "This date has no more places.",
+            ["MaxDatesPerParticipant"] = "You cannot register for more dates.",
+            ["ContactNotFound"] = "This contact could not be found.",
+            ["GroupNotFound"] = "This group could not be found.",
+            ["GroupNameRequired"] = "Give the group a name."
         };
 
         /// <summary>

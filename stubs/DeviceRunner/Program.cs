@@ -678,6 +678,12 @@ namespace DeviceRunner
                 return;
             }
 
+            if (!view.Enabled)
+            {
+                Error(Screen.Describe(view) + " is disabled");
+                return;
+            }
+
             view.PerformRefresh();
         }
 

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Linq;
+using Shared.Models.AddressBook;
 using Xunit;
 using static Droid.Tests.Runner;
 
@@ -70,6 +72,26 @@ namespace Droid.Tests
 
             Assert.Contains("contact/deletegroup -> ok", output);
             Assert.Contains("#MvxRecycler MvxRecyclerView (0 rows)", output.Substring(output.LastIndexOf("> screen")));
+        }
+
+        [Fact]
+        public void PullingTheContactsShowsOneAddedMeanwhile()
+        {
+            LogInNewUser();
+
+            var output = Run(PullAfterAddingBob());
+
+            Assert.DoesNotContain("(refreshing)", output);
+            Assert.Contains("#NameTextView TextView \"Bob\"", output);
+        }
+
+        static IEnumerable<string> PullAfterAddingBob()
+        {
+            foreach (var command in Open)
+                yield return command;
+            OffTheDevice(device => device.AddressBook.AddContact(new AddressBookContact { Name = "Bob", EmailAddress = "bob@example.nl" }));
+            foreach (var command in new[] { "refresh SwipeRefresherView", "wait", "screen", "quit" })
+                yield return command;
         }
 
         [Fact]

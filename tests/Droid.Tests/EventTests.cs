@@ -65,8 +65,8 @@ namespace Droid.Tests
 
             var output = OnTheList("screen", "item MvxRecycler 1", "wait", "screen", "back", "wait", "item MvxRecycler 4", "wait", "screen");
 
-            Assert.Contains("[0] #TitleTextView TextView \"My events\"", output);
-            Assert.Contains("[3] #TitleTextView TextView \"Invitations\"", output);
+            Assert.Matches("\\[0\\]\\s+#TitleTextView TextView \"My events\"", output);
+            Assert.Matches("\\[3\\]\\s+#TitleTextView TextView \"Invitations\"", output);
             Assert.Contains("#TitleTextView TextView \"Picnic\"", output);
             Assert.Contains("GET event/organisor/", output);
             Assert.Contains("#OrganizerTextView TextView \"Organized by Ann\"", output);
@@ -138,7 +138,7 @@ namespace Droid.Tests
             var output = OnTheList("item MvxRecycler 4", "wait", "menu \"Archive\"", "wait", "screen", "back", "wait", "screen");
 
             Assert.Contains("[Restore from archive](overflow)", output);
-            Assert.Contains("[3] #TitleTextView TextView \"Archived\"", output);
+            Assert.Matches("\\[3\\]\\s+#TitleTextView TextView \"Archived\"", output);
             Assert.DoesNotContain("\"Invitations\"", Screens(output)[^1]);
         }
 

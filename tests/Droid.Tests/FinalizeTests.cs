@@ -88,10 +88,11 @@ namespace Droid.Tests
         {
             var title = Organize();
 
-            var output = Open("menu \"Cancel event\"", "wait", "type MessageTextView Sorry", "menu \"Cancel event\"", "wait", "screen");
+            var output = Open("menu \"Cancel event\"", "wait", "type MessageTextView Sorry", "menu \"Cancel event\"", "wait", "screen", "back", "wait", "screen");
 
             Assert.Contains("MAIL to " + title + "bob@example.nl: \"" + title + "\" is cancelled by Ann: Sorry", output);
             Assert.Contains("This event is cancelled.", output);
+            Assert.Contains("#StatusTextView TextView \"Cancelled", output.Substring(output.LastIndexOf("> screen")));
         }
 
         [Fact]

@@ -73,6 +73,16 @@ namespace Droid.Tests
         }
 
         [Fact]
+        public void AWrongCurrentPasswordShowsItsSentence()
+        {
+            LogInNewUser();
+
+            var output = RunInSettings("item MvxRecycler 12", "wait", "type \"Current password\" wrong11", "type \"New password\" newpass1", "type \"Repeat new password\" newpass1", "menu \"Save\"", "wait", "screen", "quit");
+
+            Assert.Contains("-- dialog (AlertDialog) --\n  TextView \"Your current password is not correct.\"", output);
+        }
+
+        [Fact]
         public void TheLanguageSwitchChangesTheLabels()
         {
             LogInNewUser();
@@ -136,9 +146,10 @@ namespace Droid.Tests
         {
             LogInNewUser();
 
-            var output = RunInSettings("item MvxRecycler 26", "wait", "screen", "restart", "wait", "screen", "quit");
+            var output = RunInSettings("item MvxRecycler 26", "wait", "screen", "back", "wait", "screen", "restart", "wait", "screen", "quit");
 
             Assert.Contains("account/unregisterdevice -> ok", output);
+            Assert.Contains("(no activity: the app is closed)", output);
             Assert.DoesNotContain("== MainActivity", output.Substring(output.IndexOf("account/unregisterdevice")));
             Assert.Contains("== HomeActivity", output);
         }

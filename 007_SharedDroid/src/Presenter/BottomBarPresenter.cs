@@ -2,10 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Threading.Tasks;
+using Android.Content;
 using AndroidX.Fragment.App;
 using MvvmCross;
 using MvvmCross.DroidX;
 using MvvmCross.ViewModels;
+using Shared.Droid.Views.Activities;
 using Shared.Droid.Views.Components.BottomBar;
 
 namespace Shared.Droid.Presenter
@@ -13,7 +15,8 @@ namespace Shared.Droid.Presenter
     /// <summary>
     /// The app's presenter: a view model whose fragment carries BottomBarPresentation becomes a tab
     /// of the host activity's bottom bar, in the order the tabs are shown; the first tab is
-    /// selected. Everything else is presented as MvvmCross does.
+    /// selected. The home screen starts a new task, so nothing is left under it. Everything else is
+    /// presented as MvvmCross does.
     /// </summary>
     public class BottomBarPresenter : MvxAppCompatViewPresenter
     {
@@ -28,6 +31,14 @@ namespace Shared.Droid.Presenter
             AttributeTypesToActionsDictionary.Register<BottomBarPresentationAttribute>(
                 (viewType, attribute, request) => ShowTab(viewType, attribute, request),
                 (viewModel, attribute) => CloseFragment(viewModel, attribute));
+        }
+
+        protected override Intent CreateIntentForRequest(Context context, Type viewType, MvxViewModelRequest request)
+        {
+            var intent = base.CreateIntentForRequest(context, viewType, request);
+            if (viewType == typeof(HomeActivity))
+                intent.AddFlags(ActivityFlags.ClearTask | ActivityFlags.NewTask);
+            return intent;
         }
 
         /// <summary>

@@ -5,6 +5,7 @@ using Android.Views;
 using AndroidX.RecyclerView.Widget;
 using AndroidX.ViewPager.Widget;
 using MvvmCross.Binding.BindingContext;
+using MvvmCross.DroidX;
 using MvvmCross.DroidX.RecyclerView;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
 using Shared.Droid.Adapters.DefinitionAdapters;
@@ -15,7 +16,8 @@ namespace Shared.Droid.Adapters.PagerAdapters
 {
     /// <summary>
     /// The address book's two pages, contacts (page 0) and groups (any other page), each a list
-    /// inflated from ItemTemplateId. A data change rebuilds both pages.
+    /// inflated from ItemTemplateId; pulling a page of the address book loads both lists again. A
+    /// data change rebuilds both pages.
     /// </summary>
     public class AddressBookPagerAdapter : PagerAdapter
     {
@@ -47,6 +49,10 @@ namespace Shared.Droid.Adapters.PagerAdapters
             var recyclerView = page.FindViewById<MvxRecyclerView>(Resource.Id.MvxRecycler);
             recyclerView.SetLayoutManager(new LinearLayoutManager(_activity, LinearLayoutManager.Vertical, false));
             recyclerView.SetAdapter(new AddressBookDefinitionAdapter((IMvxAndroidBindingContext)_bindingContext, Items(IsContacts(position)), IsContacts(position)));
+            // The pages to pick from have no address book of their own to load, and so no pull.
+            var refresher = page.FindViewById<MvxSwipeRefreshLayout>(Resource.Id.SwipeRefresherView);
+            refresher.RefreshCommand = _viewModel?.RefreshCommand;
+            refresher.Enabled = _viewModel != null;
             container.AddView(page);
             return page;
         }

@@ -45,7 +45,13 @@ namespace Zenriria.Core.ViewModels.AddressBook
             {
                 new MenuItem { Text = "Add".Localize(), Icon = MenuItemIcon.Add, AndroidPosition = AndroidPosition.Toolbar, Command = new MvxCommand(Add) }
             };
+            RefreshCommand = new MvxCommand(() => Run(Load));
         }
+
+        /// <summary>
+        /// Loads the contacts and groups again.
+        /// </summary>
+        public IMvxCommand RefreshCommand { get; }
 
         public AddressBookViewMode ViewMode { get; set; }
 

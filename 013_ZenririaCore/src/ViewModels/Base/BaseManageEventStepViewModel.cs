@@ -3,11 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
+using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
+using MvvmCross.Plugin.Messenger;
 using MvvmCross.ViewModels;
 using Shared.BL.Interfaces;
 using Zenriria.Core.Extensions;
+using Zenriria.Core.Messages;
 using Zenriria.Core.Models.View.Event;
 using Zenriria.Core.UI.Components.Radio;
 using Zenriria.Core.UI.Style.Button;
@@ -123,7 +126,8 @@ namespace Zenriria.Core.ViewModels.Base
 
         /// <summary>
         /// Saves the event through EventBL (a new event sends its invitations; an edited one tells
-        /// the participants when chosen so), then closes the wizard; a new event opens its detail.
+        /// the participants when chosen so) and tells the list of events, then closes the wizard; a
+        /// new event opens its detail.
         /// </summary>
         async Task Save()
         {
@@ -131,6 +135,7 @@ namespace Zenriria.Core.ViewModels.Base
             var notify = creating || Model.NotifyParticipants;
             Event.SendUpdatesToParticipants = notify;
             Model.Event = await EventBL.SaveEvent(Event, false, notify);
+            Mvx.IoCProvider.Resolve<IMvxMessenger>().Publish(new EventChangedMessage(this));
             foreach (var step in Enumerable.Reverse(Model.Steps).ToList())
                 await NavigationService.Close(step);
             if (creating)

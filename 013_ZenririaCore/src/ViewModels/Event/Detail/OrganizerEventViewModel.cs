@@ -25,8 +25,8 @@ namespace Zenriria.Core.ViewModels.Event.Detail
         public OrganizerEventViewModel(IMvxNavigationService navigationService, IEventBL eventBL, IMvxMessenger messenger) : base(navigationService, eventBL, messenger)
         {
             DeleteCommand = new MvxCommand(() => Confirm("Delete_event_question", Delete));
-            FinalizeCommand = new MvxCommand(() => Run(async () => Show(await NavigationService.Finalize(Event) ?? await EventBL.GetEvent(Event))));
-            CancelCommand = new MvxCommand(() => Run(async () => Show(await NavigationService.Open<EventDetailCancelViewModel>(Event) ?? Event)));
+            FinalizeCommand = new MvxCommand(() => Run(async () => ShowChanged(await NavigationService.Finalize(Event) ?? await EventBL.GetEvent(Event))));
+            CancelCommand = new MvxCommand(() => Run(async () => ShowChanged(await NavigationService.Open<EventDetailCancelViewModel>(Event) ?? Event)));
             MessageCommand = new MvxCommand(() => NavigationService.Open<SendExtraMessageToParticipantViewModel>(Event));
             ReminderCommand = new MvxCommand(() => NavigationService.Open<SendReminderMessageToParticipantsViewModel>(Event));
             ChangeAvailabilityCommand = new MvxCommand(() => NavigationService.Navigate<Actions.Availability.SetAvailabilityOrganizerViewModel, EventViewModel>(this));
@@ -38,7 +38,7 @@ namespace Zenriria.Core.ViewModels.Event.Detail
         }
 
         /// <summary>
-        /// Back from the wizard, the event is loaded again and the list told of the change.
+        /// Back from the wizard, the event is loaded again.
         /// </summary>
         public override void ViewAppeared()
         {
@@ -48,7 +48,6 @@ namespace Zenriria.Core.ViewModels.Event.Detail
 
             _edited = false;
             RefreshCommand.Execute();
-            Changed();
         }
 
         /// <summary>
@@ -90,6 +89,15 @@ namespace Zenriria.Core.ViewModels.Event.Detail
             foreach (var item in LinkItems())
                 yield return item;
             yield return Item("Delete_event", DeleteCommand);
+        }
+
+        /// <summary>
+        /// Shows the event as an action handed it back and tells the list of events.
+        /// </summary>
+        void ShowChanged(EventDetail eventDetail)
+        {
+            Show(eventDetail);
+            Changed();
         }
 
         async Task Delete()
