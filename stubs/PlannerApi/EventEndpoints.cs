@@ -12,7 +12,7 @@ namespace PlannerApi
 {
     /// <summary>
     /// The organizer key, participant keys and public key are what give access to an event; the
-    /// token's user is needed to create one and to list one's events.
+    /// token's user is needed to list one's events.
     /// </summary>
     public static class EventEndpoints
     {
@@ -93,10 +93,12 @@ namespace PlannerApi
         #region Saving
 
         /// <summary>
-        /// EventDetail: without an organizer key a new event is made for the token's user (with its
-        /// organizer key, public key, the organizer as a participant, and ids and keys for the
-        /// dates, locations and participants); with one, that event is updated. The "send" and
-        /// "concept" flags set the status. Answers the organizer's EventDetail.
+        /// EventDetail: without an organizer key a new event is made for the token's user, or with
+        /// no user for the organizer that its name and e-mail address give, who is mailed the
+        /// organizer key (with its organizer key, public key, the organizer as a participant, and
+        /// ids and keys for the dates, locations and participants); with one, that event is
+        /// updated. The "send" and "concept" flags set the status. Answers the organizer's
+        /// EventDetail.
         /// </summary>
         static object Edit(Call call)
         {
@@ -144,16 +146,16 @@ namespace PlannerApi
             bool created = item == null;
             if (created)
             {
-                var user = call.RequireUser();
+                var user = call.User;
                 item = new EventRecord
                 {
                     Id = call.Store.NextId(),
                     OrganizerKey = Store.NewKey(),
                     PublicKey = Store.NewKey(),
-                    OrganizerUserKey = user.Key,
+                    OrganizerUserKey = user?.Key,
                     Created = DateTime.Now,
-                    OrganizerName = NonEmpty(Json.String(organizer, "Name"), user.Name),
-                    OrganizerEmail = NonEmpty(Json.String(organizer, "EmailAddress"), user.PrimaryEmail)
+                    OrganizerName = NonEmpty(Json.String(organizer, "Name"), user?.Name) ?? throw new ApiException(Errors.NameRequired),
+                    OrganizerEmail = NonEmpty(Json.String(organizer, "EmailAddress"), user?.PrimaryEmail) ?? throw new ApiException(Errors.EmailAddressRequired)
                 };
                 var owner = new ParticipantRecord
                 {
@@ -161,13 +163,17 @@ namespace PlannerApi
                     Key = Store.NewKey(),
                     Name = item.OrganizerName,
                     Email = item.OrganizerEmail,
-                    UserKey = user.Key,
+                    UserKey = user?.Key,
                     IsOwner = true,
                     Invited = true
                 };
                 item.Participants.Add(owner);
                 item.OrganizerParticipantId = owner.Id;
                 call.Store.Events.Add(item);
+                if (user == null)
+                {
+                    call.Store.Mail(item.OrganizerEmail, $"you organize \"{Json.String(body, "Title").Trim()}\"; manage it with organizer key {item.OrganizerKey}");
+                }
             }
             else
             {

@@ -1,6 +1,8 @@
 using System;
 using AndroidStub;
+using Shared.Core.Interface;
 using Xunit;
+using Zenriria.Droid.Services;
 using static Droid.Tests.Runner;
 
 namespace Droid.Tests
@@ -48,6 +50,24 @@ namespace Droid.Tests
 
             Assert.Contains("#TitleContainer TextInputLayout hint=\"Title\" error=\"Give the event a title.\"", output);
             Assert.Contains("#StepSubTitleTextView TextView \"Step 2 of 8\"", output);
+        }
+
+        [Fact]
+        public void WithNoAccountTheOrganizersNameAndAddressMakeTheEventAndItsDetailOpens()
+        {
+            Run("quit");
+            var settings = new LocalSettingsService();
+            settings.RemoveKey(LocalSettingsKeys.Identifier);
+            settings.RemoveKey(LocalSettingsKeys.UserToken);
+
+            var output = Run("restart", "wait", "tap CreateEventButton", "wait", "item mvx_recycler 0", "tap RightButton", "wait",
+                "type TitleTextField Picnic", "tap RightButton", "wait", $"tap \"{DateTime.Today.AddDays(1).Day}\"",
+                "tap RightButton", "wait", "tap RightButton", "wait", "tap RightButton", "wait", "tap RightButton", "wait",
+                "type NameTextField Bea", "type EmailField bea@example.nl", "tap RightButton", "wait", "tap RightButton", "wait", "screen", "quit");
+
+            Assert.Contains("== EventDetailActivity — \"Picnic\"", output);
+            Assert.Contains("#OrganizerTextView TextView \"Organized by Bea\"", output);
+            Assert.Contains("MAIL to bea@example.nl: you organize \"Picnic\"", output);
         }
     }
 }
