@@ -1,5 +1,6 @@
-// Stand-in for AndroidX.RecyclerView.Widget: the RecyclerView lays out one child row per
-// adapter item (on the main loop after changes), reusing view holders of the same view type.
+// Stand-in for AndroidX.RecyclerView.Widget: the RecyclerView lays out at the screen's size
+// through its layout manager (on the main loop after changes), one child row per adapter item,
+// reusing view holders of the same view type.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -32,6 +33,7 @@ namespace AndroidX.RecyclerView.Widget
         private readonly List<OnScrollListener> _scrollListeners = new List<OnScrollListener>();
         private readonly List<IOnItemTouchListener> _touchListeners = new List<IOnItemTouchListener>();
         private readonly List<ViewHolder> _holders = new List<ViewHolder>();
+        private readonly Recycler _recycler;
         private readonly Observer _observer;
         private bool _layoutPosted;
 
@@ -42,6 +44,7 @@ namespace AndroidX.RecyclerView.Widget
         public RecyclerView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
             _observer = new Observer(this);
+            _recycler = new Recycler(this);
         }
 
         public RecyclerView(Context context, IAttributeSet attrs, int defStyle) : this(context, attrs)
@@ -51,6 +54,7 @@ namespace AndroidX.RecyclerView.Widget
         protected RecyclerView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
             _observer = new Observer(this);
+            _recycler = new Recycler(this);
         }
 
         public int ScrollState { get; private set; }
@@ -142,18 +146,12 @@ namespace AndroidX.RecyclerView.Widget
 
         private void ClearRows()
         {
-            foreach (var holder in _holders)
-            {
-                RemoveView(holder.ItemView);
-                _adapter?.OnViewDetachedFromWindow(holder);
-                _adapter?.OnViewRecycled(holder);
-            }
-
-            _holders.Clear();
+            ScrapRows();
+            _recycler.Clear();
         }
 
         /// <summary>
-        /// Lays out the rows now: one bound view holder per adapter position.
+        /// Lays out the rows now, at the screen's size, through the layout manager.
         /// </summary>
         public void LayoutRows()
         {
@@ -164,55 +162,49 @@ namespace AndroidX.RecyclerView.Widget
                 return;
             }
 
-            var count = Math.Min(_adapter.ItemCount, MaxRows);
-            var old = _holders.ToList();
-            var used = new HashSet<ViewHolder>();
-            foreach (var holder in old)
+            Layout(0, 0, DisplayMetrics.Default.WidthPixels, DisplayMetrics.Default.HeightPixels);
+            _layoutManager.OnLayoutChildren(_recycler, new State(Math.Min(_adapter.ItemCount, MaxRows)));
+            _recycler.Clear();
+        }
+
+        /// <summary>
+        /// Detaches the rows, keeping their holders in the recycler for reuse.
+        /// </summary>
+        internal void ScrapRows()
+        {
+            foreach (var holder in _holders)
             {
                 RemoveView(holder.ItemView);
-                _adapter.OnViewDetachedFromWindow(holder);
+                _adapter?.OnViewDetachedFromWindow(holder);
+                _recycler.Scrap.Add(holder);
             }
 
             _holders.Clear();
-            for (var i = 0; i < count; i++)
-            {
-                var type = _adapter.GetItemViewType(i);
-                ViewHolder holder = null;
-                if (i < old.Count && old[i].ItemViewType == type && !used.Contains(old[i]) && old[i].IsRecyclable)
-                {
-                    holder = old[i];
-                }
-
-                holder ??= old.FirstOrDefault(h => h.ItemViewType == type && !used.Contains(h) && h.IsRecyclable);
-                if (holder == null)
-                {
-                    holder = _adapter.CreateViewHolder(this, type);
-                }
-                else
-                {
-                    used.Add(holder);
-                }
-
-                used.Add(holder);
-                holder.Position = i;
-                holder.OwnerRecyclerView = this;
-                _holders.Add(holder);
-                _adapter.BindViewHolder(holder, i);
-                if (holder.ItemView.Parent is ViewGroup parent)
-                {
-                    parent.RemoveView(holder.ItemView);
-                }
-
-                AddView(holder.ItemView);
-                _adapter.OnViewAttachedToWindow(holder);
-            }
-
-            foreach (var holder in old.Where(h => !used.Contains(h)))
-            {
-                holder.Position = NoPosition;
-                _adapter.OnViewRecycled(holder);
-            }
         }
+
+        /// <summary>
+        /// Attaches the view that the recycler handed out, measured within this view and laid out
+        /// at the offset along the list; answers its size along the list.
+        /// </summary>
+        internal int AttachRow(View view, int offset, bool horizontal)
+        {
+            var holder = _recycler.Take(view);
+            _holders.Add(holder);
+            AddView(view);
+            _adapter.OnViewAttachedToWindow(holder);
+            var size = view.LayoutParameters ?? new ViewGroup.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
+            view.Measure(Spec(size.Width, Width), Spec(size.Height, Height));
+            if (horizontal)
+            {
+                view.Layout(offset, 0, offset + view.MeasuredWidth, view.MeasuredHeight);
+                return view.MeasuredWidth;
+            }
+
+            view.Layout(0, offset, view.MeasuredWidth, offset + view.MeasuredHeight);
+            return view.MeasuredHeight;
+        }
+
+        private static int Spec(int size, int parent) => size >= 0 ? MeasureSpec.MakeMeasureSpec(size, MeasureSpecMode.Exactly) : MeasureSpec.MakeMeasureSpec(parent, size == ViewGroup.LayoutParams.MatchParent ? MeasureSpecMode.Exactly : MeasureSpecMode.AtMost);
 
         private class Observer : AdapterDataObserver
         {
@@ -408,12 +400,58 @@ namespace AndroidX.RecyclerView.Widget
             public bool DidStructureChange() => true;
         }
 
+        /// <summary>
+        /// Hands out bound row views: the holder that last showed the position, else one of its
+        /// view type, else a new one.
+        /// </summary>
         public class Recycler : Java.Lang.Object
         {
-            public View GetViewForPosition(int position) => null;
+            private readonly RecyclerView _owner;
+            private readonly List<ViewHolder> _handedOut = new List<ViewHolder>();
 
-            public void RecycleView(View view)
+            internal Recycler(RecyclerView owner)
             {
+                _owner = owner;
+            }
+
+            internal List<ViewHolder> Scrap { get; } = new List<ViewHolder>();
+
+            public View GetViewForPosition(int position)
+            {
+                var adapter = _owner._adapter;
+                var type = adapter.GetItemViewType(position);
+                var holder = Scrap.FirstOrDefault(h => h.Position == position && h.ItemViewType == type) ?? Scrap.FirstOrDefault(h => h.ItemViewType == type);
+                Scrap.Remove(holder);
+                holder ??= adapter.CreateViewHolder(_owner, type);
+                holder.OwnerRecyclerView = _owner;
+                adapter.BindViewHolder(holder, position);
+                (holder.ItemView.Parent as ViewGroup)?.RemoveView(holder.ItemView);
+                _handedOut.Add(holder);
+                return holder.ItemView;
+            }
+
+            public void RecycleView(View view) => Scrap.Add(Take(view));
+
+            internal ViewHolder Take(View view)
+            {
+                var holder = _handedOut.First(h => h.ItemView == view);
+                _handedOut.Remove(holder);
+                return holder;
+            }
+
+            /// <summary>
+            /// The holders that no row took are recycled.
+            /// </summary>
+            internal void Clear()
+            {
+                foreach (var holder in Scrap.Concat(_handedOut))
+                {
+                    holder.Position = NoPosition;
+                    _owner._adapter?.OnViewRecycled(holder);
+                }
+
+                Scrap.Clear();
+                _handedOut.Clear();
             }
         }
 
@@ -513,6 +551,19 @@ namespace AndroidX.RecyclerView.Widget
         public bool ReverseLayout { get; set; }
 
         public override bool CanScrollHorizontally() => Orientation == Horizontal;
+
+        /// <summary>
+        /// Detaches the rows and lays out one per adapter position, one after the other.
+        /// </summary>
+        public override void OnLayoutChildren(RecyclerView.Recycler recycler, RecyclerView.State state)
+        {
+            RecyclerView.ScrapRows();
+            var offset = 0;
+            for (var i = 0; i < state.ItemCount; i++)
+            {
+                offset += RecyclerView.AttachRow(recycler.GetViewForPosition(i), offset, Orientation == Horizontal);
+            }
+        }
 
         public int FindFirstVisibleItemPosition() => ItemCount == 0 ? RecyclerView.NoPosition : Math.Min(RecyclerView?.FirstVisible ?? 0, ItemCount - 1);
 

@@ -119,6 +119,8 @@ namespace Android.Views
             RawY = Y = y;
         }
 
+        public static MotionEvent Obtain(long downTime, long eventTime, MotionEventActions action, float x, float y, int metaState) => new MotionEvent(action, x, y);
+
         public MotionEventActions Action { get; }
 
         public MotionEventActions ActionMasked { get; }
@@ -508,6 +510,12 @@ namespace Android.Views
         public bool PerformHapticFeedback(FeedbackConstants feedbackConstant) => true;
 
         public virtual bool OnTouchEvent(MotionEvent e) => false;
+
+        /// <summary>
+        /// Hands a touch to the view's touch listener, then to OnTouchEvent when the listener
+        /// leaves it; answers whether the view took it.
+        /// </summary>
+        public virtual bool DispatchTouchEvent(MotionEvent e) => (_touchListener != null && Enabled && _touchListener.OnTouch(this, e)) || OnTouchEvent(e);
 
         public virtual bool OnInterceptTouchEvent(MotionEvent ev) => false;
 

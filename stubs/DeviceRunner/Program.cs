@@ -294,6 +294,11 @@ namespace DeviceRunner
                     Item(words[1], words[2]);
                     Settle();
                     break;
+                case "touch":
+                    Need(words, 3);
+                    Touch(words[1], words[2], words.Count > 3 ? words[3] : words[2]);
+                    Settle();
+                    break;
                 case "menu":
                     Need(words, 2);
                     Menu(Unquote(words[1]));
@@ -346,7 +351,7 @@ namespace DeviceRunner
 
                     break;
                 default:
-                    Console.WriteLine("error: unknown command '" + words[0] + "' (screen, tap, type, item, menu, dialog, back, wait, push, newtoken, tapnotification, deny, restart, refresh, ime, log, quit)");
+                    Console.WriteLine("error: unknown command '" + words[0] + "' (screen, tap, type, item, touch, menu, dialog, back, wait, push, newtoken, tapnotification, deny, restart, refresh, ime, log, quit)");
                     break;
             }
 
@@ -517,6 +522,49 @@ namespace DeviceRunner
             }
 
             clickable.PerformClick();
+        }
+
+        /// <summary>
+        /// A finger goes down on the view at FROM pixels from its top, moves to TO and is lifted
+        /// (the same place: a tap). The view that takes the press, or the nearest one up the tree,
+        /// gets the whole touch in its own coordinates.
+        /// </summary>
+        private static void Touch(string target, string from, string to)
+        {
+            if (!float.TryParse(from, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var y) || !float.TryParse(to, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var end))
+            {
+                Error("pixel positions expected, got " + from + " " + to);
+                return;
+            }
+
+            var view = Find(target);
+            if (view == null)
+            {
+                Error("no visible view " + (IsQuoted(target) ? "with text \"" + Unquote(target) + "\"" : "with id " + target));
+                return;
+            }
+
+            var x = view.Width / 2f;
+            var offset = 0f;
+            while (view != null && !view.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, x, y + offset, 0)))
+            {
+                x += view.GetX();
+                offset += view.GetY();
+                view = view.Parent as View;
+            }
+
+            if (view == null)
+            {
+                Console.WriteLine("(nothing reacts to a touch on " + target + ")");
+                return;
+            }
+
+            if (end != y)
+            {
+                view.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Move, x, end + offset, 0));
+            }
+
+            view.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Up, x, end + offset, 0));
         }
 
         private static void TypeText(string target, string text)

@@ -69,5 +69,25 @@ namespace Droid.Tests
             Assert.Contains("#OrganizerTextView TextView \"Organized by Bea\"", output);
             Assert.Contains("MAIL to bea@example.nl: you organize \"Picnic\"", output);
         }
+
+        [Fact]
+        public void ThePhonesTimedItemShowsInItsDayAndASlotTouchedOnTheColumnIsSaved()
+        {
+            LogInNewUser();
+            var day = DateTime.Today.AddDays(1);
+            ContentStore.AddEvent(ContentStore.AddCalendar("Home", "me@home.example", unchecked((int)0xFF4DC247)), "Dentist", day.AddHours(9), day.AddHours(10), null);
+
+            // An hour is 120dp, 240 pixels on the device: a tap at 14:00, then the slot's handle
+            // drawn down an hour.
+            var output = Run("restart", "wait", "tap CreateEventButton", "wait", "item mvx_recycler 0", "tap RightButton", "wait",
+                "type TitleTextField Picnic", "tap RightButton", "wait", $"tap \"{day.Day}\"", "tap RightButton", "wait",
+                "touch rl_timeEntries 3360", "touch rl_ts_expandview 0 240", "screen",
+                "tap RightButton", "wait", "tap RightButton", "wait", "tap RightButton", "wait", "tap RightButton", "wait", "tap RightButton", "wait", "screen", "quit");
+
+            var step = output.Substring(0, output.LastIndexOf("> screen", StringComparison.Ordinal));
+            Assert.Contains("#tv_evn_name TextView \"Dentist\"", step);
+            Assert.Contains("#tv_evn_name TextView \"14:00 - 16:00\"", step);
+            Assert.Contains($"#LabelTextView TextView \"{day:ddd d MMM yyyy} 14:00 - 16:00\"", output.Substring(output.LastIndexOf("> screen", StringComparison.Ordinal)));
+        }
     }
 }
