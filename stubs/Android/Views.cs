@@ -973,9 +973,18 @@ namespace Android.Views
             }
         }
 
+        /// <summary>
+        /// Removes the child; as on Android, a focused child (or one holding the focused view)
+        /// loses its focus first, while it still has its parent.
+        /// </summary>
         public virtual void RemoveViewAt(int index)
         {
             var child = _children[index];
+            if (AndroidStub.FocusTracker.Focused?.IsDescendantOf(child) == true)
+            {
+                AndroidStub.FocusTracker.Focused.ClearFocus();
+            }
+
             _children.RemoveAt(index);
             child.Parent = null;
             if (IsAttachedToWindow)

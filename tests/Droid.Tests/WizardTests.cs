@@ -89,5 +89,21 @@ namespace Droid.Tests
             Assert.Contains("#tv_evn_name TextView \"14:00 - 16:00\"", step);
             Assert.Contains($"#LabelTextView TextView \"{day:ddd d MMM yyyy} 14:00 - 16:00\"", output.Substring(output.LastIndexOf("> screen", StringComparison.Ordinal)));
         }
+
+        [Fact]
+        public void AnOwnPlaceWhoseAddressFieldHadFocusWhileAVenueWasOpenIsSavedAndTheDetailOpens()
+        {
+            LogInNewUser();
+
+            var output = Run("restart", "wait", "tap CreateEventButton", "wait", "item mvx_recycler 0", "tap RightButton", "wait",
+                "type TitleTextField Picnic", "tap RightButton", "wait", $"tap \"{DateTime.Today.AddDays(1).Day}\"", "tap RightButton", "wait", "tap RightButton", "wait",
+                "type SearchField Vondelpark", "wait", "item SearchResultRecycler 0", "wait", "type AddressField Vondelpark 1, Amsterdam",
+                "item SuggestionsRecycler 1", "wait", "back", "wait", "tap AddCustomButton", "wait",
+                "tap RightButton", "wait", "tap RightButton", "wait", "tap RightButton", "wait", "tap RightButton", "wait", "screen", "quit");
+
+            var detail = output.Substring(output.LastIndexOf("> screen", StringComparison.Ordinal));
+            Assert.Contains("== EventDetailActivity — \"Picnic\"", detail);
+            Assert.Contains("#AddressTextView TextView \"Vondelpark 1, Amsterdam\"", detail);
+        }
     }
 }
