@@ -1,6 +1,8 @@
 using System;
 using AndroidStub;
+using Shared.Core.Interface;
 using Xunit;
+using Zenriria.Droid.Services;
 using static Droid.Tests.Runner;
 
 namespace Droid.Tests
@@ -48,6 +50,60 @@ namespace Droid.Tests
 
             Assert.Contains("#TitleContainer TextInputLayout hint=\"Title\" error=\"Give the event a title.\"", output);
             Assert.Contains("#StepSubTitleTextView TextView \"Step 2 of 8\"", output);
+        }
+
+        [Fact]
+        public void WithNoAccountTheOrganizersNameAndAddressMakeTheEventAndItsDetailOpens()
+        {
+            Run("quit");
+            var settings = new LocalSettingsService();
+            settings.RemoveKey(LocalSettingsKeys.Identifier);
+            settings.RemoveKey(LocalSettingsKeys.UserToken);
+
+            var output = Run("restart", "wait", "tap CreateEventButton", "wait", "item mvx_recycler 0", "tap RightButton", "wait",
+                "type TitleTextField Picnic", "tap RightButton", "wait", $"tap \"{DateTime.Today.AddDays(1).Day}\"",
+                "tap RightButton", "wait", "tap RightButton", "wait", "tap RightButton", "wait", "tap RightButton", "wait",
+                "type NameTextField Bea", "type EmailField bea@example.nl", "tap RightButton", "wait", "tap RightButton", "wait", "screen", "quit");
+
+            Assert.Contains("== EventDetailActivity — \"Picnic\"", output);
+            Assert.Contains("#OrganizerTextView TextView \"Organized by Bea\"", output);
+            Assert.Contains("MAIL to bea@example.nl: you organize \"Picnic\"", output);
+        }
+
+        [Fact]
+        public void ThePhonesTimedItemShowsInItsDayAndASlotTouchedOnTheColumnIsSaved()
+        {
+            LogInNewUser();
+            var day = DateTime.Today.AddDays(1);
+            ContentStore.AddEvent(ContentStore.AddCalendar("Home", "me@home.example", unchecked((int)0xFF4DC247)), "Dentist", day.AddHours(9), day.AddHours(10), null);
+
+            // An hour is 120dp, 240 pixels on the device: a tap at 14:00, then the slot's handle
+            // drawn down an hour.
+            var output = Run("restart", "wait", "tap CreateEventButton", "wait", "item mvx_recycler 0", "tap RightButton", "wait",
+                "type TitleTextField Picnic", "tap RightButton", "wait", $"tap \"{day.Day}\"", "tap RightButton", "wait",
+                "touch rl_timeEntries 3360", "touch rl_ts_expandview 0 240", "screen",
+                "tap RightButton", "wait", "tap RightButton", "wait", "tap RightButton", "wait", "tap RightButton", "wait", "tap RightButton", "wait", "screen", "quit");
+
+            var step = output.Substring(0, output.LastIndexOf("> screen", StringComparison.Ordinal));
+            Assert.Contains("#tv_evn_name TextView \"Dentist\"", step);
+            Assert.Contains("#tv_evn_name TextView \"14:00 - 16:00\"", step);
+            Assert.Contains($"#LabelTextView TextView \"{day:ddd d MMM yyyy} 14:00 - 16:00\"", output.Substring(output.LastIndexOf("> screen", StringComparison.Ordinal)));
+        }
+
+        [Fact]
+        public void AnOwnPlaceWhoseAddressFieldHadFocusWhileAVenueWasOpenIsSavedAndTheDetailOpens()
+        {
+            LogInNewUser();
+
+            var output = Run("restart", "wait", "tap CreateEventButton", "wait", "item mvx_recycler 0", "tap RightButton", "wait",
+                "type TitleTextField Picnic", "tap RightButton", "wait", $"tap \"{DateTime.Today.AddDays(1).Day}\"", "tap RightButton", "wait", "tap RightButton", "wait",
+                "type SearchField Vondelpark", "wait", "item SearchResultRecycler 0", "wait", "type AddressField Vondelpark 1, Amsterdam",
+                "item SuggestionsRecycler 1", "wait", "back", "wait", "tap AddCustomButton", "wait",
+                "tap RightButton", "wait", "tap RightButton", "wait", "tap RightButton", "wait", "tap RightButton", "wait", "screen", "quit");
+
+            var detail = output.Substring(output.LastIndexOf("> screen", StringComparison.Ordinal));
+            Assert.Contains("== EventDetailActivity — \"Picnic\"", detail);
+            Assert.Contains("#AddressTextView TextView \"Vondelpark 1, Amsterdam\"", detail);
         }
     }
 }
