@@ -8,6 +8,7 @@ using Platform.ICore.Permissions;
 using Platform.ICore.Services.Calendar;
 using Shared.BL.Interfaces;
 using Shared.Core.Extensions;
+using Shared.Models.Enums;
 using Shared.Models.Event.Cover;
 using Shared.Models.Event.Date;
 using Shared.Models.Event.Detail;
@@ -16,6 +17,7 @@ using Zenriria.Core.Models.Message;
 using Zenriria.Core.Models.Sections;
 using Zenriria.Core.Models.View.Agenda;
 using Zenriria.Core.Models.View.Event;
+using Zenriria.Core.UI.Components.Radio;
 using Zenriria.Core.ViewModels.Base;
 
 namespace Zenriria.Core.ViewModels.Event.Manage
@@ -73,7 +75,7 @@ namespace Zenriria.Core.ViewModels.Event.Manage
     }
 
     /// <summary>
-    /// Title and description; the title is required, as the API requires it.
+    /// Title, description and the event's type; the title is required, as the API requires it.
     /// </summary>
     public class ManageEventStepGeneralViewModel : BaseManageEventStepViewModel
     {
@@ -86,6 +88,37 @@ namespace Zenriria.Core.ViewModels.Event.Manage
         public string TitleLabel => "Title".Localize();
 
         public string DescriptionLabel => "Description".Localize();
+
+        public string EventTypeLabel => "Event_type".Localize();
+
+        /// <summary>
+        /// The types that the screens handle (an appointment, a roster, a registration), the
+        /// event's own one chosen.
+        /// </summary>
+        public IEnumerable<RadioItem> EventTypePlusItems { get; private set; }
+
+        public override void Prepare(ManageEventModel parameter)
+        {
+            base.Prepare(parameter);
+            EventTypePlusItems = new[] { EventType.Appointment, EventType.Roster, EventType.Subscription }.Select(TypeItem).ToList();
+        }
+
+        RadioItem TypeItem(EventType type)
+        {
+            var item = new RadioItem
+            {
+                TitleLabel = ("EventType_" + type).Localize(),
+                DescriptionLabel = ("EventType_" + type + "_description").Localize(),
+                Selected = Event.EventType == type
+            };
+            item.SelectViewCommand = new MvxCommand(() =>
+            {
+                Event.EventType = type;
+                foreach (var other in EventTypePlusItems)
+                    other.Selected = other == item;
+            });
+            return item;
+        }
 
         public string Title
         {
