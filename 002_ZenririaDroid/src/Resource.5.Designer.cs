@@ -100,6 +100,13 @@ namespace Zenriria.Droid
 			public const int swagger = 2131296261;
 		}
 
+		public partial class Id
+		{
+			public const int OpenRegistrationCBContainer = 2131362678;
+			public const int OpenRegistrationCB = 2131362679;
+			public const int OpenRegistrationCBLabel = 2131362680;
+		}
+
 		public partial class Layout
 		{
 			public const int fragment_eventstep_general = 2131558600;

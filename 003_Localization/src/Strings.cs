@@ -138,6 +138,7 @@ namespace Localization
             ["Receive_messages"] = "Receive messages from participants",
             ["Hide_participants"] = "Hide participants from each other",
             ["Add_to_address_book"] = "Add participants to the address book",
+            ["Open_registration"] = "Open to everyone with the link",
             ["Add_email_address"] = "Add e-mail address",
             ["Please_enter_the_email_address_of_the_participant"] = "Enter the e-mail address.",
             ["Organized_by"] = "Organized by {0}",

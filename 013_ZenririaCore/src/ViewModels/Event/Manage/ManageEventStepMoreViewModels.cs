@@ -243,6 +243,7 @@ namespace Zenriria.Core.ViewModels.Event.Manage
             ReceiveMessageCommand = new MvxCommand(() => ReceiveMessages = !ReceiveMessages);
             HideParticipantsCommand = new MvxCommand(() => HideParticipants = !HideParticipants);
             AddToAddressBookCommand = new MvxCommand(() => AddToAddressBook = !AddToAddressBook);
+            OpenRegistrationCommand = new MvxCommand(() => OpenRegistration = !OpenRegistration);
             ShowSelectContactFromAddresBookView = new MvxAsyncCommand(() => Run(AddFromAddressBook));
         }
 
@@ -258,6 +259,7 @@ namespace Zenriria.Core.ViewModels.Event.Manage
         public string ReceiveMessageLabel => "Receive_messages".Localize();
         public string HideParticipantLabel => "Hide_participants".Localize();
         public string AddToAddressBookLabel => "Add_to_address_book".Localize();
+        public string OpenRegistrationLabel => "Open_registration".Localize();
 
         /// <summary>
         /// The link by which others join the event; it is known once the event is saved.
@@ -330,6 +332,19 @@ namespace Zenriria.Core.ViewModels.Event.Manage
             }
         }
 
+        /// <summary>
+        /// Whether visitors may join by the event's link; once saved so, the event has its link.
+        /// </summary>
+        public bool OpenRegistration
+        {
+            get => Event.UseOpenRegistration;
+            set
+            {
+                Event.UseOpenRegistration = value;
+                RaisePropertyChanged();
+            }
+        }
+
         public IMvxCommand AddCustomParticipantCommand { get; }
         public IMvxAsyncCommand ShowSelectContactFromAddresBookView { get; }
         public IMvxCommand CopyLinkCommand { get; }
@@ -337,6 +352,7 @@ namespace Zenriria.Core.ViewModels.Event.Manage
         public IMvxCommand ReceiveMessageCommand { get; }
         public IMvxCommand HideParticipantsCommand { get; }
         public IMvxCommand AddToAddressBookCommand { get; }
+        public IMvxCommand OpenRegistrationCommand { get; }
 
         public override async Task Initialize()
         {

@@ -148,6 +148,9 @@ namespace Shared.Droid.Views.Fragments.Event.Manage
             var addToAddressBookCBContainer = view.FindViewById<LinearLayout>(Resource.Id.AddToAddressBookCBContainer);
             var addToAddressBookCB = view.FindViewById<CheckBox>(Resource.Id.AddToAddressBookCB);
             var addToAddressBookCBLabel = view.FindViewById<TextView>(Resource.Id.AddToAddressBookCBLabel);
+            var openRegistrationCBContainer = view.FindViewById<LinearLayout>(Resource.Id.OpenRegistrationCBContainer);
+            var openRegistrationCB = view.FindViewById<CheckBox>(Resource.Id.OpenRegistrationCB);
+            var openRegistrationCBLabel = view.FindViewById<TextView>(Resource.Id.OpenRegistrationCBLabel);
 
             // The spacer is made one full screen high. This gives the scroll view enough room to
             // bring the search field to the top even when the content below it is short.
@@ -242,6 +245,10 @@ namespace Shared.Droid.Views.Fragments.Event.Manage
             set.Bind(addToAddressBookCB).For(x => x.Checked).To(vm => vm.AddToAddressBook).OneWay();
             set.Bind(addToAddressBookCBContainer).For(x => x.BindClick()).To(vm => vm.AddToAddressBookCommand).OneWay();
             set.Bind(addToAddressBookCBLabel).For(x => x.Text).To(vm => vm.AddToAddressBookLabel).OneWay();
+
+            set.Bind(openRegistrationCB).For(x => x.Checked).To(vm => vm.OpenRegistration).OneWay();
+            set.Bind(openRegistrationCBContainer).For(x => x.BindClick()).To(vm => vm.OpenRegistrationCommand).OneWay();
+            set.Bind(openRegistrationCBLabel).For(x => x.Text).To(vm => vm.OpenRegistrationLabel).OneWay();
 
             set.Apply();
 
