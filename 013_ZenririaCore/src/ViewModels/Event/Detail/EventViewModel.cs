@@ -239,6 +239,7 @@ namespace Zenriria.Core.ViewModels.Event.Detail
                 YesModel = Answers(EventScore.Yes),
                 MaybeModel = Answers(EventScore.Maybe),
                 NoModel = Answers(EventScore.No),
+                RosteredModel = Responses(date.Availabilities.Select(it => (Event.Participants.FirstOrDefault(p => p.Id == it.ParticipantId)?.Name, (string)null))),
                 ShowAllResponsesCommand = new MvxCommand<EventDateModel>(ShowAllResponses)
             };
         }
