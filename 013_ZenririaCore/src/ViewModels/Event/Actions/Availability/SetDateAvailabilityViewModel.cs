@@ -80,7 +80,10 @@ namespace Zenriria.Core.ViewModels.Event.Actions.Availability
             }
         }
 
-        public override bool RightButtonEnabled => Response != null;
+        /// <summary>
+        /// A date needs an answer, except in a registration, where no answer means not registered.
+        /// </summary>
+        public override bool RightButtonEnabled => Response != null || MaybeHidden;
 
         EventDateResponse Response => _date.GetResponse(Model.Participant);
 
