@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Shared.BL.Event;
 using Shared.Core.Interface;
 using Shared.Models.Event.Date;
@@ -14,7 +15,8 @@ namespace Droid.Tests
     /// <summary>
     /// Answering an event's dates and locations: Bob organizes "Picnic" with two dates and a
     /// location (made through EventBL off the device loop), Ann answers it, Bob changes her
-    /// answer, and a visitor answers it as a public event.
+    /// answer, and a visitor answers it as a public event; a visitor answers an event opened to
+    /// visitors in the wizard, by the key of its link.
     /// </summary>
     public class AvailabilityTests
     {
@@ -134,6 +136,30 @@ namespace Droid.Tests
             Assert.Contains("#YesResponsesTextView TextView \"Carl\"", detail);
             Assert.Contains("#NoResponsesTextView TextView \"Carl\"", detail);
             Assert.Contains("#ResponsesTextView TextView \"Carl\"", detail);
+        }
+
+        [Fact]
+        public void AnEventOpenedToVisitorsInTheWizardHandsOutItsLinkAndListsTheVisitor()
+        {
+            LogInNewUser("Bob");
+            var edit = Enumerable.Repeat(new[] { "tap RightButton", "wait" }, 5).SelectMany(it => it);
+            var output = Run(Wizard("Open day", null, new (string, string)[0], "tap OpenRegistrationCBContainer")
+                .Concat(new[] { "menu \"Copy link\"", "wait", "menu \"Edit\"", "wait" }).Concat(edit).Concat(new[] { "screen", "quit" }).ToArray());
+            var key = Regex.Match(output, @"clipboard: /event/key/(\w+)").Groups[1].Value;
+            Assert.Contains("#LinkTextView TextView \"/event/key/" + key + "\"", output);
+
+            var settings = new LocalSettingsService();
+            var identifier = settings.GetString(LocalSettingsKeys.Identifier);
+            var token = settings.GetString(LocalSettingsKeys.UserToken);
+            settings.RemoveKey(LocalSettingsKeys.Identifier);
+            settings.RemoveKey(LocalSettingsKeys.UserToken);
+            Run("restart", "wait", "push {\"PublicKey\": \"" + key + "\"}", "tapnotification 0", "wait", "menu \"Availability\"", "wait", "type NameTextField Carl", "type EmailTextField carl@example.com",
+                "ime EmailTextField done", "tap RightButton", "wait", "tap YesButton", "tap RightButton", "wait", "tap NoButton", "tap RightButton", "wait", "quit");
+            settings.SetString(LocalSettingsKeys.Identifier, identifier);
+            settings.SetString(LocalSettingsKeys.UserToken, token);
+
+            var detail = Run("restart", "wait", "item MvxRecycler 1", "wait", "screen", "quit");
+            Assert.Contains("#NameTextView TextView \"Carl\"", detail);
         }
 
         [Fact]

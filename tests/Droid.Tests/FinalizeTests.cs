@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Android.Core.Services.Calendar;
 using Shared.BL.Event;
+using Shared.Models.Enums;
 using Shared.Models.Event.Date;
 using Shared.Models.Event.Detail;
 using Xunit;
@@ -11,7 +12,8 @@ namespace Droid.Tests
 {
     /// <summary>
     /// The organizer's actions on an event made through EventBL off the device loop: finalizing,
-    /// cancelling, messages and reminders, adding the final date to the phone's calendar.
+    /// cancelling, messages and reminders, adding the final date to the phone's calendar; and
+    /// finalizing a roster and a registration made in the wizard.
     /// </summary>
     public class FinalizeTests
     {
@@ -20,7 +22,7 @@ namespace Droid.Tests
         /// <summary>
         /// A new user organizes an event with two dates and two participants; answers its title.
         /// </summary>
-        static string Organize(string type = null)
+        static string Organize()
         {
             LogInNewUser("Ann");
             var title = "Dinner" + Guid.NewGuid().ToString("N").Substring(0, 4);
@@ -29,8 +31,6 @@ namespace Droid.Tests
                 await device.Account.IsLoggedIn();
                 var draft = await device.Event.CreateEventTemplate();
                 draft.Title = title;
-                if (type != null)
-                    typeof(EventDetail).GetProperty("Type", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(draft, type);
                 draft.AddDate(new EventDate { StartDateTime = First });
                 draft.AddDate(new EventDate { StartDateTime = First.AddDays(1) });
                 draft.AddParticipant(new EventParticipant { Name = "Bob", Emailaddress = title + "bob@example.nl" });
@@ -41,6 +41,30 @@ namespace Droid.Tests
         }
 
         static string Open(params string[] commands) => Run(new[] { "restart", "wait", "item MvxRecycler 1", "wait" }.Concat(commands).Concat(new[] { "quit" }).ToArray());
+
+        /// <summary>
+        /// A new user makes an event of the type in the wizard, tomorrow and the day after, with the
+        /// participants Bob and, when given, Cas; answers its title.
+        /// </summary>
+        static string OrganizeInTheWizard(string type, bool cas)
+        {
+            LogInNewUser("Ann");
+            var title = type + Guid.NewGuid().ToString("N").Substring(0, 4);
+            var participants = new[] { ("Bob", title + "bob@example.nl"), ("Cas", title + "cas@example.nl") }.Take(cas ? 2 : 1);
+            Run(Wizard(title, type, participants).Append("quit").ToArray());
+            return title;
+        }
+
+        /// <summary>
+        /// The participant mailed at the address answers the event's dates in their order.
+        /// </summary>
+        static void Answer(string emailAddress, params EventScore[] scores) => OffTheDevice(async device =>
+        {
+            var e = await device.Event.GetParticipantEvent(MailedKey(emailAddress));
+            foreach (var (date, score) in e.Dates.OrderBy(it => it.StartDateTime).Zip(scores))
+                date.UpdateResponse(e, e.Participant, score);
+            await device.Event.SetAvailability(e);
+        });
 
         [Fact]
         public void FinalizesOnADateWithAMessage()
@@ -56,11 +80,30 @@ namespace Droid.Tests
         [Fact]
         public void FinalizesARosterOverTwoDates()
         {
-            var title = Organize("Roster");
+            var title = OrganizeInTheWizard("Roster", true);
+            Answer(title + "bob@example.nl", EventScore.Yes, EventScore.No);
+            Answer(title + "cas@example.nl", EventScore.Yes, EventScore.Yes);
 
-            var output = Open("menu \"Finalize\"", "wait", "item MvxRecyclerView 1", "tap RightButton", "wait", "item MvxRecyclerView 2", "tap RightButton", "wait", "tap RightButton", "wait", "screen");
+            var output = Open("menu \"Finalize\"", "wait", "item MvxRecyclerView 2", "tap RightButton", "wait", "item MvxRecyclerView 3", "tap RightButton", "wait", "tap RightButton", "wait", "screen");
 
-            Assert.Contains("MAIL to " + title + "bob@example.nl: \"" + title + "\" is set: " + First.ToString("ddd d MMM yyyy HH:mm; ") + First.AddDays(1).ToString("ddd d MMM yyyy HH:mm"), output);
+            var detail = output.Substring(output.LastIndexOf("> screen", StringComparison.Ordinal));
+            Assert.Matches("\"" + DateTime.Today.AddDays(1).ToString("ddd d MMM yyyy") + "\"[^\\[]*#RosteredTextView TextView \"Bob\"", detail);
+            Assert.Matches("\"" + DateTime.Today.AddDays(2).ToString("ddd d MMM yyyy") + "\"[^\\[]*#RosteredTextView TextView \"Cas\"", detail);
+        }
+
+        [Fact]
+        public void AParticipantRegistersForADateAndTheOrganizerFinalizesTheRegistration()
+        {
+            var title = OrganizeInTheWizard("Registration", false);
+            Run("restart", "wait", "push {\"ParticipantKey\":\"" + MailedKey(title + "bob@example.nl") + "\",\"Type\":\"invitation\",\"Title\":\"" + title + "\",\"OrganizerName\":\"Ann\"}",
+                "tapnotification 0", "wait", "menu \"Availability\"", "wait", "tap YesButton", "tap RightButton", "wait", "tap RightButton", "wait", "quit");
+
+            var output = Open("menu \"Finalize\"", "wait", "tap ActionButton", "tap RightButton", "wait", "tap RightButton", "wait", "screen");
+
+            var detail = output.Substring(output.LastIndexOf("> screen", StringComparison.Ordinal));
+            Assert.Contains("#DateTitleTextView TextView \"" + DateTime.Today.AddDays(1).ToString("ddd d MMM yyyy") + "\"", detail);
+            Assert.Matches("\"" + DateTime.Today.AddDays(1).ToString("ddd d MMM yyyy") + "\"[^\\[]*#YesResponsesTextView TextView \"Bob\"", detail);
+            Assert.DoesNotMatch("\"" + DateTime.Today.AddDays(2).ToString("ddd d MMM yyyy") + "\"[^\\[]*#YesResponsesTextView", detail);
         }
 
         [Fact]

@@ -112,6 +112,33 @@ namespace Droid.Tests
         }
 
         /// <summary>
+        /// The participant key last mailed to the address.
+        /// </summary>
+        public static string MailedKey(string emailAddress)
+        {
+            var matches = Regex.Matches(Output.ToString(), "MAIL to " + Regex.Escape(emailAddress) + @": .*?participant key (\w+)");
+            return matches.Count == 0 ? null : matches[matches.Count - 1].Groups[1].Value;
+        }
+
+        /// <summary>
+        /// The commands from the app's start through the event wizard to the new event's detail: the
+        /// title and the type tapped (when given), tomorrow and the day after, the participants by
+        /// name and address, then the given taps on the participants step.
+        /// </summary>
+        public static IEnumerable<string> Wizard(string title, string type, IEnumerable<(string Name, string EmailAddress)> participants, params string[] participantsStep)
+        {
+            var commands = new List<string> { "restart", "wait", "tap CreateEventButton", "wait", "item mvx_recycler 0", "tap RightButton", "wait", "type TitleTextField " + title };
+            if (type != null)
+                commands.Add("tap \"" + type + "\"");
+            commands.AddRange(new[] { "tap RightButton", "wait", $"tap \"{DateTime.Today.AddDays(1).Day}\"", $"tap \"{DateTime.Today.AddDays(2).Day}\"", "tap RightButton", "wait", "tap RightButton", "wait", "tap RightButton", "wait" });
+            foreach (var (name, emailAddress) in participants)
+                commands.AddRange(new[] { "type SearchField " + name, "type EmailField " + emailAddress, "tap AddCustomButton", "wait" });
+            commands.AddRange(participantsStep);
+            commands.AddRange(new[] { "tap RightButton", "wait", "tap RightButton", "wait", "tap RightButton", "wait" });
+            return commands;
+        }
+
+        /// <summary>
         /// Signs a new user up on the device's own storage and confirms the device through the BL,
         /// off the device's loop; answers the user's e-mail address.
         /// </summary>
