@@ -12,14 +12,11 @@ namespace Droid.Tests
     public class EventsListTests
     {
         /// <summary>
-        /// The wizard from its first step to the saved event's detail, then back to the list.
+        /// The wizard from the app's start to the saved event, then back to the list; the first
+        /// step opened by the button given.
         /// </summary>
-        static string[] Create(string title) =>
-        [
-            "item mvx_recycler 0", "tap RightButton", "wait", "type TitleTextField " + title, "tap RightButton", "wait",
-            $"tap \"{DateTime.Today.AddDays(1).Day}\"", "tap RightButton", "wait", "tap RightButton", "wait", "tap RightButton", "wait",
-            "tap RightButton", "wait", "tap RightButton", "wait", "tap RightButton", "wait", "tap RightButton", "wait", "back", "wait"
-        ];
+        static string[] Create(string title, string button = "CreateEventButton") =>
+            [.. Wizard(title, null, []).Select(it => it == "tap CreateEventButton" ? "tap " + button : it), "back", "wait"];
 
         /// <summary>
         /// The titles of the list's events, top to bottom, as the last screen showed them.
@@ -35,7 +32,7 @@ namespace Droid.Tests
         {
             LogInNewUser();
 
-            var output = Run([.. new[] { "restart", "wait", "tap CreateEventButton", "wait" }, .. Create("Alpha"), "screen", "quit"]);
+            var output = Run([.. Create("Alpha"), "screen", "quit"]);
 
             Assert.Equal(["#TitleTextView TextView \"Alpha\""], Titles(output));
         }
@@ -44,9 +41,9 @@ namespace Droid.Tests
         public void TheFloatingButtonCreatesASecondEvent()
         {
             LogInNewUser();
-            Run([.. new[] { "restart", "wait", "tap CreateEventButton", "wait" }, .. Create("Alpha"), "quit"]);
+            Run([.. Create("Alpha"), "quit"]);
 
-            var output = Run([.. new[] { "restart", "wait", "tap FAB", "wait" }, .. Create("Beta"), "screen", "quit"]);
+            var output = Run([.. Create("Beta", "FAB"), "screen", "quit"]);
 
             Assert.Equal(["#TitleTextView TextView \"Beta\"", "#TitleTextView TextView \"Alpha\""], Titles(output));
         }
@@ -55,7 +52,7 @@ namespace Droid.Tests
         public void TheChosenOrderIsShownAndKept()
         {
             LogInNewUser();
-            Run([.. new[] { "restart", "wait", "tap CreateEventButton", "wait" }, .. Create("Alpha"), "tap FAB", "wait", .. Create("Beta"), "quit"]);
+            Run([.. Create("Alpha"), .. Create("Beta", "FAB"), "quit"]);
 
             var output = Run("restart", "wait", "tap OptionsTextView", "dialog \"By title\"", "wait", "screen", "restart", "wait", "screen", "quit");
 
