@@ -93,12 +93,11 @@ namespace PlannerApi
         #region Saving
 
         /// <summary>
-        /// EventDetail: without an organizer key a new event is made for the token's user, or with
-        /// no user for the organizer that its name and e-mail address give, who is mailed the
-        /// organizer key (with its organizer key, public key, the organizer as a participant, and
-        /// ids and keys for the dates, locations and participants); with one, that event is
-        /// updated. The "send" and "concept" flags set the status. Answers the organizer's
-        /// EventDetail.
+        /// EventDetail: without an organizer key a new event is made (with its organizer key, public
+        /// key, the organizer as a participant, and ids and keys for the dates, locations and
+        /// participants) for the token's user, or with no user for the organizer that its name and
+        /// e-mail address give, who is mailed the organizer key; with one, that event is updated.
+        /// The "send" and "concept" flags set the status. Answers the organizer's EventDetail.
         /// </summary>
         static object Edit(Call call)
         {
