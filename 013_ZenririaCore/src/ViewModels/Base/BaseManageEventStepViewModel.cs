@@ -66,17 +66,19 @@ namespace Zenriria.Core.ViewModels.Base
             NotifyChangesToParticipantsItems = new[] { NotifyItem(true), NotifyItem(false) };
         }
 
-        RadioItem NotifyItem(bool notify)
+        RadioItem NotifyItem(bool notify) =>
+            GroupItem(new RadioItem { TitleLabel = (notify ? "Notify_participants" : "Do_not_notify_participants").Localize(), Selected = Model.NotifyParticipants == notify },
+                () => Model.NotifyParticipants = notify, () => NotifyChangesToParticipantsItems);
+
+        /// <summary>
+        /// Makes the item one of a group: choosing it runs the action and unselects the group's others.
+        /// </summary>
+        protected static RadioItem GroupItem(RadioItem item, Action choose, Func<IEnumerable<RadioItem>> group)
         {
-            var item = new RadioItem
-            {
-                TitleLabel = (notify ? "Notify_participants" : "Do_not_notify_participants").Localize(),
-                Selected = Model.NotifyParticipants == notify
-            };
             item.SelectViewCommand = new MvxCommand(() =>
             {
-                Model.NotifyParticipants = notify;
-                foreach (var other in NotifyChangesToParticipantsItems)
+                choose();
+                foreach (var other in group())
                     other.Selected = other == item;
             });
             return item;

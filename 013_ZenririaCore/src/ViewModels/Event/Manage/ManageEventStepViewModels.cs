@@ -103,22 +103,9 @@ namespace Zenriria.Core.ViewModels.Event.Manage
             EventTypePlusItems = new[] { EventType.Appointment, EventType.Roster, EventType.Subscription }.Select(TypeItem).ToList();
         }
 
-        RadioItem TypeItem(EventType type)
-        {
-            var item = new RadioItem
-            {
-                TitleLabel = ("EventType_" + type).Localize(),
-                DescriptionLabel = ("EventType_" + type + "_description").Localize(),
-                Selected = Event.EventType == type
-            };
-            item.SelectViewCommand = new MvxCommand(() =>
-            {
-                Event.EventType = type;
-                foreach (var other in EventTypePlusItems)
-                    other.Selected = other == item;
-            });
-            return item;
-        }
+        RadioItem TypeItem(EventType type) =>
+            GroupItem(new RadioItem { TitleLabel = ("EventType_" + type).Localize(), DescriptionLabel = ("EventType_" + type + "_description").Localize(), Selected = Event.EventType == type },
+                () => Event.EventType = type, () => EventTypePlusItems);
 
         public string Title
         {
