@@ -353,8 +353,13 @@ namespace AndroidStub
             return id;
         }
 
+        /// <summary>
+        /// An all-day event is kept from UTC midnight to UTC midnight of its days, as the calendar
+        /// provider keeps it.
+        /// </summary>
         public static long AddEvent(long calendarId, string title, DateTime start, DateTime end, string location, bool allDay = false)
         {
+            long Time(DateTime time) => allDay ? new DateTimeOffset(time.Date.Ticks, TimeSpan.Zero).ToUnixTimeMilliseconds() : new DateTimeOffset(time).ToUnixTimeMilliseconds();
             var id = NextId();
             RawTable("events").Add(new Dictionary<string, object>
             {
@@ -362,8 +367,8 @@ namespace AndroidStub
                 ["calendar_id"] = calendarId,
                 ["title"] = title,
                 ["description"] = null,
-                ["dtstart"] = new DateTimeOffset(start).ToUnixTimeMilliseconds(),
-                ["dtend"] = new DateTimeOffset(end).ToUnixTimeMilliseconds(),
+                ["dtstart"] = Time(start),
+                ["dtend"] = Time(end),
                 ["allDay"] = allDay ? 1 : 0,
                 ["eventLocation"] = location,
                 ["deleted"] = 0
@@ -387,7 +392,7 @@ namespace AndroidStub
             NotifyChange(Uri.Parse("content://com.android.calendar"));
         }
 
-        public static long AddContact(string givenName, string familyName, string email, string phone)
+        public static long AddContact(string givenName, string familyName, string email, string phone, params string[] otherEmails)
         {
             var contactId = NextId();
             var display = (givenName + " " + familyName).Trim();
@@ -415,6 +420,11 @@ namespace AndroidStub
             if (email != null)
             {
                 Data(EmailType, email, "1", null);
+            }
+
+            foreach (var otherEmail in otherEmails)
+            {
+                Data(EmailType, otherEmail, "1", null);
             }
 
             if (phone != null)

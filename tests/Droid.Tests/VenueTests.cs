@@ -23,7 +23,7 @@ namespace Droid.Tests
             Assert.Contains("#NameLabel TextView \"Cafe Loetje\"", output);
             Assert.Contains("#AdresLabel TextView \"Johannes Vermeerstraat 52, Amsterdam\"", output);
             Assert.Contains("Opening hours: Daily 11:00-23:00", output);
-            Assert.Contains("open: geo:52.3533,4.8856?q=Johannes Vermeerstraat 52, Amsterdam(Cafe Loetje)", output);
+            Assert.Contains("open: geo:52.3533,4.8856?q=Johannes+Vermeerstraat+52%2C+Amsterdam(Cafe+Loetje)", output);
             Assert.Contains("#ActionButton StyledButton \"Remove\"", output);
             Assert.Contains("#SelectedLocationRecycler MvxRecyclerView (1 rows)", output);
             Assert.Contains("#SelectedLocationRecycler MvxRecyclerView (0 rows)", output.Substring(output.LastIndexOf("> back")));

@@ -19,7 +19,7 @@ namespace Droid.Tests
             var first = DateTime.Today.AddDays(1);
             var second = DateTime.Today.AddDays(2);
             ContentStore.AddEvent(ContentStore.AddCalendar("Work", "me@work.example", unchecked((int)0xFF4DC247)), "Conference", first, first.AddDays(1), null, true);
-            ContentStore.AddContact("Dora", "Vos", "dora@example.com", null);
+            ContentStore.AddContact("Dora", "Vos", "dora@example.com", null, "dora@work.example");
 
             var output = Run("restart", "wait", "tap CreateEventButton", "wait", "item mvx_recycler 0", "tap RightButton", "wait",
                 "type TitleTextField Summer party", "tap RightButton", "wait",
@@ -27,13 +27,14 @@ namespace Droid.Tests
                 $"tap \"{first:dd}\"", $"tap \"{second:dd}\"", "wait", "screen", "tap RightButton", "wait",
                 "type SearchField Loetje", "wait", "item SearchResultRecycler 1", "wait", "tap ActionButton", "back", "wait", "screen", "tap RightButton", "wait",
                 "type SearchField Ann Smith", "type EmailField ann@example.com", "tap AddCustomButton", "wait",
-                "type SearchField Dora", "wait", "item SearchResultRecycler 1", "wait", "screen",
+                "type SearchField Dora", "wait", "screen", "item SearchResultRecycler 1", "wait", "screen",
                 "tap RightButton", "wait", "tap RightButton", "wait", "screen", "tap RightButton", "wait",
                 "back", "wait", "refresh SwipeRefresherView", "wait", "screen", "quit");
 
             Assert.Contains("#EventTitleLabel TextView \"Conference\"", output);
             Assert.Contains("#NameLabel TextView \"Cafe Loetje\"", output);
             Assert.Contains("#NameLabel TextView \"Dora Vos\"", output);
+            Assert.Contains("#AddressTextField TextView \"dora@work.example\"", output);
             Assert.Contains("#OrganizerTextView TextView \"Organized by Ann\"", output);
             Assert.Contains("MAIL to ann@example.com: Ann invites you to \"Summer party\"", output);
             Assert.Contains("MAIL to dora@example.com: Ann invites you to \"Summer party\"", output);

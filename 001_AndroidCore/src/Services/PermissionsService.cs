@@ -99,15 +99,16 @@ namespace Android.Core.Services
         }
 
         /// <summary>
-        /// Granted only when every requested permission was granted; any single denial gives
-        /// Denied. Codes other than 25 are ignored.
+        /// Granted only when every requested permission was granted; any single denial, or an
+        /// interrupted request that answers no permissions, gives Denied. Codes other than 25 are
+        /// ignored.
         /// </summary>
         public static void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults)
         {
             if (requestCode != _permissioncode)
                 return;
 
-            Tcs?.TrySetResult(grantResults.Count(itar => itar == Permission.Granted) == permissions.Length
+            Tcs?.TrySetResult(permissions.Length > 0 && grantResults.Count(itar => itar == Permission.Granted) == permissions.Length
                 ? PermissionStatus.Granted
                 : PermissionStatus.Denied);
         }

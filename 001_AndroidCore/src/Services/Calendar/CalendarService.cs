@@ -97,9 +97,11 @@ namespace Android.Core.Services.Calendar
                 eventsCursor.Close();
             }
 
-            // Keeps only the events that start on or before the first day and end on or after the
-            // last day. For a single-day query this leaves the events that touch that day.
-            return events.Where(x => x.EndDateTime.Date >= end.Date && x.StartDateTime.Date <= start.Date);
+            // Keeps only the events of the given calendars that end on or after the first day and
+            // start on or before the last day. For a single-day query this leaves the events that
+            // touch that day.
+            return events.Where(x => (calendars == null || calendars.Any(c => c.Identifier == x.CalendarIdentifier)) &&
+                                     x.EndDateTime.Date >= start.Date && x.StartDateTime.Date <= end.Date);
         }
 
         public IEnumerable<DeviceCalendar> GetCalendars()
@@ -137,8 +139,8 @@ namespace Android.Core.Services.Calendar
 
         static DeviceCalendar GetCalendar(ICursor cursor)
         {
-            // Readonly is true for contributor, editor, owner and root access, so the flag is set
-            // for the writable levels.
+            // Contributor, editor, owner and root access can write, so Readonly is set for every
+            // other level.
             var accessLevel = (CalendarAccess)cursor.GetInt(CalendarContract.Calendars.InterfaceConsts.CalendarAccessLevel);
             return new DeviceCalendar
             {
@@ -146,10 +148,10 @@ namespace Android.Core.Services.Calendar
                 HexColor   = $"#{cursor.GetInt(CalendarContract.Calendars.InterfaceConsts.CalendarColor):x8}",
                 Identifier = cursor.GetString(CalendarContract.Calendars.InterfaceConsts.Id),
                 Title      = cursor.GetString(CalendarContract.Calendars.InterfaceConsts.CalendarDisplayName),
-                Readonly   = accessLevel == CalendarAccess.AccessContributor ||
+                Readonly   = !(accessLevel == CalendarAccess.AccessContributor ||
                              accessLevel == CalendarAccess.AccessEditor ||
                              accessLevel == CalendarAccess.AccessOwner ||
-                             accessLevel == CalendarAccess.AccessRoot
+                             accessLevel == CalendarAccess.AccessRoot)
             };
         }
 
@@ -164,8 +166,9 @@ namespace Android.Core.Services.Calendar
             if (allDay && endTimestampSec > startTimestampSec)
                 endTimestampSec -= 86400;
 
-            var start = DateTimeOffset.FromUnixTimeSeconds(startTimestampSec).LocalDateTime;
-            var end   = DateTimeOffset.FromUnixTimeSeconds(endTimestampSec).LocalDateTime;
+            // An all-day event runs from UTC midnight to UTC midnight, so its days are read in UTC.
+            var start = allDay ? DateTimeOffset.FromUnixTimeSeconds(startTimestampSec).UtcDateTime : DateTimeOffset.FromUnixTimeSeconds(startTimestampSec).LocalDateTime;
+            var end   = allDay ? DateTimeOffset.FromUnixTimeSeconds(endTimestampSec).UtcDateTime : DateTimeOffset.FromUnixTimeSeconds(endTimestampSec).LocalDateTime;
 
             return new DeviceEvent
             {

@@ -202,7 +202,10 @@ namespace Android.Core.Services.Contacts
 
             var contactsCursor = GetContactsCursor();
             if (contactsCursor == null || contactsCursor.Count == 0)
+            {
+                contactsCursor?.Close();
                 return null;
+            }
 
             // Contacts are read fully and the cursor is closed before the second e-mail query
             // runs.
@@ -222,25 +225,32 @@ namespace Android.Core.Services.Contacts
             var range = new List<LocalContact>();
             foreach (var item in GetEmails())
             {
-                var contact = contacts.Find(x => x.Id == item.Key);
+                var contact = (AndroidContact)contacts.Find(x => x.Id == item.Key);
                 if (contact == null)
                     continue;
 
-                // One contact object is shared by all of its addresses, so it ends with the last
-                // address while the cache list repeats it once per address.
+                // Each address gets its own copy of the contact, so the list holds the contact once
+                // per address.
                 foreach (var androidContactEmailAddress in item.Value)
                 {
-                    contact.EmailAddress = androidContactEmailAddress.EmailAddress;
-                    contact.EmailAddressType = androidContactEmailAddress.EmailAddressType;
-                    range.Add(contact);
+                    range.Add(new AndroidContact
+                    {
+                        Id = contact.Id,
+                        GivenName = contact.GivenName,
+                        FamilyName = contact.FamilyName,
+                        ThumbnailUri = contact.ThumbnailUri,
+                        HasImage = contact.HasImage,
+                        EmailAddress = androidContactEmailAddress.EmailAddress,
+                        EmailAddressType = androidContactEmailAddress.EmailAddressType
+                    });
                 }
             }
 
-            // Only contacts with at least one e-mail address go into the cache, but the return
-            // value holds every named contact.
+            // Only contacts with at least one e-mail address go into the cache, and the return value
+            // is that same list, so a later call from the cache answers alike.
             _contactsCacheService.SetContacts(range);
 
-            return contacts;
+            return range;
         }
 
         public ContactImage GetContactThumbnail(string emailAddress)
@@ -271,7 +281,10 @@ namespace Android.Core.Services.Contacts
 
             var contactCursor = GetContactCursor(contact.Id);
             if (contactCursor == null || contactCursor.Count == 0)
+            {
+                contactCursor?.Close();
                 return null;
+            }
 
             try
             {

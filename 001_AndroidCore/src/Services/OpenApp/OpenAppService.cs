@@ -46,7 +46,7 @@ namespace Android.Core.Services.OpenApp
             {
                 // InvariantCulture keeps a dot as the decimal separator, so the comma between the
                 // coordinates stays unambiguous.
-                var url    = $"geo:{latitude.Value.ToString(CultureInfo.InvariantCulture)},{longitude.Value.ToString(CultureInfo.InvariantCulture)}?q={address}({name})";
+                var url    = $"geo:{latitude.Value.ToString(CultureInfo.InvariantCulture)},{longitude.Value.ToString(CultureInfo.InvariantCulture)}?q={WebUtility.UrlEncode(address)}({WebUtility.UrlEncode(name)})";
                 var intent = new Intent(Intent.ActionView);
                 intent.SetData(Uri.Parse(url));
 
@@ -64,7 +64,7 @@ namespace Android.Core.Services.OpenApp
             {
                 // Without coordinates, geo:0,0 with a query lets the maps app search by address
                 // and name.
-                var url    = $"geo:0,0?q={address}({name})";
+                var url    = $"geo:0,0?q={WebUtility.UrlEncode(address)}({WebUtility.UrlEncode(name)})";
                 var intent = new Intent(Intent.ActionView);
                 intent.SetData(Uri.Parse(url));
 
