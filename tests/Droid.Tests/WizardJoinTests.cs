@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Shared.Models.AddressBook;
 using Shared.Models.Event.Date;
+using Shared.Models.Event.Detail;
 using Xunit;
 using static Droid.Tests.Runner;
 
@@ -36,7 +37,7 @@ namespace Droid.Tests
         }
 
         [Fact]
-        public void TheDetailsEditSavesANewTitle()
+        public void TheDetailsEditSavesANewTitleAndShowsARemovedParticipantAsOneToAddBack()
         {
             LogInNewUser();
             OffTheDevice(async device =>
@@ -46,13 +47,19 @@ namespace Droid.Tests
                 var draft = await eventBL.CreateEventTemplate();
                 draft.Title = "Dinner";
                 draft.AddDate(new EventDate { StartDateTime = DateTime.Today.AddDays(3).AddHours(19) });
+                draft.AddParticipant(new EventParticipant { Name = "Bob", Emailaddress = "bob@example.nl" });
                 await eventBL.SaveEvent(draft, sendInvitations: true);
             });
 
+            // On the participants step the saved participant's remove button is tapped.
             var output = Run(new[] { "restart", "wait", "item MvxRecycler 1", "wait", "menu \"Edit\"", "wait", "tap RightButton", "wait", "type TitleTextField Dinner party" }
-                .Concat(Enumerable.Repeat(new[] { "tap RightButton", "wait" }, 6).SelectMany(it => it))
+                .Concat(Enumerable.Repeat(new[] { "tap RightButton", "wait" }, 4).SelectMany(it => it))
+                .Concat(new[] { "tap Action", "wait", "screen" })
+                .Concat(Enumerable.Repeat(new[] { "tap RightButton", "wait" }, 2).SelectMany(it => it))
                 .Concat(new[] { "screen", "tap RightButton", "wait", "screen", "quit" }).ToArray());
 
+            var participants = output.Substring(0, output.IndexOf("> tap RightButton", output.IndexOf("> tap Action", StringComparison.Ordinal), StringComparison.Ordinal));
+            Assert.Contains("#Action TextView \"\u2795\"", participants);
             Assert.Contains("\"Do not tell the participants\"", output);
             Assert.Contains("== EventDetailActivity — \"Dinner party\"", output.Substring(output.LastIndexOf("> screen", StringComparison.Ordinal)));
         }

@@ -46,17 +46,15 @@ namespace Shared.Droid.Adapters.RecyclerAdapters
                 {
                     _model = value;
 
-                    // Delete is compared with true, so a null value takes the else branch like
-                    // false.
-                    if (value.Delete == true)
+                    // A null model (a row whose data context was cleared) takes the else branch
+                    // like Delete false.
+                    if (value?.Delete == true)
                     {
-                        // Only organizer rows marked for deletion are disabled and restyled here.
-                        if (value.IsOrganizer)
-                        {
-                            ItemView.Enabled = false;
-                            _actionButton.Text = "2795".ToHex();
-                            _avatar.SetBackgroundResource(Resource.Drawable.rounded_left_gray_dark);
-                        }
+                        // Every row marked for deletion shows the add glyph on grey, as a tap runs
+                        // AddCommand; only an organizer's row is disabled.
+                        ItemView.Enabled = !value.IsOrganizer;
+                        _actionButton.Text = "2795".ToHex();
+                        _avatar.SetBackgroundResource(Resource.Drawable.rounded_left_gray_dark);
                     }
                     else
                     {
