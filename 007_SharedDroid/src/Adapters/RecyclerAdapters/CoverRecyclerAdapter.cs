@@ -26,9 +26,11 @@ namespace Shared.Droid.Adapters.RecyclerAdapters
             base.OnBindViewHolder(holder, position);
             
 
-            // Click is hooked up again each time a recycled holder is bound, so one view can pile
-            // up several handlers; the captured position may also be stale after inserts or moves.
-            holder.ItemView.Click += (s, e) => ItemClick.Execute(GetItem(position));
+            // Click is hooked up on the holder's first bind only, so a recycled holder keeps one
+            // handler; a tap takes the item that the holder shows then.
+            if (holder.ItemView.HasOnClickListeners)
+                return;
+            holder.ItemView.Click += (s, e) => ItemClick.Execute(((IMvxRecyclerViewHolder)holder).DataContext);
         }
 
         public override int GetItemViewType(int position)

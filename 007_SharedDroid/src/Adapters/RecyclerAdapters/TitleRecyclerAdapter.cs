@@ -36,14 +36,16 @@ namespace Shared.Droid.Adapters.RecyclerAdapters
         {
             base.OnBindViewHolder(holder, position);
 
-            // The handler captures the position passed to this bind call. The listener is told
-            // first, then ItemClick runs with the item at that position.
+            // The handler is hooked up on the holder's first bind only, so a recycled holder keeps
+            // one. The listener is told first, then ItemClick runs with the item the holder shows.
+            if (holder.ItemView.HasOnClickListeners)
+                return;
             holder.ItemView.Click += (s,e) =>
             {
                 // _listener is stored from the constructor without a null check, so a listener
                 // must be passed for taps to work.
                 _listener.TitleSelected();
-                ItemClick.Execute(GetItem(position));
+                ItemClick.Execute(((IMvxRecyclerViewHolder)holder).DataContext);
             };
         }
 
