@@ -42,9 +42,12 @@ namespace Shared.Droid.Adapters.DefinitionAdapters
         {
             Definitions.Clear();
 
-            // Null or empty input leaves no rows at all.
+            // Null or empty input leaves no rows at all, and the list is told so.
             if (Items is null || !Items.Any())
+            {
+                NotifyDataSetChanged();
                 return;
+            }
 
             for (var i = 0; i < Items.Count(); i++)
             {

@@ -22,6 +22,7 @@ namespace Shared.Droid.Adapters.DefinitionAdapters.Settings
 
             if ((Sections == null) || (!Sections.Any()))
             {
+                NotifyDataSetChanged();
                 return;
             }
 

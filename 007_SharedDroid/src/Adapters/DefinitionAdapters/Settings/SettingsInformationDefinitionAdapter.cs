@@ -23,6 +23,7 @@ namespace Shared.Droid.Adapters.DefinitionAdapters.Settings
 
             if ((Sections == null) || (!Sections.Any()))
             {
+                NotifyDataSetChanged();
                 return;
             }
 

@@ -21,6 +21,7 @@ namespace Shared.Droid.Adapters.DefinitionAdapters.Settings
 
             if ((Sections == null) || (!Sections.Any()))
             {
+                NotifyDataSetChanged();
                 return;
             }
 
