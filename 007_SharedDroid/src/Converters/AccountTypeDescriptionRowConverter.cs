@@ -12,10 +12,13 @@ namespace Shared.Droid.Converters
     {
         /// <summary>
         /// Joins three description lines with newlines. The third line gets a coloured foreground
-        /// span.
+        /// span. No row gives no text.
         /// </summary>
         protected override Spanny? Convert(AccountTypeDescriptionRow? value, Type targetType, object parameter, CultureInfo culture)
         {
+            if (value == null)
+                return null;
+
             return new Spanny(value.DescriptionRowOne)
                 .Append("\n")
                 .Append(value.DescriptionRowTwo)

@@ -35,8 +35,8 @@ namespace Shared.Droid.MvxBindings
             }
 
             // SrcIn keeps the drawable's shape and alpha and replaces its colour. Values that are
-            // not a Color leave the view unchanged.
-            view.Background.SetColorFilter(new PorterDuffColorFilter(color, PorterDuff.Mode.SrcIn));
+            // not a Color, and a view without a background, leave the view unchanged.
+            view.Background?.SetColorFilter(new PorterDuffColorFilter(color, PorterDuff.Mode.SrcIn));
         }
     }
 }
