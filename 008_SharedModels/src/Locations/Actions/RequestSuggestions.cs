@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using Newtonsoft.Json;
 using Platform.ICore.Services.Locations;
 using Shared.Core.Extensions;
@@ -65,8 +66,8 @@ namespace Shared.Models.Locations.Actions
         public string Geocode
         {
             // Gives "lat,lng", e.g. 52.1 and 4.3 give "52.1,4.3"; numbers are formatted with the
-            // current culture.
-            get { return CurrentLocation == null ? null : CurrentLocation?.Coordinate.Latitude + "," + CurrentLocation?.Coordinate.Longitude; }
+            // invariant culture.
+            get { return CurrentLocation == null ? null : CurrentLocation?.Coordinate.Latitude.ToString(CultureInfo.InvariantCulture) + "," + CurrentLocation?.Coordinate.Longitude.ToString(CultureInfo.InvariantCulture); }
         }
     }
 

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Net;
 using Newtonsoft.Json;
 using Platform.ICore.Services.Locations;
@@ -25,10 +26,10 @@ namespace Shared.Models.Locations.Actions
 
         public string ToQueryString()
         {
-            // The comma between latitude and longitude is left unencoded; numbers use the current
-            // culture, so a comma-decimal culture gives extra commas.
+            // The comma between latitude and longitude is left unencoded; numbers use the invariant
+            // culture, so a decimal point whatever the phone's culture.
             return "q=" + WebUtility.UrlEncode(Query)
-                   + "&geocode=" + WebUtility.UrlEncode(Location.Coordinate.Latitude.ToString()) + "," + WebUtility.UrlEncode(Location.Coordinate.Longitude.ToString())
+                   + "&geocode=" + WebUtility.UrlEncode(Location.Coordinate.Latitude.ToString(CultureInfo.InvariantCulture)) + "," + WebUtility.UrlEncode(Location.Coordinate.Longitude.ToString(CultureInfo.InvariantCulture))
                    + "&country=" + WebUtility.UrlEncode(Location.CountryCode);
         }
     }

@@ -1,0 +1,38 @@
+using System;
+using System.Globalization;
+using Newtonsoft.Json;
+using Platform.ICore.Services.Locations;
+using Shared.Models.Enums;
+using Shared.Models.Event.Date;
+using Shared.Models.Event.Detail;
+using Shared.Models.Locations.Actions;
+using Xunit;
+
+namespace Shared.Tests
+{
+    /// <summary>
+    /// The event models' own rules, as the wizard, the detail and the venue look-up use them.
+    /// </summary>
+    public class EventModelTests
+    {
+        static readonly DateTime Slot = DateTime.Today.AddDays(3).AddHours(14);
+
+        [Fact]
+        public void TheCoordinatesAreSentWithADecimalPointInACommaCulture()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("nl-NL");
+            try
+            {
+                var here = new Location { Coordinate = new LocationCoordinate { Latitude = 52.3676, Longitude = 4.9041 }, CountryCode = "NL" };
+
+                Assert.Equal("q=Cafe&geocode=52.3676,4.9041&country=NL", new SearchLocations("Cafe", here).ToQueryString());
+                Assert.Contains("\"geocode\":\"52.3676,4.9041\"", JsonConvert.SerializeObject(new RequestSuggestions(new EventDetail(), here)));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+        }
+    }
+}
