@@ -18,6 +18,21 @@ namespace Shared.Tests
         static readonly DateTime Slot = DateTime.Today.AddDays(3).AddHours(14);
 
         [Fact]
+        public void ANewDateRemovedFromTheSlotOfADeletedSavedDateLeavesTheSavedDateFlagged()
+        {
+            var detail = new EventDetail();
+            var saved = new EventDate { Id = 7, StartDateTime = Slot };
+            detail.AddDate(saved);
+            detail.RemoveDate(saved);
+            var added = new EventDate { StartDateTime = Slot };
+            detail.AddDate(added);
+            detail.RemoveDate(added);
+
+            Assert.Same(saved, Assert.Single(detail.Dates));
+            Assert.True(saved.Delete);
+        }
+
+        [Fact]
         public void TheCoordinatesAreSentWithADecimalPointInACommaCulture()
         {
             var culture = CultureInfo.CurrentCulture;

@@ -195,11 +195,12 @@ namespace Shared.Models.Event.Detail
         {
             if (eventDate.IsNew)
             {
-                // Removes every new-or-not entry matching date, hour, minute and AllDay; seconds
-                // are ignored, so 10:30:15 and 10:30:45 count as the same slot.
+                // Removes every new entry matching date, hour, minute and AllDay; seconds are
+                // ignored, so 10:30:15 and 10:30:45 count as the same slot. A saved date of that
+                // slot stays, so its deletion flag is still sent back.
                 _dates.RemoveAll((x =>
                 {
-                    if (x.StartDateTime.Date == eventDate.StartDateTime.Date)
+                    if (x.IsNew && x.StartDateTime.Date == eventDate.StartDateTime.Date)
                         if (x.StartDateTime.Hour == eventDate.StartDateTime.Hour)
                             if (x.StartDateTime.Minute == eventDate.StartDateTime.Minute)
                                 return x.AllDay == eventDate.AllDay;
