@@ -33,6 +33,21 @@ namespace Shared.Tests
         }
 
         [Fact]
+        public void TheSubscriptionLimitPerParticipantCountsTheParticipantsOwnYesAnswers()
+        {
+            var detail = new EventDetail { EventType = EventType.Subscription, MaxPerParticipant = 1, Participant = new EventParticipant { Id = 1 } };
+            var first = new EventDate { Id = 1, StartDateTime = Slot };
+            var second = new EventDate { Id = 2, StartDateTime = Slot.AddDays(1) };
+            first.Responses.Add(new EventDateResponse { ParticipantId = 2, ScoreEnum = EventScore.Yes });
+            detail.AddDate(first);
+            detail.AddDate(second);
+
+            Assert.Equal(new[] { first, second }, detail.SubscriptionDatesAvailable());
+            second.Responses.Add(new EventDateResponse { ParticipantId = 1, ScoreEnum = EventScore.Yes });
+            Assert.Empty(detail.SubscriptionDatesAvailable());
+        }
+
+        [Fact]
         public void TheCoordinatesAreSentWithADecimalPointInACommaCulture()
         {
             var culture = CultureInfo.CurrentCulture;

@@ -241,7 +241,8 @@ namespace Shared.Models.Event.Detail
 
         /// <summary>
         /// Like SetAvailabilityDatesWithParticipant but with no exception for the current
-        /// participant; a date must be under both limits.
+        /// participant; a date must be under the per-date limit and the participant under the
+        /// per-participant limit.
         /// </summary>
         public IEnumerable<EventDate> SubscriptionDatesAvailable()
         {
@@ -258,9 +259,9 @@ namespace Shared.Models.Event.Detail
 
             if (MaxPerParticipant.HasValue)
             {
-                // This counts Yes answers on the date itself, so MaxPerParticipant also acts here
-                // as a per-date cap.
-                dates = dates.Where(it => it.Responses.Count(res => res.ScoreEnum.Equals(EventScore.Yes)) < MaxPerParticipant.Value);
+                // This counts the dates where this participant already said Yes, so once
+                // MaxPerParticipant is reached no date is left.
+                dates = dates.Where(it => Dates.Count(date => date.Responses.Any(res => res.ParticipantId == Participant?.Id && res.ScoreEnum.Equals(EventScore.Yes))) < MaxPerParticipant.Value);
             }
             return dates;
         }
