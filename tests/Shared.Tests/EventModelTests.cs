@@ -48,6 +48,15 @@ namespace Shared.Tests
         }
 
         [Fact]
+        public void AParticipantMayNotRemoveAMessageWithoutParticipant()
+        {
+            var detail = new EventDetail { Participant = new EventParticipant { Id = 1, Key = "key" } };
+
+            Assert.False(detail.CanRemoveMessage(new EventMessage { Body = "Welcome" }));
+            Assert.True(detail.CanRemoveMessage(new EventMessage { Body = "Thanks", Participant = detail.Participant }));
+        }
+
+        [Fact]
         public void TheCoordinatesAreSentWithADecimalPointInACommaCulture()
         {
             var culture = CultureInfo.CurrentCulture;

@@ -506,7 +506,7 @@ namespace Shared.Models.Event.Detail
 
         public bool CanRemoveMessage(EventMessage eventMessage)
         {
-            return IsOrganizer || eventMessage.Participant.Id == this.Participant.Id;
+            return IsOrganizer || eventMessage.Participant?.Id == this.Participant.Id;
         }
 
         public bool CanEditMessage(EventMessage eventMessage)
