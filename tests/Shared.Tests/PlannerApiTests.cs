@@ -5,6 +5,7 @@ using Shared.Core.Exceptions;
 using Shared.Models.Device.Actions;
 using Shared.Models.Enums;
 using Shared.Models.Event.Date;
+using Shared.Models.Event.Location;
 using Xunit;
 
 namespace Shared.Tests
@@ -81,6 +82,7 @@ namespace Shared.Tests
 
             draft.Title = "Dinner";
             draft.AddDate(new EventDate { StartDateTime = DateTime.Today.AddDays(3).AddHours(19) });
+            draft.AddLocation(new EventLocation { Name = "Park", Address = "Main street 1" });
             var saved = await device.EventBL.SaveEvent(draft, sendInvitations: true);
             Assert.False(string.IsNullOrEmpty(saved.Organizer.OrganizerKey));
             Assert.Contains((await device.EventsBL.GetEvents()).OrganizerEvents, it => it.Title == "Dinner");
@@ -92,6 +94,11 @@ namespace Shared.Tests
 
             Assert.Equal(EventScore.Yes, answered.Dates.Single().GetResponse(answered.Participant).ScoreEnum);
             Assert.True(answered.Participant.HasResponded);
+
+            var location = answered.Locations.Single();
+            await device.EventBL.LikeLocation(answered, location, true);
+            Assert.True(location.DidLike(answered.Participant));
+            Assert.Equal(1, location.Votes);
         }
     }
 }

@@ -93,14 +93,15 @@ namespace Shared.Models.Event.Location
                 Responses.RemoveAll(it => it.ParticipantId == participant.Id);
             }
             else {
-                // The new response has Score 1 but no ScoreEnum string, so it reads as
-                // NotSpecified and does not count as a Vote.
+                // The new response has Score 1 and the ScoreEnum string "Vote", so it counts as a
+                // Vote.
                 var response = new EventLocationResponse
                 {
                     LocationId = Id,
                     Participant = participant,
                     ParticipantId = participant.Id,
-                    Score = 1
+                    Score = 1,
+                    _scoreEnum = nameof(EventScore.Vote)
                 };
 
                 // Liking again adds a second response; duplicates are not checked.
