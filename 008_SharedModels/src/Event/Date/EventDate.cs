@@ -76,11 +76,11 @@ namespace Shared.Models.Event.Date
             builder.Append(" - ");
 
             // On the same day only the end time is shown, e.g. "start - 17:00". Otherwise the full
-            // end date is shown.
+            // end date is shown, without a time when the end is a whole day.
             if (EndDateTime.Value.Date == StartDateTime.Date)
                 builder.Append(EndDateTime.Value.FormatTime());
             else
-                builder.Append(EndDateTime.Value.FormatDateTime(false));
+                builder.Append(EndDateTime.Value.FormatDateTime(EndDay));
 
             return builder.ToString();
         }
