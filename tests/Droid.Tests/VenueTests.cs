@@ -14,7 +14,8 @@ namespace Droid.Tests
         {
             LogInNewUser();
 
-            var output = Run("restart", "wait", "tap CreateEventButton", "wait", "item mvx_recycler 0", "tap RightButton", "wait",
+            // The phone's location is refused, so the search goes without it.
+            var output = Run("deny ACCESS_COARSE_LOCATION", "restart", "wait", "tap CreateEventButton", "wait", "item mvx_recycler 0", "tap RightButton", "wait",
                 "type TitleTextField Dinner", "tap RightButton", "wait", $"tap \"{DateTime.Today.AddDays(1).Day}\"", "tap RightButton", "wait", "tap RightButton", "wait",
                 "type SearchField Loetje", "wait", "item SearchResultRecycler 1", "wait", "screen", "menu \"Navigate\"",
                 "tap ActionButton", "wait", "screen", "back", "wait", "screen",

@@ -9,7 +9,8 @@ namespace Shared.Models.Locations.Actions
     public class SearchLocations
     {
         /// <summary>
-        /// location must not be null, since ToQueryString reads its coordinate and country.
+        /// location is null when the phone's location is not known; the geocode and country are
+        /// then sent empty.
         /// </summary>
         public SearchLocations(string query, Location location)
         {
@@ -29,8 +30,8 @@ namespace Shared.Models.Locations.Actions
             // The comma between latitude and longitude is left unencoded; numbers use the invariant
             // culture, so a decimal point whatever the phone's culture.
             return "q=" + WebUtility.UrlEncode(Query)
-                   + "&geocode=" + WebUtility.UrlEncode(Location.Coordinate.Latitude.ToString(CultureInfo.InvariantCulture)) + "," + WebUtility.UrlEncode(Location.Coordinate.Longitude.ToString(CultureInfo.InvariantCulture))
-                   + "&country=" + WebUtility.UrlEncode(Location.CountryCode);
+                   + "&geocode=" + (Location == null ? null : WebUtility.UrlEncode(Location.Coordinate.Latitude.ToString(CultureInfo.InvariantCulture)) + "," + WebUtility.UrlEncode(Location.Coordinate.Longitude.ToString(CultureInfo.InvariantCulture)))
+                   + "&country=" + WebUtility.UrlEncode(Location?.CountryCode);
         }
     }
 }
