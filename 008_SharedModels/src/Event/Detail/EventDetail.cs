@@ -195,11 +195,12 @@ namespace Shared.Models.Event.Detail
         {
             if (eventDate.IsNew)
             {
-                // Removes every new-or-not entry matching date, hour, minute and AllDay; seconds
-                // are ignored, so 10:30:15 and 10:30:45 count as the same slot.
+                // Removes every new entry matching date, hour, minute and AllDay; seconds are
+                // ignored, so 10:30:15 and 10:30:45 count as the same slot. A saved date of that
+                // slot stays, so its deletion flag is still sent back.
                 _dates.RemoveAll((x =>
                 {
-                    if (x.StartDateTime.Date == eventDate.StartDateTime.Date)
+                    if (x.IsNew && x.StartDateTime.Date == eventDate.StartDateTime.Date)
                         if (x.StartDateTime.Hour == eventDate.StartDateTime.Hour)
                             if (x.StartDateTime.Minute == eventDate.StartDateTime.Minute)
                                 return x.AllDay == eventDate.AllDay;
@@ -240,7 +241,8 @@ namespace Shared.Models.Event.Detail
 
         /// <summary>
         /// Like SetAvailabilityDatesWithParticipant but with no exception for the current
-        /// participant; a date must be under both limits.
+        /// participant; a date must be under the per-date limit and the participant under the
+        /// per-participant limit.
         /// </summary>
         public IEnumerable<EventDate> SubscriptionDatesAvailable()
         {
@@ -257,9 +259,9 @@ namespace Shared.Models.Event.Detail
 
             if (MaxPerParticipant.HasValue)
             {
-                // This counts Yes answers on the date itself, so MaxPerParticipant also acts here
-                // as a per-date cap.
-                dates = dates.Where(it => it.Responses.Count(res => res.ScoreEnum.Equals(EventScore.Yes)) < MaxPerParticipant.Value);
+                // This counts the dates where this participant already said Yes, so once
+                // MaxPerParticipant is reached no date is left.
+                dates = dates.Where(it => Dates.Count(date => date.Responses.Any(res => res.ParticipantId == Participant?.Id && res.ScoreEnum.Equals(EventScore.Yes))) < MaxPerParticipant.Value);
             }
             return dates;
         }
@@ -504,7 +506,7 @@ namespace Shared.Models.Event.Detail
 
         public bool CanRemoveMessage(EventMessage eventMessage)
         {
-            return IsOrganizer || eventMessage.Participant.Id == this.Participant.Id;
+            return IsOrganizer || eventMessage.Participant?.Id == this.Participant.Id;
         }
 
         public bool CanEditMessage(EventMessage eventMessage)
