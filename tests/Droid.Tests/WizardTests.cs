@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using AndroidStub;
 using Shared.Core.Interface;
 using Xunit;
@@ -78,16 +79,20 @@ namespace Droid.Tests
             ContentStore.AddEvent(ContentStore.AddCalendar("Home", "me@home.example", unchecked((int)0xFF4DC247)), "Dentist", day.AddHours(9), day.AddHours(10), null);
 
             // An hour is 120dp, 240 pixels on the device: a tap at 14:00, then the slot's handle
-            // drawn down an hour.
+            // drawn down an hour; a tap at 23:00 makes a slot to midnight, still there when the
+            // step is shown again.
             var output = Run("restart", "wait", "tap CreateEventButton", "wait", "item mvx_recycler 0", "tap RightButton", "wait",
                 "type TitleTextField Picnic", "tap RightButton", "wait", $"tap \"{day.Day}\"", "tap RightButton", "wait",
-                "touch rl_timeEntries 3360", "touch rl_ts_expandview 0 240", "screen",
+                "touch rl_timeEntries 3360", "touch rl_ts_expandview 0 240", "touch rl_timeEntries 5520", "screen", "tap RightButton", "wait", "tap LeftButton", "wait", "screen",
                 "tap RightButton", "wait", "tap RightButton", "wait", "tap RightButton", "wait", "tap RightButton", "wait", "tap RightButton", "wait", "screen", "quit");
 
             var step = output.Substring(0, output.LastIndexOf("> screen", StringComparison.Ordinal));
             Assert.Contains("#tv_evn_name TextView \"Dentist\"", step);
             Assert.Contains("#tv_evn_name TextView \"14:00 - 16:00\"", step);
+            Assert.Equal(2, Regex.Matches(step, "#tv_evn_name TextView \"23:00 - 24:00\"").Count);
+            Assert.DoesNotContain("#tv_evn_name TextView \"All day\"", step);
             Assert.Contains($"#LabelTextView TextView \"{day:ddd d MMM yyyy} 14:00 - 16:00\"", output.Substring(output.LastIndexOf("> screen", StringComparison.Ordinal)));
+            Assert.Contains($"#LabelTextView TextView \"{day:ddd d MMM yyyy} 23:00 - {day.AddDays(1):ddd d MMM yyyy} 00:00\"", output.Substring(output.LastIndexOf("> screen", StringComparison.Ordinal)));
         }
 
         [Fact]

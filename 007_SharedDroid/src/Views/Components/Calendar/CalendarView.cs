@@ -212,9 +212,10 @@ namespace Shared.Droid.Views.Components.Calendar
                 {
                     if (date.EndDateTime.HasValue)
                     {
-                        // Dates ending on a later calendar day get no time view, because the grid
-                        // only spans one day per column.
-                        if (date.EndDateTime.Value.Date > date.StartDateTime.Date) { continue; }
+                        // Dates ending after the next midnight, or running a whole day from
+                        // midnight, get no time view, because the grid only spans one day per
+                        // column; a later start that ends at the next midnight ends on step 96.
+                        if (date.EndDateTime.Value > date.StartDateTime.Date.AddDays(1) || (date.EndDateTime.Value.Date > date.StartDateTime.Date && date.StartDateTime.TimeOfDay == TimeSpan.Zero)) { continue; }
                     }
 
                     // Each hour has four 15-minute slots; a start of 09:40 gives 9*4 + 40/15 = 36
@@ -224,9 +225,10 @@ namespace Shared.Droid.Views.Components.Calendar
                     if (date.EndDateTime.HasValue)
                     {
                         // Slot count runs up to the end time's slot, so 09:40 to 11:15 gives 45 -
-                        // 38 = 7 slots. The end is rounded down to its quarter, and an end on the
-                        // same quarter as the start yields zero.
-                        columnSize = (date.EndDateTime.Value.Hour * 4) + (date.EndDateTime.Value.Minute / 15) - startSlot;
+                        // 38 = 7 slots, and an end at the next midnight counts as step 96. The end
+                        // is rounded down to its quarter, and an end on the same quarter as the
+                        // start yields zero.
+                        columnSize = ((date.EndDateTime.Value.Date - date.StartDateTime.Date).Days * 96) + (date.EndDateTime.Value.Hour * 4) + (date.EndDateTime.Value.Minute / 15) - startSlot;
 
                     }
                     else if (date.StartDateTime.Hour < 24)

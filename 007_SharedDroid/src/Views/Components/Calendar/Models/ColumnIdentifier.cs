@@ -233,8 +233,7 @@ public class TimeViewData : IComparable<TimeViewData>
     public int EndSteps => StartStep + StepCount;
 
     /// <summary>
-    /// Hours are clamped to 0..23, so an end at step 96 becomes 23:00 instead of midnight of the
-    /// next day.
+    /// Hours are clamped to 0..23; a start never reaches step 96.
     /// </summary>
     public long GetStartTime()
     {
@@ -257,25 +256,26 @@ public class TimeViewData : IComparable<TimeViewData>
     }
 
     /// <summary>
-    /// E.g. start 36 and count 6 give step 42, 10:30.
+    /// E.g. start 36 and count 6 give step 42, 10:30; an end at step 96 is midnight of the next
+    /// day.
     /// </summary>
     public long GetEndTime()
     {
-        int batchh = Math.Clamp((StartStep + StepCount) / 4, 0, 23);
+        int batchh = Math.Clamp((StartStep + StepCount) / 4, 0, 24);
         int batchminute = Math.Clamp(((StartStep + StepCount) % 4) * 15, 0, 59);
         var endDateTime = new DateTime(CalendarDay.DateTime.Year, CalendarDay.DateTime.Month,
             CalendarDay.DateTime.Day,
-            batchh == 24 ? 0 : batchh, batchminute, 0);
+            batchh == 24 ? 0 : batchh, batchminute, 0).AddDays(batchh / 24);
         return endDateTime.ToUnixTimestampMilliseconds();
     }
 
     public DateTime GetEndDateTime()
     {
-        int batchh = Math.Clamp((StartStep + StepCount) / 4, 0, 23);
+        int batchh = Math.Clamp((StartStep + StepCount) / 4, 0, 24);
         int batchminute = Math.Clamp(((StartStep + StepCount) % 4) * 15, 0, 59);
         var endDateTime = new DateTime(CalendarDay.DateTime.Year, CalendarDay.DateTime.Month,
             CalendarDay.DateTime.Day,
-            batchh == 24 ? 0 : batchh, batchminute, 0);
+            batchh == 24 ? 0 : batchh, batchminute, 0).AddDays(batchh / 24);
         return endDateTime;
     }
 
