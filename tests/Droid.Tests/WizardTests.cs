@@ -19,7 +19,9 @@ namespace Droid.Tests
             LogInNewUser();
             var first = DateTime.Today.AddDays(1);
             var second = DateTime.Today.AddDays(2);
-            ContentStore.AddEvent(ContentStore.AddCalendar("Work", "me@work.example", unchecked((int)0xFF4DC247)), "Conference", first, first.AddDays(1), null, true);
+            var work = ContentStore.AddCalendar("Work", "me@work.example", unchecked((int)0xFF4DC247));
+            ContentStore.AddEvent(work, "Conference", first, first.AddDays(1), null, true);
+            ContentStore.AddEvent(work, "Late show", first.AddHours(22), second, null);
             ContentStore.AddContact("Dora", "Vos", "dora@example.com", null);
 
             var output = Run("restart", "wait", "tap CreateEventButton", "wait", "item mvx_recycler 0", "tap RightButton", "wait",
@@ -33,6 +35,8 @@ namespace Droid.Tests
                 "back", "wait", "refresh SwipeRefresherView", "wait", "screen", "quit");
 
             Assert.Contains("#EventTitleLabel TextView \"Conference\"", output);
+            // The late show ends at the second day's midnight, so only the first day's header has it.
+            Assert.Single(Regex.Matches(output, "#EventTitleLabel TextView \"Late show\""));
             Assert.Contains("#NameLabel TextView \"Cafe Loetje\"", output);
             Assert.Contains("#NameLabel TextView \"Dora Vos\"", output);
             Assert.Contains("#OrganizerTextView TextView \"Organized by Ann\"", output);

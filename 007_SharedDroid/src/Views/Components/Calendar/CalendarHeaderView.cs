@@ -377,8 +377,9 @@ namespace Shared.Droid.Views.Components.Calendar
             }
 
             // Compares the end time with midnight of the day, so an appointment that ends at
-            // exactly midnight still shows on that day.
-            var events = _localEvents.Where(x=> x.StartDateTime.Date <= date.DateTime.Date && x.EndDateTime >= date.DateTime.Date).ToList();
+            // exactly midnight does not show on the day that then begins, while an all-day event
+            // (from midnight, its end being the midnight that starts its last day) does.
+            var events = _localEvents.Where(x=> x.StartDateTime.Date <= date.DateTime.Date && (x.EndDateTime > date.DateTime.Date || (x.EndDateTime == date.DateTime.Date && x.StartDateTime.TimeOfDay == TimeSpan.Zero))).ToList();
 
             foreach (var item in events)
             {
