@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using AndroidStub;
 using Shared.Core.Interface;
@@ -97,6 +98,25 @@ namespace Droid.Tests
             Assert.DoesNotContain("#tv_evn_name TextView \"All day\"", step);
             Assert.Contains($"#LabelTextView TextView \"{day:ddd d MMM yyyy} 14:00 - 16:00\"", output.Substring(output.LastIndexOf("> screen", StringComparison.Ordinal)));
             Assert.Contains($"#LabelTextView TextView \"{day:ddd d MMM yyyy} 23:00 - {day.AddDays(1):ddd d MMM yyyy} 00:00\"", output.Substring(output.LastIndexOf("> screen", StringComparison.Ordinal)));
+
+            // In English the slots' labels take the 12-hour clock: midnight is 12 AM.
+            var culture = CultureInfo.DefaultThreadCurrentUICulture;
+            try
+            {
+                new LocalSettingsService().SetString(LocalSettingsKeys.CurrentLanguage, "en");
+                var english = Run("restart", "wait", "tap FAB", "wait", "item mvx_recycler 0", "tap RightButton", "wait",
+                    "type TitleTextField Night", "tap RightButton", "wait", $"tap \"{day.Day}\"", "tap RightButton", "wait",
+                    "touch rl_timeEntries 0", "touch rl_timeEntries 5520", "screen", "quit");
+
+                Assert.Contains("#tv_evn_name TextView \"12:00 - 1:00 AM\"", english);
+                Assert.Contains("#tv_evn_name TextView \"11:00 PM - 12:00 AM\"", english);
+            }
+            finally
+            {
+                new LocalSettingsService().RemoveKey(LocalSettingsKeys.CurrentLanguage);
+                CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = culture;
+                CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = culture ?? CultureInfo.InvariantCulture;
+            }
         }
 
         [Fact]

@@ -223,11 +223,11 @@ public class ColumnView : RelativeLayout
             {
                 var amPm = 12;
                 var curAMPM = curHour >= 12 ? "PM" : "AM";
-                var endAMPM = endHour >= 12 ? "PM" : "AM";
-                // Hours above 12 become 1 to 11, while 12 itself stays 12 and is marked PM. For
-                // example, steps 53 to 56 show "1:15 - 2:00 PM". The AM/PM suffix is shown once
-                // when both ends share it.
-                curHour -= curHour > 12 ? 12 : 0;
+                var endAMPM = endHour % 24 >= 12 ? "PM" : "AM";
+                // Hours above 12 become 1 to 11, while 12 itself stays 12 and is marked PM; hour 0
+                // and an end at step 96 show as 12 AM. For example, steps 53 to 56 show "1:15 -
+                // 2:00 PM". The AM/PM suffix is shown once when both ends share it.
+                curHour -= curHour > 12 ? 12 : curHour == 0 ? -12 : 0;
 
                 if (endHour <= 12)
                 {
