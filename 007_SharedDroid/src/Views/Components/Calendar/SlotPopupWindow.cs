@@ -65,13 +65,11 @@ public class SlotPopupWindow
             ((ColumnView)listParent.Parent).OrderInLanes(CalendarManager.TimeEvents, true);
 
             // The event date is matched on exact start and end; a slot with no end time matches
-            // nothing and the command gets null.
+            // the date that has none.
             CalendarManager.CalendarDays[timeObject.ColumnIdentifier.ColumnIndex].DeleteCommand?.Execute(
                 CalendarManager.CalendarDays[timeObject.ColumnIdentifier.ColumnIndex].EventDates.FirstOrDefault(x =>
                     x.StartDateTime == timeObject.TimeViewData.Date.StartDateTime &&
-                    x.EndDateTime.HasValue &&
-                    timeObject.TimeViewData.Date.EndDateTime.HasValue &&
-                    x.EndDateTime.Value == timeObject.TimeViewData.Date.EndDateTime));
+                    x.EndDateTime == timeObject.TimeViewData.Date.EndDateTime));
             Dismiss();
         };
 
