@@ -223,10 +223,10 @@ public class SlotPopupWindow
                            Math.Abs(_calendarView.ColumnsScrollView.ScrollY) > 0f;
         var afterObject = _timeObject.Container.TranslationY + _timeObject.Container.Height -
                           (Math.Abs(_calendarView.ColumnsScrollView.ScrollY) +
-                           _calendarView.Recycler.Height) < 0f;
-        // When the slot runs past the viewport, the offset is the full height if only the bottom
-        // is cut off, otherwise 0.
-        if (beforeObject || afterObject)
+                           _calendarView.ColumnsScrollView.Height) < 0f;
+        // beforeObject: the top is in view; afterObject: the bottom is. When only one is, the
+        // offset is the full height if only the bottom is in view, otherwise 0.
+        if (beforeObject != afterObject)
         {
             if (!beforeObject) return _timeObject.Container.Height;
             return 0;
