@@ -165,9 +165,9 @@ public class AllDayPopupWindow
 
     private int GetHorizontalOffset(int listPopupWindowWidth)
     {
-        // The anchor's X inside its parent is used as the offset, so the popup starts where the
-        // entry starts.
-        var xPos = _anchor.GetX();
+        // The offset counts from the anchor's start, so half the width difference centres the
+        // popup over the entry.
+        var xPos = (_anchor.Width - listPopupWindowWidth) / 2f;
         return (int)xPos;
     }
 
