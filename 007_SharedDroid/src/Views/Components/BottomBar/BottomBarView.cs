@@ -170,7 +170,8 @@ namespace Shared.Droid.Views.Components.BottomBar
 
 
         /// <summary>
-        /// Returns the child index within ItemContainer, or 0 when the view is not found.
+        /// Returns the index within all items of the tab whose view this child of ItemContainer
+        /// is, or 0 when the view is not found.
         /// </summary>
         private int FindItemPosition(View viewToFind)
         {
@@ -180,7 +181,7 @@ namespace Shared.Droid.Views.Components.BottomBar
                 View currentChild = ItemContainer.GetChildAt(i);
                 if (currentChild.Equals(viewToFind))
                 {
-                    position = i;
+                    position = Array.IndexOf(_items, _items.Where(item => item.IsVisible).ElementAt(i));
                     break;
                 }
             }
@@ -264,7 +265,7 @@ namespace Shared.Droid.Views.Components.BottomBar
                 bottomBarItemView.Id = bottomBarItem.Id;
                 // Only an enabled tab at CurrentTabPosition is drawn as selected; every other tab
                 // gets the inactive look.
-                if (index == CurrentTabPosition && bottomBarItem.IsEnabled)
+                if (Array.IndexOf(_items, bottomBarItem) == CurrentTabPosition && bottomBarItem.IsEnabled)
                 {
                     SelectTab(bottomBarItemView);
                 }
@@ -334,7 +335,7 @@ namespace Shared.Droid.Views.Components.BottomBar
                                                       ". This BottomBar has no items at that position.");
 
             View oldTab = ItemContainer.FindViewWithTag(TagBottomBarViewActive);
-            View newTab = ItemContainer.GetChildAt(position);
+            View newTab = _items[position].IsVisible ? ItemContainer.GetChildAt(_items.Take(position).Count(item => item.IsVisible)) : null;
 
             UnselectTab(oldTab);
             SelectTab(newTab);
