@@ -284,14 +284,14 @@ namespace Shared.Droid.Views.Components.BottomBar
             }
 
             //Calculate item width
-            int width = Context.Resources.DisplayMetrics.WidthPixels / _items.Length;
+            int width = Context.Resources.DisplayMetrics.WidthPixels / Math.Max(views.Length, 1);
             int height = (int)Math.Round(Context.Resources.GetDimension(Resource.Dimension.bb_height));
 
             //set some params to tab bottom 
             foreach (View item in views)
             {
-                // Each tab gets the screen width divided by the tab count, for example 1080 px / 4
-                // = 270 px. The height is bb_height rounded to whole pixels.
+                // Each shown tab gets the screen width divided by the shown tab count, for example
+                // 1080 px / 4 = 270 px. The height is bb_height rounded to whole pixels.
                 LayoutParams layoutParams = new LayoutParams(width, height);
                 item.LayoutParameters = layoutParams;
                 ItemContainer.AddView(item);
