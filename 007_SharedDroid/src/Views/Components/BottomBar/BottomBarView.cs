@@ -162,7 +162,7 @@ namespace Shared.Droid.Views.Components.BottomBar
         {
             _listener = listener;
 
-            if (_listener == null || _items is null || _items.Length == 0 || CurrentTabPosition < 0) return;
+            if (_listener == null || _items is null || _items.Length == 0 || CurrentTabPosition < 0 || CurrentTabPosition >= _items.Length) return;
             if (_items[CurrentTabPosition].IsEnabled)
                 listener.OnTabSelected(CurrentTabPosition, _items[CurrentTabPosition].Tag);
         }
