@@ -436,13 +436,13 @@ public class ColumnView : RelativeLayout
 
             // When growing past the end of the day, the duration is clamped to the steps remaining
             // after StartStep, so the slot stops at step 96.
-            if (f >= 0 && timeview.TimeViewData.EndSteps >= 96)
+            if (f >= 0 && timeview.TimeViewData.StartStep + HeightToStepCount(height) >= 96)
             {
                 stepsBefore = 96 - timeview.TimeViewData.StartStep;
                 height = stepsBefore * CalendarManager.StepHeight + BottomPadding + TopPadding;
             }
 
-            int combinedSteps = stepsBefore;
+            int combinedSteps = HeightToStepCount(height);
 
             // Haptic feedback fires only when the rounded step count changes, not on every pixel
             // of movement.

@@ -195,9 +195,9 @@ public class SlotPopupWindow
 
         //OverLapping the anchorView (timeObjectContainer)
         var nettoOffset = (listPopupWindowWidth - _timeObject.Container.MeasuredWidth) / 2;
-        // Always negative or zero, so a popup narrower than the slot is still shifted left rather
-        // than right.
-        if (nettoOffset > 0) nettoOffset = -nettoOffset;
+        // The sign is flipped, so a wider popup shifts left and a narrower one right, centred
+        // over the slot.
+        nettoOffset = -nettoOffset;
         var startPos = container[0] + nettoOffset;
         var minMarginStartPos = results[0] + _mKeylineHorizontal3;
         var endPos = container[0] + listPopupWindowWidth + nettoOffset;
