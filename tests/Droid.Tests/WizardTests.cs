@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Text.RegularExpressions;
 using AndroidStub;
 using Shared.Core.Interface;
 using Xunit;
@@ -18,7 +20,9 @@ namespace Droid.Tests
             LogInNewUser();
             var first = DateTime.Today.AddDays(1);
             var second = DateTime.Today.AddDays(2);
-            ContentStore.AddEvent(ContentStore.AddCalendar("Work", "me@work.example", unchecked((int)0xFF4DC247)), "Conference", first, first.AddDays(1), null, true);
+            var work = ContentStore.AddCalendar("Work", "me@work.example", unchecked((int)0xFF4DC247));
+            ContentStore.AddEvent(work, "Conference", first, first.AddDays(1), null, true);
+            ContentStore.AddEvent(work, "Late show", first.AddHours(22), second, null);
             ContentStore.AddContact("Dora", "Vos", "dora@example.com", null, "dora@work.example");
 
             var output = Run("restart", "wait", "tap CreateEventButton", "wait", "item mvx_recycler 0", "tap RightButton", "wait",
@@ -32,6 +36,8 @@ namespace Droid.Tests
                 "back", "wait", "refresh SwipeRefresherView", "wait", "screen", "quit");
 
             Assert.Contains("#EventTitleLabel TextView \"Conference\"", output);
+            // The late show ends at the second day's midnight, so only the first day's header has it.
+            Assert.Single(Regex.Matches(output, "#EventTitleLabel TextView \"Late show\""));
             Assert.Contains("#NameLabel TextView \"Cafe Loetje\"", output);
             Assert.Contains("#NameLabel TextView \"Dora Vos\"", output);
             Assert.Contains("#AddressTextField TextView \"dora@work.example\"", output);
@@ -79,16 +85,39 @@ namespace Droid.Tests
             ContentStore.AddEvent(ContentStore.AddCalendar("Home", "me@home.example", unchecked((int)0xFF4DC247)), "Dentist", day.AddHours(9), day.AddHours(10), null);
 
             // An hour is 120dp, 240 pixels on the device: a tap at 14:00, then the slot's handle
-            // drawn down an hour.
+            // drawn down an hour; a tap at 23:00 makes a slot to midnight, still there when the
+            // step is shown again.
             var output = Run("restart", "wait", "tap CreateEventButton", "wait", "item mvx_recycler 0", "tap RightButton", "wait",
                 "type TitleTextField Picnic", "tap RightButton", "wait", $"tap \"{day.Day}\"", "tap RightButton", "wait",
-                "touch rl_timeEntries 3360", "touch rl_ts_expandview 0 240", "screen",
+                "touch rl_timeEntries 3360", "touch rl_ts_expandview 0 240", "touch rl_timeEntries 5520", "screen", "tap RightButton", "wait", "tap LeftButton", "wait", "screen",
                 "tap RightButton", "wait", "tap RightButton", "wait", "tap RightButton", "wait", "tap RightButton", "wait", "tap RightButton", "wait", "screen", "quit");
 
             var step = output.Substring(0, output.LastIndexOf("> screen", StringComparison.Ordinal));
             Assert.Contains("#tv_evn_name TextView \"Dentist\"", step);
             Assert.Contains("#tv_evn_name TextView \"14:00 - 16:00\"", step);
+            Assert.Equal(2, Regex.Matches(step, "#tv_evn_name TextView \"23:00 - 24:00\"").Count);
+            Assert.DoesNotContain("#tv_evn_name TextView \"All day\"", step);
             Assert.Contains($"#LabelTextView TextView \"{day:ddd d MMM yyyy} 14:00 - 16:00\"", output.Substring(output.LastIndexOf("> screen", StringComparison.Ordinal)));
+            Assert.Contains($"#LabelTextView TextView \"{day:ddd d MMM yyyy} 23:00 - {day.AddDays(1):ddd d MMM yyyy} 00:00\"", output.Substring(output.LastIndexOf("> screen", StringComparison.Ordinal)));
+
+            // In English the slots' labels take the 12-hour clock: midnight is 12 AM.
+            var culture = CultureInfo.DefaultThreadCurrentUICulture;
+            try
+            {
+                new LocalSettingsService().SetString(LocalSettingsKeys.CurrentLanguage, "en");
+                var english = Run("restart", "wait", "tap FAB", "wait", "item mvx_recycler 0", "tap RightButton", "wait",
+                    "type TitleTextField Night", "tap RightButton", "wait", $"tap \"{day.Day}\"", "tap RightButton", "wait",
+                    "touch rl_timeEntries 0", "touch rl_timeEntries 5520", "screen", "quit");
+
+                Assert.Contains("#tv_evn_name TextView \"12:00 - 1:00 AM\"", english);
+                Assert.Contains("#tv_evn_name TextView \"11:00 PM - 12:00 AM\"", english);
+            }
+            finally
+            {
+                new LocalSettingsService().RemoveKey(LocalSettingsKeys.CurrentLanguage);
+                CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = culture;
+                CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = culture ?? CultureInfo.InvariantCulture;
+            }
         }
 
         [Fact]

@@ -65,13 +65,11 @@ public class SlotPopupWindow
             ((ColumnView)listParent.Parent).OrderInLanes(CalendarManager.TimeEvents, true);
 
             // The event date is matched on exact start and end; a slot with no end time matches
-            // nothing and the command gets null.
+            // the date that has none.
             CalendarManager.CalendarDays[timeObject.ColumnIdentifier.ColumnIndex].DeleteCommand?.Execute(
                 CalendarManager.CalendarDays[timeObject.ColumnIdentifier.ColumnIndex].EventDates.FirstOrDefault(x =>
                     x.StartDateTime == timeObject.TimeViewData.Date.StartDateTime &&
-                    x.EndDateTime.HasValue &&
-                    timeObject.TimeViewData.Date.EndDateTime.HasValue &&
-                    x.EndDateTime.Value == timeObject.TimeViewData.Date.EndDateTime));
+                    x.EndDateTime == timeObject.TimeViewData.Date.EndDateTime));
             Dismiss();
         };
 
@@ -197,9 +195,9 @@ public class SlotPopupWindow
 
         //OverLapping the anchorView (timeObjectContainer)
         var nettoOffset = (listPopupWindowWidth - _timeObject.Container.MeasuredWidth) / 2;
-        // Always negative or zero, so a popup narrower than the slot is still shifted left rather
-        // than right.
-        if (nettoOffset > 0) nettoOffset = -nettoOffset;
+        // The sign is flipped, so a wider popup shifts left and a narrower one right, centred
+        // over the slot.
+        nettoOffset = -nettoOffset;
         var startPos = container[0] + nettoOffset;
         var minMarginStartPos = results[0] + _mKeylineHorizontal3;
         var endPos = container[0] + listPopupWindowWidth + nettoOffset;
@@ -225,10 +223,10 @@ public class SlotPopupWindow
                            Math.Abs(_calendarView.ColumnsScrollView.ScrollY) > 0f;
         var afterObject = _timeObject.Container.TranslationY + _timeObject.Container.Height -
                           (Math.Abs(_calendarView.ColumnsScrollView.ScrollY) +
-                           _calendarView.Recycler.Height) < 0f;
-        // When the slot runs past the viewport, the offset is the full height if only the bottom
-        // is cut off, otherwise 0.
-        if (beforeObject || afterObject)
+                           _calendarView.ColumnsScrollView.Height) < 0f;
+        // beforeObject: the top is in view; afterObject: the bottom is. When only one is, the
+        // offset is the full height if only the bottom is in view, otherwise 0.
+        if (beforeObject != afterObject)
         {
             if (!beforeObject) return _timeObject.Container.Height;
             return 0;
