@@ -53,6 +53,7 @@ namespace Shared.Droid.Views
     {
         private IMvxInteraction<InteractionModel> _interaction;
         private IEnumerable<MenuItem> _menuItems;
+        private EventHandler _fabClick;
         protected abstract int LayoutResource { get; }
         protected ViewGroup FragmentView { get; private set; }
         /// <summary>
@@ -177,9 +178,12 @@ namespace Shared.Droid.Views
                         if (fAb == null)
                             break;
 
-                        // A new Click handler is attached on every menu rebuild. Handlers from
-                        // earlier rebuilds are not removed here.
-                        fAb.Click += (s, e) => item.Command.Execute();
+                        // The handler of an earlier rebuild is removed before the new one is
+                        // attached, so a tap runs only the current item's command, once.
+                        if (_fabClick != null)
+                            fAb.Click -= _fabClick;
+                        _fabClick = (s, e) => item.Command.Execute();
+                        fAb.Click += _fabClick;
                         fAb.Visibility = ViewStates.Visible;
                         fAb.SetImageResource(GetMenuIcon(item.Icon));
                         
@@ -206,7 +210,7 @@ namespace Shared.Droid.Views
         {
             // The menu id is used as an index into the view model's MenuItems. With 3 items, ids 0
             // to 2 map to elements 0 to 2.
-            if (ViewModel.MenuItems != null && ViewModel.MenuItems.Any() && item.ItemId <= ViewModel.MenuItems.Count())
+            if (ViewModel.MenuItems != null && ViewModel.MenuItems.Any() && item.ItemId < ViewModel.MenuItems.Count())
             {
                 ViewModel.MenuItems.ElementAt(item.ItemId).Command?.Execute();
                 return true;
