@@ -69,9 +69,9 @@ namespace Shared.Droid.Views.Fragments.Settings
 
         public void OnTextChanged(ICharSequence s, int start, int before, int count)
         {
-            // Count is the number of characters just inserted, not the total length. Deleting one
-            // character from "abc" gives count 0 and hides the button even though "ab" remains.
-            _sendButton.Visibility = count > 0 ? Android.Views.ViewStates.Visible : Android.Views.ViewStates.Gone;
+            // The whole text decides, not count (the characters just inserted): deleting one
+            // character from "abc" leaves "ab" and keeps the button.
+            _sendButton.Visibility = s.ToString().Length > 0 ? Android.Views.ViewStates.Visible : Android.Views.ViewStates.Gone;
         }
     }
 }
