@@ -47,8 +47,7 @@ namespace Shared.Droid.Views.Fragments.Main
             var refresher = view.FindViewById<MvxSwipeRefreshLayout>(Resource.Id.SwipeRefresherView);
             var loadingIndicator = view.FindViewById<FrameLayout>(Resource.Id.LoadingIndicator);
 
-            // The ads flag is read once, when the view is created; only a RefreshMessage changes
-            // it afterwards.
+            // The ads flag is read when the view is created, and again on each RefreshMessage.
             _adapter = new EventListDefinitionAdapter(ViewModel, (IMvxAndroidBindingContext) BindingContext)
             {
                 AdsEnabled = Mvx.IoCProvider.Resolve<ILocalSettingsService>().GetBool(LocalSettingsKeys.ShowEventsAds)
@@ -87,8 +86,8 @@ namespace Shared.Droid.Views.Fragments.Main
                 // A message can arrive before OnViewCreated has created the adapter.
                 if (_adapter != null)
                 {
-                    // Any refresh message turns ads on, whatever the stored setting was.
-                    _adapter.AdsEnabled = true;
+                    // A refresh message reads the stored ads setting again.
+                    _adapter.AdsEnabled = Mvx.IoCProvider.Resolve<ILocalSettingsService>().GetBool(LocalSettingsKeys.ShowEventsAds);
                     _adapter.Refresh();
                 }
             });

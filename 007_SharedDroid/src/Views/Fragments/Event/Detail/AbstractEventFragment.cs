@@ -50,9 +50,9 @@ namespace Shared.Droid.Views.Fragments.Event.Detail
                        {
                            if (_adapter != null)
                            {
-                               // A refresh message turns ads on, whatever the stored setting was,
-                               // before the list is redrawn.
-                               _adapter.AdsEnabled = true;
+                               // A refresh message reads the stored ads setting again before
+                               // the list is redrawn.
+                               _adapter.AdsEnabled = Mvx.IoCProvider.Resolve<ILocalSettingsService>().GetBool(LocalSettingsKeys.ShowAds);
                                _adapter.Refresh();
                            }
                        });
@@ -88,8 +88,8 @@ namespace Shared.Droid.Views.Fragments.Event.Detail
         {
             base.OnViewCreated(view, savedInstanceState);
 
-            // The initial ads flag comes from local settings. A later RefreshMessage can override
-            // it.
+            // The initial ads flag comes from local settings. A later RefreshMessage reads it
+            // again.
             _adapter = new EventDetailDefinitionAdapter(BindingContext)
             {
                 AdsEnabled = Mvx.IoCProvider.Resolve<ILocalSettingsService>().GetBool(LocalSettingsKeys.ShowAds)
