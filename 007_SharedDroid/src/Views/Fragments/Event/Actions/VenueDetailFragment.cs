@@ -110,9 +110,9 @@ namespace Shared.Droid.Views.Fragments.Event.Actions
             _mapView?.OnPause();
         }
 
-        public override void OnDestroy()
+        public override void OnDestroyView()
         {
-            base.OnDestroy();
+            base.OnDestroyView();
             _mapView?.OnDestroy();
         }
 
@@ -125,8 +125,8 @@ namespace Shared.Droid.Views.Fragments.Event.Actions
         public override void OnViewCreated(View? view, Bundle? savedInstanceState)
         {
             base.OnViewCreated(view, savedInstanceState);
-            // Created here because it needs the Context; the arrow handlers reuse this one
-            // instance for every smooth scroll.
+            // Created here because it needs the Context; each arrow tap makes a new one, as a
+            // smooth scroller is meant to run only once.
             scroller = new Scroller(Context);
             _imageContainer = view!.FindViewById<ConstraintLayout>(Resource.Id.ImageContainer);
             _imagesRecyclerView = view!.FindViewById<MvxRecyclerView>(Resource.Id.ImagesRecyclerView);
@@ -231,6 +231,7 @@ namespace Shared.Droid.Views.Fragments.Event.Actions
         {
             // Targets the item after the first visible one; the bounds check keeps the target
             // within the item count, so nothing scrolls from the last photo.
+            scroller = new Scroller(Context!);
             scroller.TargetPosition = _layoutManager!.FindFirstVisibleItemPosition() + 1;
             if (scroller.TargetPosition <= _imagesRecyclerView!.Adapter!.ItemsSource!.Count() - 1)
             {
@@ -242,6 +243,7 @@ namespace Shared.Droid.Views.Fragments.Event.Actions
         {
             // FindFirstVisibleItemPosition returns -1 when nothing is visible, giving -2 here,
             // which the check below rejects.
+            scroller = new Scroller(Context!);
             scroller.TargetPosition = _layoutManager!.FindFirstVisibleItemPosition() - 1;
             if (scroller.TargetPosition >= 0)
             {
