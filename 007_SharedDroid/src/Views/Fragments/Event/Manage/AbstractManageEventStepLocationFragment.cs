@@ -80,9 +80,9 @@ namespace Shared.Droid.Views.Fragments.Event.Manage
 
         public bool SearchVisible
         {
-            // The getter always returns false; this property exists only as a one-way binding
-            // target from the view model's SearchVisible.
-            get { return false; }
+            // One-way binding target from the view model's SearchVisible; the getter reads the
+            // lock that the setter sets.
+            get { return _scrollView.Locked; }
             set
             {
                 // Locking the scroll view while results are shown keeps the page pinned with the
@@ -302,6 +302,7 @@ namespace Shared.Droid.Views.Fragments.Event.Manage
         /// </summary>
         void SuggestionsPagerRightArrow_Click(object sender, EventArgs e)
         {
+            scroller = new Scroller(Context);
             scroller.TargetPosition = _suggestionsLayoutManager.FindFirstVisibleItemPosition() + 1;
 
             _suggestionsLayoutManager.StartSmoothScroll(scroller);
@@ -313,6 +314,7 @@ namespace Shared.Droid.Views.Fragments.Event.Manage
         /// </summary>
         void SuggestionsPagerLeftArrow_Click(object sender, EventArgs e)
         {
+            scroller = new Scroller(Context);
             scroller.TargetPosition = _suggestionsLayoutManager.FindFirstVisibleItemPosition() - 1;
 
             _suggestionsLayoutManager.StartSmoothScroll(scroller);
@@ -382,13 +384,13 @@ namespace Shared.Droid.Views.Fragments.Event.Manage
             if (hasFocus)
             {
                 ShowBottomButtons(false);
+                _scrollSpace.Visibility = ViewStates.Visible;
 
                 ScrollToSearchBox();
             }
             else
             {
-                // SearchVisible's getter always returns false, so this branch runs whenever the
-                // search field loses focus.
+                // While search results are open the buttons stay hidden and the spacer stays.
                 if (!SearchVisible)
                 {
                     ShowBottomButtons(true);
@@ -425,8 +427,7 @@ namespace Shared.Droid.Views.Fragments.Event.Manage
             {
                 if (v.Id == Resource.Id.SearchField)
                 {
-                    // While search results are shown, the action is consumed without moving focus,
-                    // though SearchVisible always reads false here.
+                    // While search results are shown, the action is consumed without moving focus.
                     if (SearchVisible)
                     {
                         return true;
