@@ -78,6 +78,7 @@ namespace Shared.Droid.Views.Fragments.Event.Manage
                 // The agenda gets half a date cell's height minus 20dp, converted to pixels. For
                 // example, a 400px cell on a 2x screen gives 200 - 40 = 160px.
                 _eventList.LayoutParameters.Height = (int)(dateHeight / 2 - 20.ConvertToPx(Android.Util.ComplexUnitType.Dip));
+                _eventList.RequestLayout();
             });
 
             // Nested scrolling is turned off so the month list does not pass its scroll on to an
