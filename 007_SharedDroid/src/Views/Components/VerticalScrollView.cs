@@ -47,9 +47,9 @@ namespace Shared.Droid.Views.Components
             return ScrollingEnabled && base.OnTouchEvent(e);
         }
 
-        public override bool OnInterceptHoverEvent(MotionEvent e)
+        public override bool OnInterceptTouchEvent(MotionEvent e)
         {
-            return ScrollingEnabled && base.OnInterceptHoverEvent(e);
+            return ScrollingEnabled && base.OnInterceptTouchEvent(e);
         }
 
         public void SetOnScrollYListener(IVerticalScrollListener listener)
