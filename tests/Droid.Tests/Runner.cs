@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -10,6 +11,7 @@ using Newtonsoft.Json.Linq;
 using Shared.BL.Account;
 using Shared.BL.Event;
 using Shared.BL.Settings;
+using Shared.Core.Interface;
 using Shared.Infrastructure.Http.Http;
 using Shared.Infrastructure.Http.JWT;
 using Shared.Models.Device.Actions;
@@ -152,6 +154,17 @@ namespace Droid.Tests
                 await device.AccountSAL.Confirm(new ConfirmDevice { Identifier = signedUp.Identifier, Code = MailedCode(emailAddress) });
             });
             return emailAddress;
+        }
+
+        /// <summary>
+        /// Takes the app's language setting away and sets the test's culture back, after a run in
+        /// another language.
+        /// </summary>
+        public static void RestoreLanguage(CultureInfo culture)
+        {
+            new LocalSettingsService().RemoveKey(LocalSettingsKeys.CurrentLanguage);
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = culture;
+            CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = culture ?? CultureInfo.InvariantCulture;
         }
 
         /// <summary>

@@ -1,9 +1,7 @@
 using System.Globalization;
-using Shared.Core.Interface;
 using Shared.Models.Device.Actions;
 using Shared.SAL.Account;
 using Xunit;
-using Zenriria.Droid.Services;
 using static Droid.Tests.Runner;
 
 namespace Droid.Tests
@@ -100,9 +98,7 @@ namespace Droid.Tests
             }
             finally
             {
-                new LocalSettingsService().RemoveKey(LocalSettingsKeys.CurrentLanguage);
-                CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = culture;
-                CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = culture ?? CultureInfo.InvariantCulture;
+                RestoreLanguage(culture);
             }
         }
 

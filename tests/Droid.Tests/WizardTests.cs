@@ -114,9 +114,7 @@ namespace Droid.Tests
             }
             finally
             {
-                new LocalSettingsService().RemoveKey(LocalSettingsKeys.CurrentLanguage);
-                CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = culture;
-                CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = culture ?? CultureInfo.InvariantCulture;
+                RestoreLanguage(culture);
             }
         }
 

@@ -332,15 +332,15 @@ namespace Shared.Droid.Views.Components.Calendar
         }
 
         /// <summary>
-        /// Builds the day's rows: proposed dates first (only those ending after the next midnight,
-        /// or running a whole day from midnight), then phone appointments that touch this date.
+        /// Builds the day's rows: proposed dates first (only the all-day ones), then phone
+        /// appointments that touch this date.
         /// </summary>
         private void SetEvents(Zenriria.Core.Models.View.Agenda.CalendarDay date, int pos) {
             var headerItem = _headerItems[pos];
             headerItem.EventViews.Clear();
 
             foreach (var item in date.EventDates?
-                    .Where(x => x.EndDateTime.HasValue && (x.EndDateTime.Value > x.StartDateTime.Date.AddDays(1) || (x.EndDateTime.Value.Date > x.StartDateTime.Date && x.StartDateTime.TimeOfDay == TimeSpan.Zero))) ?? Enumerable.Empty<Shared.Models.Event.Date.EventDate>())
+                    .Where(x => x.EndDateTime.HasValue && CalendarManager.IsAllDay(x)) ?? Enumerable.Empty<Shared.Models.Event.Date.EventDate>())
             {
                 var view = LayoutInflater.From(Context).Inflate(Resource.Layout.view_calendar_header_allday, _eventsScrollViewContainer, false);
                 view.FindViewById<TextView>(Resource.Id.tv_evn_name).Text = "AllDay".Localize();

@@ -33,6 +33,15 @@ namespace Shared.Droid.Views.Components.Calendar {
 
         public static int ExtraWidth { get; set; }
 
+        /// <summary>
+        /// True for a date that ends after the next midnight, or runs whole days from midnight:
+        /// the header shows it as all day and the columns give it no time view. A later start that
+        /// ends at the next midnight stays in its column, ending on step 96.
+        /// </summary>
+        public static bool IsAllDay(Shared.Models.Event.Date.EventDate date) =>
+            date.EndDateTime.Value > date.StartDateTime.Date.AddDays(1) ||
+            (date.EndDateTime.Value.Date > date.StartDateTime.Date && date.StartDateTime.TimeOfDay == System.TimeSpan.Zero);
+
         public static void FillHourView(ViewGroup container) {
             container.RemoveAllViews();
 

@@ -212,10 +212,9 @@ namespace Shared.Droid.Views.Components.Calendar
                 {
                     if (date.EndDateTime.HasValue)
                     {
-                        // Dates ending after the next midnight, or running a whole day from
-                        // midnight, get no time view, because the grid only spans one day per
-                        // column; a later start that ends at the next midnight ends on step 96.
-                        if (date.EndDateTime.Value > date.StartDateTime.Date.AddDays(1) || (date.EndDateTime.Value.Date > date.StartDateTime.Date && date.StartDateTime.TimeOfDay == TimeSpan.Zero)) { continue; }
+                        // All-day dates get no time view, because the grid only spans one day per
+                        // column.
+                        if (CalendarManager.IsAllDay(date)) { continue; }
                     }
 
                     // Each hour has four 15-minute slots; a start of 09:40 gives 9*4 + 40/15 = 36

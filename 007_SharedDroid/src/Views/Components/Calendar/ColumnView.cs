@@ -425,7 +425,6 @@ public class ColumnView : RelativeLayout
             }
 
             var layoutParams = timeview.Container.LayoutParameters;
-            int stepsBefore = HeightToStepCount(layoutParams.Height);
             float height = layoutParams.Height + f;
 
             // Resizing can never shrink a slot below one step.
@@ -438,7 +437,7 @@ public class ColumnView : RelativeLayout
             // after StartStep, so the slot stops at step 96.
             if (f >= 0 && timeview.TimeViewData.StartStep + HeightToStepCount(height) >= 96)
             {
-                stepsBefore = 96 - timeview.TimeViewData.StartStep;
+                int stepsBefore = 96 - timeview.TimeViewData.StartStep;
                 height = stepsBefore * CalendarManager.StepHeight + BottomPadding + TopPadding;
             }
 

@@ -125,9 +125,6 @@ namespace Shared.Droid.Views.Fragments.Event.Actions
         public override void OnViewCreated(View? view, Bundle? savedInstanceState)
         {
             base.OnViewCreated(view, savedInstanceState);
-            // Created here because it needs the Context; each arrow tap makes a new one, as a
-            // smooth scroller is meant to run only once.
-            scroller = new Scroller(Context);
             _imageContainer = view!.FindViewById<ConstraintLayout>(Resource.Id.ImageContainer);
             _imagesRecyclerView = view!.FindViewById<MvxRecyclerView>(Resource.Id.ImagesRecyclerView);
             _layoutManager = new LinearLayoutManager(Context, LinearLayoutManager.Horizontal, false);

@@ -178,8 +178,6 @@ namespace Shared.Droid.Views.Fragments.Event.Manage
         {
             base.OnViewCreated(view, savedInstanceState);
 
-            scroller = new Scroller(Context);
-
             _addressField = view.FindViewById<ClearableTextInputEditText>(Resource.Id.AddressField);
             _addressContainer = view.FindViewById<LinearLayout>(Resource.Id.AddressContainer);
             _dummyFocusView = view.FindViewById<View>(Resource.Id.DummyFocusView);
