@@ -84,7 +84,7 @@ namespace DeviceRunner
         }
 
         /// <summary>
-        /// The manifest at the given path, or 002_ZenririaDroid/AndroidManifest.xml (or its
+        /// The manifest at the given path, or Zenriria.Droid/AndroidManifest.xml (or its
         /// Properties folder) under the repository root found above the working directory or the
         /// runner.
         /// </summary>
@@ -100,7 +100,7 @@ namespace DeviceRunner
                 var dir = new DirectoryInfo(start);
                 while (dir != null)
                 {
-                    foreach (var candidate in new[] { "002_ZenririaDroid/AndroidManifest.xml", "002_ZenririaDroid/Properties/AndroidManifest.xml", "AndroidManifest.xml", "Properties/AndroidManifest.xml" })
+                    foreach (var candidate in new[] { "Zenriria.Droid/AndroidManifest.xml", "Zenriria.Droid/Properties/AndroidManifest.xml", "AndroidManifest.xml", "Properties/AndroidManifest.xml" })
                     {
                         var path = System.IO.Path.Combine(dir.FullName, candidate);
                         if (File.Exists(path))

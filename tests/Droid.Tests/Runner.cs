@@ -37,7 +37,7 @@ namespace Droid.Tests
         static Runner()
         {
             Console.SetOut(TextWriter.Synchronized(Output));
-            var head = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../002_ZenririaDroid"));
+            var head = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../Zenriria.Droid"));
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             var port = ((IPEndPoint)listener.LocalEndpoint).Port;
