@@ -69,11 +69,11 @@ namespace Shared.SAL
        internal async virtual Task<T> Get<T>(string path)
             where T : new()
         {
-            var request = await _httpService.GetAsync<ApiResult<T>>(_configurationService.PlannerApiUrl + @"/" + path, GetHeaders(), Timeout);
+            var response = await _httpService.GetAsync<ApiResult<T>>(_configurationService.PlannerApiUrl + @"/" + path, GetHeaders(), Timeout);
 
-            if (IsValidResult(request))
+            if (IsValidResult(response))
             {
-                return request.Result;
+                return response.Result;
             }
 
             return default;
@@ -85,20 +85,20 @@ namespace Shared.SAL
         internal async virtual Task Post<D>(string path, D data)
             where D : class
         {
-            var request = await _httpService.PostAsync<ApiResult<dynamic>, D>(_configurationService.PlannerApiUrl + @"/" + path, data, GetHeaders(), Timeout);
+            var response = await _httpService.PostAsync<ApiResult<dynamic>, D>(_configurationService.PlannerApiUrl + @"/" + path, data, GetHeaders(), Timeout);
 
-            IsValidResult(request);
+            IsValidResult(response);
         }
 
         internal async virtual Task<T> Post<T, D>(string path, D data)
             where T : new()
             where D : class
         {
-            var request = await _httpService.PostAsync<ApiResult<T>, D>(_configurationService.PlannerApiUrl + @"/" + path, data, GetHeaders(), Timeout);
+            var response = await _httpService.PostAsync<ApiResult<T>, D>(_configurationService.PlannerApiUrl + @"/" + path, data, GetHeaders(), Timeout);
 
-            if (IsValidResult(request))
+            if (IsValidResult(response))
             {
-                return request.Result;
+                return response.Result;
             }
 
             return default;
@@ -110,11 +110,11 @@ namespace Shared.SAL
         internal async virtual Task<T> Post<T>(string path)
             where T : new()
         {
-            var request = await _httpService.PostAsync<ApiResult<T>>(_configurationService.PlannerApiUrl + @"/" + path, GetHeaders(), Timeout);
+            var response = await _httpService.PostAsync<ApiResult<T>>(_configurationService.PlannerApiUrl + @"/" + path, GetHeaders(), Timeout);
 
-            if (IsValidResult(request))
+            if (IsValidResult(response))
             {
-                return request.Result;
+                return response.Result;
             }
 
             return default;
