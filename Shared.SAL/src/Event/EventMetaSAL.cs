@@ -23,9 +23,7 @@ namespace Shared.SAL.Event
         /// </summary>
         public async Task<EventMeta> GetMeta(RequestEventMeta model)
         {
-            var result = await Post<EventMeta, RequestEventMeta>("event/GetContentMeta", model);
-
-            return result;
+            return await Post<EventMeta, RequestEventMeta>("event/GetContentMeta", model);
         }
     }
 }
