@@ -142,9 +142,9 @@ namespace Shared.SAL.Event
             return await Post<EventDetail, CancelEvent>($"event/cancel", model);
         }
 
-        public async Task<EventDetail> ArchiveEvent(ArchiveEvent detail)
+        public async Task<EventDetail> ArchiveEvent(ArchiveEvent model)
         {
-            return await Post<EventDetail, ArchiveEvent>($"event/archive", detail);
+            return await Post<EventDetail, ArchiveEvent>($"event/archive", model);
         }
     }
 }

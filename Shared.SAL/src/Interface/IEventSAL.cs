@@ -35,6 +35,6 @@ namespace Shared.SAL.Interface
         Task DeleteMessage(EditEventMessage model);
         Task ExtraEventMessage(ExtraEventMessage model);
         Task<EventDetail> CancelEvent(CancelEvent model);
-        Task<EventDetail> ArchiveEvent(ArchiveEvent detail);
+        Task<EventDetail> ArchiveEvent(ArchiveEvent model);
     }
 }
