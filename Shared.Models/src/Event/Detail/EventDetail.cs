@@ -160,9 +160,9 @@ namespace Shared.Models.Event.Detail
         /// Day keys such as "20240315" for dates not flagged for deletion, one per calendar day
         /// however many times start on it.
         /// </summary>
-        public IEnumerable<string> UniqueDates => Dates.Where(itar => !itar.Delete).Select(itar => itar.StartDateTime.ToString("yyyyMMdd")).Distinct();
+        public IEnumerable<string> UniqueDates => Dates.Where(it => !it.Delete).Select(it => it.StartDateTime.ToString("yyyyMMdd")).Distinct();
 
-        public IEnumerable<string> RemovedDates => Dates.Where(it => it.Delete).Select(itar => itar.StartDateTime.ToString("yyyyMMdd")).Distinct();
+        public IEnumerable<string> RemovedDates => Dates.Where(it => it.Delete).Select(it => it.StartDateTime.ToString("yyyyMMdd")).Distinct();
 
         [JsonProperty(PropertyName = "Dates")]
         public IEnumerable<EventDate> Dates => _dates ?? (_dates = new List<EventDate>());
@@ -181,7 +181,7 @@ namespace Shared.Models.Event.Detail
         {
             // ToList snapshots the matches first because RemoveDate may delete from the underlying
             // list while iterating.
-            foreach (var eventDate in Dates.Where(itar => itar.StartDateTime.IsEqualDateWithDate(date)).ToList())
+            foreach (var eventDate in Dates.Where(it => it.StartDateTime.IsEqualDateWithDate(date)).ToList())
             {
                 RemoveDate(eventDate);
             }
