@@ -33,15 +33,13 @@ namespace Shared.Models.Locations
         /// </summary>
         public EventLocation ToEventLocation()
         {
-            var eventLocation = new EventLocation
+            return new EventLocation
             {
                 Key = Key,
                 Name = Name,
                 Address = Address,
                 Image = Images?.ToList().FirstOrDefault()?.TemplateUrl
             };
-
-            return eventLocation;
         }
 
         [JsonProperty("opening_hours")]

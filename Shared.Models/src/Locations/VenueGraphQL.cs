@@ -38,7 +38,7 @@ namespace Shared.Models.Locations
         /// </summary>
         public Venue ToVenue()
         {
-            var item = new Venue
+            return new Venue
             {
                 Key = Key,
                 Name = Name,
@@ -48,8 +48,6 @@ namespace Shared.Models.Locations
                 OpeningHours = OpeningHours,
                 Images = Images?.Select(x => new VenueImage {TemplateUrl = x}).ToList()
             };
-
-            return item;
         }
     }
 }
