@@ -134,16 +134,3 @@ namespace Zenriria.Core.Models.View.Event
         public int DaysInAWeek() => 7;
     }
 }
-
-namespace Zenriria.Core.ViewModels.Event
-{
-    /// <summary>
-    /// Where a venue on the location step comes from: the venue look-up, or MO, the person's own
-    /// name for a place.
-    /// </summary>
-    public enum VenueType
-    {
-        Venue,
-        MO
-    }
-}
