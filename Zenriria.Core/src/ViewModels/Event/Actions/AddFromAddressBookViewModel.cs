@@ -124,7 +124,7 @@ namespace Zenriria.Core.ViewModels.Event.Actions
                 .GroupBy(it => it.Id)
                 .Select(it => it.First())
                 .ToList();
-            NavigationService.Close(this, (IEnumerable<AddressBookContact>)contacts);
+            NavigationService.Close(this, contacts);
         }
 
         /// <summary>
