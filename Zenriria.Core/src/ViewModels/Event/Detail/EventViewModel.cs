@@ -155,32 +155,31 @@ namespace Zenriria.Core.ViewModels.Event.Detail
 
         IEnumerable<Section> BuildSections()
         {
-            var e = Event;
             var top = new List<Row>
             {
                 new EventCoverModel
                 {
-                    Title = e.Title,
-                    ImageUrl = e.EventCover?.Preview?.Large,
-                    OrganizedBy = string.Format("Organized_by_0".Localize(), e.Organizer?.Name),
-                    NumberOfParticipants = e.Participants.Count().ToString(),
-                    NumberOfChatMessages = (e.Messages?.Count ?? 0).ToString()
+                    Title = Event.Title,
+                    ImageUrl = Event.EventCover?.Preview?.Large,
+                    OrganizedBy = string.Format("Organized_by_0".Localize(), Event.Organizer?.Name),
+                    NumberOfParticipants = Event.Participants.Count().ToString(),
+                    NumberOfChatMessages = (Event.Messages?.Count ?? 0).ToString()
                 },
-                new EventsOverviewAd { EventCategory = e.Category, Organizer = e.Organizer?.Name }
+                new EventsOverviewAd { EventCategory = Event.Category, Organizer = Event.Organizer?.Name }
             };
-            if (e.IsCancelled)
+            if (Event.IsCancelled)
                 top.Add(new EventMessageModel { Message = "Event_cancelled".Localize(), Color = EventMessageType.Error.GetBackgroundColor() });
 
-            var dates = new EventSection { Header = "Dates".Localize(), Rows = e.Dates.Select(DateRow).ToList() };
-            var locations = new EventSection { Header = "Locations".Localize(), Rows = e.Locations.Where(it => !it.Delete).Select(LocationRow).ToList() };
-            if (e.HasFinalDates || e.HasFinalLocations)
-                top.Add(Completed(e, dates, locations));
+            var dates = new EventSection { Header = "Dates".Localize(), Rows = Event.Dates.Select(DateRow).ToList() };
+            var locations = new EventSection { Header = "Locations".Localize(), Rows = Event.Locations.Where(it => !it.Delete).Select(LocationRow).ToList() };
+            if (Event.HasFinalDates || Event.HasFinalLocations)
+                top.Add(Completed(Event, dates, locations));
 
             var sections = new List<Section> { new Section { Rows = top }, dates };
             if (locations.Rows.Any())
                 sections.Add(locations);
-            sections.Add(new EventSection { Header = "Participants".Localize(), Rows = OrEmpty(e.Participants.Select(ParticipantRow), "No_participants_yet") });
-            if (e.CanShowMessages())
+            sections.Add(new EventSection { Header = "Participants".Localize(), Rows = OrEmpty(Event.Participants.Select(ParticipantRow), "No_participants_yet") });
+            if (Event.CanShowMessages())
                 sections.Add(new EventSection { Header = "Messages".Localize(), Rows = ChatRows() });
             return sections;
         }
@@ -193,10 +192,10 @@ namespace Zenriria.Core.ViewModels.Event.Detail
             return list;
         }
 
-        EventCompletedModel Completed(EventDetail e, Section dates, Section locations)
+        EventCompletedModel Completed(EventDetail eventDetail, Section dates, Section locations)
         {
-            var date = e.FinalDates.FirstOrDefault();
-            var location = e.FinalLocations.FirstOrDefault();
+            var date = eventDetail.FinalDates.FirstOrDefault();
+            var location = eventDetail.FinalLocations.FirstOrDefault();
             return new EventCompletedModel
             {
                 CompletedDateModel = date == null ? null : new EventCompletedDateModel
@@ -204,7 +203,7 @@ namespace Zenriria.Core.ViewModels.Event.Detail
                     Day = date.StartDateTime.Day.ToString(),
                     Month = date.StartDateTime.ToString("MMM"),
                     TitleLabel = date.DateText,
-                    Multiple = e.FinalDates.Count() > 1,
+                    Multiple = eventDetail.FinalDates.Count() > 1,
                     MoreLabel = "More_dates".Localize()
                 },
                 CompletedLocationModel = location == null ? null : new EventCompletedLocationModel
@@ -212,7 +211,7 @@ namespace Zenriria.Core.ViewModels.Event.Detail
                     Url = location.Image,
                     TitleLabel = location.Name,
                     SubTitleLabel = location.Address,
-                    Multiple = e.FinalLocations.Count() > 1,
+                    Multiple = eventDetail.FinalLocations.Count() > 1,
                     MoreLabel = "More_locations".Localize()
                 },
                 AddToCalendarLabel = "Add_to_calendar".Localize(),

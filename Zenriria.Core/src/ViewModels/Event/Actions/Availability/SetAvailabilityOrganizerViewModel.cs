@@ -33,16 +33,16 @@ namespace Zenriria.Core.ViewModels.Event.Actions.Availability
         public void Prepare(EventViewModel detail)
         {
             _detail = detail;
-            var e = detail.Event;
+            var eventDetail = detail.Event;
             ViewTitle = "Change_availability".Localize();
-            Sections = e.Participants.Where(it => !it.IsOrganizer && !it.Delete)
-                .Select(participant => new EventSection { Header = participant.Name, Rows = e.Dates.Where(it => !it.Delete).Select(date => Row(e, participant, date)).ToList() })
+            Sections = eventDetail.Participants.Where(it => !it.IsOrganizer && !it.Delete)
+                .Select(participant => new EventSection { Header = participant.Name, Rows = eventDetail.Dates.Where(it => !it.Delete).Select(date => Row(eventDetail, participant, date)).ToList() })
                 .ToList();
         }
 
-        Row Row(EventDetail e, EventParticipant participant, EventDate date)
+        Row Row(EventDetail eventDetail, EventParticipant participant, EventDate date)
         {
-            EditAvailabilityForParticipantModel row = e.EventType == EventType.Subscription
+            EditAvailabilityForParticipantModel row = eventDetail.EventType == EventType.Subscription
                 ? new SubscriptionEditAvailabilityForParticipantModel()
                 : new DefaultEditAvailabilityForParticipantModel();
             var response = date.GetResponse(participant);
@@ -52,11 +52,11 @@ namespace Zenriria.Core.ViewModels.Event.Actions.Availability
             row.RemarkLabel = "Remark".Localize();
             row.UpdateScoreCommand = new MvxCommand<EventScore>(score =>
             {
-                date.UpdateResponse(e, participant, score).Remark = row.Remark;
+                date.UpdateResponse(eventDetail, participant, score).Remark = row.Remark;
                 row.EventScore = date.GetResponse(participant).ScoreEnum;
                 Run(async () =>
                 {
-                    await _eventBL.SetParticipantAvailabilityByOrganizer(e, participant);
+                    await _eventBL.SetParticipantAvailabilityByOrganizer(eventDetail, participant);
                     _detail.RefreshCommand.Execute();
                 });
             });

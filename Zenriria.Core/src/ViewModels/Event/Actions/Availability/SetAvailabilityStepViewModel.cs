@@ -106,25 +106,25 @@ namespace Zenriria.Core.ViewModels.Event.Actions.Availability
         /// </summary>
         protected async Task Finish()
         {
-            var e = Model.Event;
-            if (e.IsPublicEvent)
+            var eventDetail = Model.Event;
+            if (eventDetail.IsPublicEvent)
             {
-                e = await EventBL.SubscribeToEvent(e, Model.Name, Model.EmailAddress);
+                eventDetail = await EventBL.SubscribeToEvent(eventDetail, Model.Name, Model.EmailAddress);
                 foreach (var date in Model.Event.Dates)
                 {
                     var response = date.GetResponse(Model.Participant);
                     if (response != null)
-                        e.Dates.First(it => it.Id == date.Id).UpdateResponse(e, e.Participant, response.ScoreEnum).Remark = response.Remark;
+                        eventDetail.Dates.First(it => it.Id == date.Id).UpdateResponse(eventDetail, eventDetail.Participant, response.ScoreEnum).Remark = response.Remark;
                 }
 
                 foreach (var location in Model.Event.Locations.Where(it => it.Responses?.Any(r => r.ParticipantId == Model.Participant.Id) == true))
-                    e.Locations.First(it => it.Id == location.Id).Like(e.Participant, true);
+                    eventDetail.Locations.First(it => it.Id == location.Id).Like(eventDetail.Participant, true);
 
                 if (Model.Detail is PublicEventViewModel publicEvent)
-                    publicEvent.ParticipantKey = e.Participant.Key;
+                    publicEvent.ParticipantKey = eventDetail.Participant.Key;
             }
 
-            await EventBL.SetAvailability(e);
+            await EventBL.SetAvailability(eventDetail);
             foreach (var step in Enumerable.Reverse(Model.Steps).ToList())
                 await NavigationService.Close(step);
             Model.Detail?.RefreshCommand.Execute();
