@@ -24,10 +24,9 @@ namespace Android.Core.Services
 
             var uri        = Uri.Parse(urlString);
             var intent     = new Intent(Intent.ActionView, uri);
-            var httpIntent = intent.ResolveActivity(currentActivity.PackageManager);
-            var result     = httpIntent != null ? true : false;
+            var component  = intent.ResolveActivity(currentActivity.PackageManager);
 
-            return result;
+            return component != null;
         }
 
         /// <summary>
@@ -43,8 +42,8 @@ namespace Android.Core.Services
             var uri        = Uri.FromParts("package", Application.Context.PackageName, null);
             var intent     = new Intent(Android.Provider.Settings.ActionApplicationDetailsSettings);
             intent.SetData(uri);
-            var httpIntent = intent.ResolveActivity(currentActivity.PackageManager);
-            if (httpIntent != null)
+            var component  = intent.ResolveActivity(currentActivity.PackageManager);
+            if (component != null)
                 currentActivity.StartActivity(intent);
         }
 
@@ -56,8 +55,8 @@ namespace Android.Core.Services
 
             var uri        = Uri.Parse(urlString);
             var intent     = new Intent(Intent.ActionView, uri);
-            var httpIntent = intent.ResolveActivity(currentActivity.PackageManager);
-            if (httpIntent != null)
+            var component  = intent.ResolveActivity(currentActivity.PackageManager);
+            if (component != null)
                 currentActivity.StartActivity(Intent.CreateChooser(intent, string.Empty));
         }
 

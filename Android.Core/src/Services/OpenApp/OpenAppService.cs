@@ -50,8 +50,8 @@ namespace Android.Core.Services.OpenApp
                 var intent = new Intent(Intent.ActionView);
                 intent.SetData(Uri.Parse(url));
 
-                var httpIntent = intent.ResolveActivity(currentActivity.PackageManager);
-                if (httpIntent != null)
+                var component = intent.ResolveActivity(currentActivity.PackageManager);
+                if (component != null)
                     return new List<OpenAppModel>
                     {
                         new OpenAppModel
@@ -68,8 +68,8 @@ namespace Android.Core.Services.OpenApp
                 var intent = new Intent(Intent.ActionView);
                 intent.SetData(Uri.Parse(url));
 
-                var httpIntent = intent.ResolveActivity(currentActivity.PackageManager);
-                if (httpIntent != null)
+                var component = intent.ResolveActivity(currentActivity.PackageManager);
+                if (component != null)
                     return new List<OpenAppModel>
                     {
                         new OpenAppModel
