@@ -22,7 +22,7 @@ namespace Android.Core.Services
     {
         #region Constants
 
-        const int _permissioncode = 25;
+        const int PermissionRequestCode = 25;
 
         /// <summary>
         /// Shared by every subclass, so only one permission request can be pending at a time across
@@ -64,7 +64,7 @@ namespace Android.Core.Services
 
             // The answer arrives through the static OnRequestPermissionsResult, which the hosting
             // activity has to forward for this await to finish.
-            ActivityCompat.RequestPermissions(_activity, Names.ToArray(), _permissioncode);
+            ActivityCompat.RequestPermissions(_activity, Names.ToArray(), PermissionRequestCode);
 
             return await Tcs.Task.ConfigureAwait(false);
         }
@@ -76,20 +76,19 @@ namespace Android.Core.Services
 
             // From API 23 (M) onwards permissions are granted at runtime, so the context check
             // applies; older targets use PermissionChecker.
-            var shouldshowrationale = _activity.ApplicationInfo.TargetSdkVersion >= BuildVersionCodes.M;
+            var targetsRuntimePermissions = _activity.ApplicationInfo.TargetSdkVersion >= BuildVersionCodes.M;
 
-            foreach (var itar in Names)
+            foreach (var permission in Names)
             {
-                if (shouldshowrationale)
+                if (targetsRuntimePermissions)
                 {
-                    if (ContextCompat.CheckSelfPermission(_activity, itar) != Permission.Granted)
+                    if (ContextCompat.CheckSelfPermission(_activity, permission) != Permission.Granted)
                         return PermissionStatus.Denied;
 
                     continue;
                 }
 
-                // Zero is the granted result for PermissionChecker.
-                if (PermissionChecker.CheckSelfPermission(_activity, itar) == 0)
+                if (PermissionChecker.CheckSelfPermission(_activity, permission) == PermissionChecker.PermissionGranted)
                     continue;
 
                 return PermissionStatus.Denied;
@@ -105,10 +104,10 @@ namespace Android.Core.Services
         /// </summary>
         public static void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults)
         {
-            if (requestCode != _permissioncode)
+            if (requestCode != PermissionRequestCode)
                 return;
 
-            Tcs?.TrySetResult(permissions.Length > 0 && grantResults.Count(itar => itar == Permission.Granted) == permissions.Length
+            Tcs?.TrySetResult(permissions.Length > 0 && grantResults.Count(grantResult => grantResult == Permission.Granted) == permissions.Length
                 ? PermissionStatus.Granted
                 : PermissionStatus.Denied);
         }
