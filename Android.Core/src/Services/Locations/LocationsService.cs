@@ -38,17 +38,17 @@ namespace Android.Core.Services.Locations
                 return null;
 
             var geocoder  = new Geocoder(currentActivity, Locale.Default);
-            var locMan    = (LocationManager)currentActivity.GetSystemService("location");
+            var manager   = (LocationManager)currentActivity.GetSystemService(Android.Content.Context.LocationService);
             // Passing true lists only the enabled providers.
-            var locations = locMan.GetProviders(true);
+            var providers = manager.GetProviders(true);
 
             Android.Locations.Location location = null;
 
             // Walks the provider list from last to first and takes the first cached fix found; no
             // new fix is requested.
-            for (var i = locations.Count - 1; i >= 0; --i)
+            for (var i = providers.Count - 1; i >= 0; --i)
             {
-                location = locMan.GetLastKnownLocation(locations[i]);
+                location = manager.GetLastKnownLocation(providers[i]);
                 if (location != null) break;
             }
 
