@@ -100,8 +100,8 @@ namespace Android.Core.Services.Calendar
             // Keeps only the events of the given calendars that end on or after the first day and
             // start on or before the last day. For a single-day query this leaves the events that
             // touch that day.
-            return events.Where(x => (calendars == null || calendars.Any(c => c.Identifier == x.CalendarIdentifier)) &&
-                                     x.EndDateTime.Date >= start.Date && x.StartDateTime.Date <= end.Date);
+            return events.Where(deviceEvent => (calendars == null || calendars.Any(c => c.Identifier == deviceEvent.CalendarIdentifier)) &&
+                                               deviceEvent.EndDateTime.Date >= start.Date && deviceEvent.StartDateTime.Date <= end.Date);
         }
 
         public IEnumerable<DeviceCalendar> GetCalendars()

@@ -222,10 +222,10 @@ namespace Android.Core.Services.Contacts
                 contactsCursor.Close();
             }
 
-            var range = new List<LocalContact>();
+            var emailContacts = new List<LocalContact>();
             foreach (var item in GetEmails())
             {
-                var contact = (AndroidContact)contacts.Find(x => x.Id == item.Key);
+                var contact = (AndroidContact)contacts.Find(localContact => localContact.Id == item.Key);
                 if (contact == null)
                     continue;
 
@@ -233,7 +233,7 @@ namespace Android.Core.Services.Contacts
                 // per address.
                 foreach (var androidContactEmailAddress in item.Value)
                 {
-                    range.Add(new AndroidContact
+                    emailContacts.Add(new AndroidContact
                     {
                         Id = contact.Id,
                         GivenName = contact.GivenName,
@@ -248,9 +248,9 @@ namespace Android.Core.Services.Contacts
 
             // Only contacts with at least one e-mail address go into the cache, and the return value
             // is that same list, so a later call from the cache answers alike.
-            _contactsCacheService.SetContacts(range);
+            _contactsCacheService.SetContacts(emailContacts);
 
-            return range;
+            return emailContacts;
         }
 
         public ContactImage GetContactThumbnail(string emailAddress)
@@ -263,7 +263,7 @@ namespace Android.Core.Services.Contacts
             if (!_contactsCacheService.HasContacts())
                 return null;
 
-            var contact = _contactsCacheService.GetContacts().FirstOrDefault(itar => itar.EmailAddress == emailAddress);
+            var contact = _contactsCacheService.GetContacts().FirstOrDefault(cachedContact => cachedContact.EmailAddress == emailAddress);
             return GetContactThumbnail(contact);
         }
 

@@ -127,8 +127,8 @@ namespace Android.Core.Services.OpenApp
 
             // Entries whose type is not Web are always kept; Web entries are kept only when some
             // app can open their URL.
-            return apps.Where(itar =>
-                itar.Type != OpenAppType.Web || itar.Type == OpenAppType.Web && _networkService.CanOpenUrl(itar.Url));
+            return apps.Where(app =>
+                app.Type != OpenAppType.Web || app.Type == OpenAppType.Web && _networkService.CanOpenUrl(app.Url));
         }
 
         #endregion
