@@ -29,7 +29,7 @@ namespace Shared.Tests
         public int DeviceType => 2;
         public string AndroidAdUnitEventTop => null;
         public string AndroidAdUnitEventMid => null;
-        public string AndroidAd_EVENT_DOWN => null;
+        public string AndroidAdUnitEventDown => null;
         public string AndroidAdUnitAvailabilityTop => null;
     }
 }

@@ -14,7 +14,7 @@ namespace Shared.IConfiguration
         int DeviceType { get; }
         string AndroidAdUnitEventTop { get; }
         string AndroidAdUnitEventMid { get; }
-        string AndroidAd_EVENT_DOWN { get; }
+        string AndroidAdUnitEventDown { get; }
         string AndroidAdUnitAvailabilityTop { get; }
     }
 }

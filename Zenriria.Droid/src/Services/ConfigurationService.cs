@@ -34,7 +34,7 @@ namespace Zenriria.Droid.Services
 
         public string AndroidAdUnitEventTop => Setting("AndroidAdUnitEventTop");
         public string AndroidAdUnitEventMid => Setting("AndroidAdUnitEventMid");
-        public string AndroidAd_EVENT_DOWN => Setting("AndroidAdUnitEventDown");
+        public string AndroidAdUnitEventDown => Setting("AndroidAdUnitEventDown");
         public string AndroidAdUnitAvailabilityTop => Setting("AndroidAdUnitAvailabilityTop");
     }
 }

@@ -51,7 +51,7 @@ namespace Shared.Droid.Adapters.DefinitionAdapters.ViewDefinitions
                     adUnitId = configService.AndroidAdUnitEventMid;
                     break; // event-detail-page
                 case BannerPosition.EVENT_DOWN:
-                    adUnitId = configService.AndroidAd_EVENT_DOWN;
+                    adUnitId = configService.AndroidAdUnitEventDown;
                     break; // further-down
                 default:
                     adUnitId = configService.AndroidAdUnitEventTop;
