@@ -25,9 +25,9 @@ namespace Shared.BL.Settings
 
         #region Constructors
 
-        public HelpdeskBL(IAccountBL AccountBL, IHelpdeskSAL helpdeskSAL, IConfigurationService configurationService)
+        public HelpdeskBL(IAccountBL accountBL, IHelpdeskSAL helpdeskSAL, IConfigurationService configurationService)
         {
-            _accountBL = AccountBL;
+            _accountBL = accountBL;
             _helpdeskSAL = helpdeskSAL;
             _configurationService = configurationService;
         }
