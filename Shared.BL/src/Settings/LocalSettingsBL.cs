@@ -133,7 +133,7 @@ namespace Shared.BL.Settings
         /// Returns the enum member whose Identifier key equals the stored string, or defaultValue
         /// when nothing is stored, nothing matches or T is not an enum.
         /// </summary>
-        public T GetEnumWithIdentifier<T>(LocalSettingsKeys identifier, T defaultValue) where T : struct, IConvertible, IComparable, IFormattable
+        public T GetEnumWithIdentifier<T>(LocalSettingsKeys key, T defaultValue) where T : struct, IConvertible, IComparable, IFormattable
         {
             // The struct and interface constraints still admit non-enum types such as int, so this
             // check is needed before Enum.GetValues, which would throw.
@@ -143,12 +143,12 @@ namespace Shared.BL.Settings
             }
 
             var items = Enum.GetValues(typeof(T));
-            var sortKey = _localSettingsService.GetString(identifier);
+            var storedKey = _localSettingsService.GetString(key);
             foreach (var item in items)
             {
                 // The first matching member wins, so two members sharing a key always read back as
                 // the earlier-declared one.
-                if (sortKey == (item as Enum).GetAttribute<IdentifierAttribute>()?.Key)
+                if (storedKey == (item as Enum).GetAttribute<IdentifierAttribute>()?.Key)
                 {
                     return (T)item;
                 }
