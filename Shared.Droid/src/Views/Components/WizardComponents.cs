@@ -7,7 +7,6 @@ using Android.Graphics;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using AndroidX.RecyclerView.Widget;
 using Zenriria.Core.Models.View.Event;
 
 namespace Shared.Droid.Views.Components
@@ -136,19 +135,5 @@ namespace Shared.Droid.Views.Components
             label.Selected = Listener?.IsDateSelected(day) == true;
             label.SetTextColor(label.Selected ? Color.White : Color.Black);
         }
-    }
-}
-
-namespace Shared.Droid.Views.Decorations
-{
-    /// <summary>
-    /// Space around each item of a list.
-    /// </summary>
-    public class MarginItemDecoration : RecyclerView.ItemDecoration
-    {
-        public int Left { get; set; }
-        public int Right { get; set; }
-        public int Top { get; set; }
-        public int Bottom { get; set; }
     }
 }
