@@ -85,7 +85,7 @@ namespace Shared.Droid.Views
         public override void OnResume()
         {
             base.OnResume();
-            (Activity as Activity).Title = ViewModel.ViewTitle;
+            Activity.Title = ViewModel.ViewTitle;
             (Activity as BaseActivity).BackPressedListener = this;
             
             // The handler is removed and then added again, so the subscription is in place after
@@ -101,12 +101,12 @@ namespace Shared.Droid.Views
         {
             base.OnCreateView(inflater, container, savedInstanceState);
             var view = this.BindingInflate(LayoutResource, container, false);
-            var BindingSet = this.CreateBindingSet<BaseFragment<TViewModel>, BaseViewModel>();
+            var set = this.CreateBindingSet<BaseFragment<TViewModel>, BaseViewModel>();
 
-            BindingSet.Bind(this).For(x => x.Interaction).To(vm => vm.Interaction).OneWay();
-            BindingSet.Bind(this).For(x => x.MenuItems).To(vm => vm.MenuItems).OneWay();
+            set.Bind(this).For(x => x.Interaction).To(vm => vm.Interaction).OneWay();
+            set.Bind(this).For(x => x.MenuItems).To(vm => vm.MenuItems).OneWay();
 
-            BindingSet.Apply();
+            set.Apply();
             FragmentView = (ViewGroup) view;
             EditableViews.Clear();
             ToggleTextInputLayoutsAnimation(FragmentView);
@@ -174,18 +174,18 @@ namespace Shared.Droid.Views
                         // Only the first enabled FAB item is used. The loop stops there, so no
                         // items after it are added to the toolbar or overflow menu. It also stops
                         // when the layout has no FAB view.
-                        var fAb = FragmentView.FindViewById<FloatingActionButton>(Resource.Id.FAB);
-                        if (fAb == null)
+                        var floatingButton = FragmentView.FindViewById<FloatingActionButton>(Resource.Id.FAB);
+                        if (floatingButton == null)
                             break;
 
                         // The handler of an earlier rebuild is removed before the new one is
                         // attached, so a tap runs only the current item's command, once.
                         if (_fabClick != null)
-                            fAb.Click -= _fabClick;
+                            floatingButton.Click -= _fabClick;
                         _fabClick = (s, e) => item.Command.Execute();
-                        fAb.Click += _fabClick;
-                        fAb.Visibility = ViewStates.Visible;
-                        fAb.SetImageResource(GetMenuIcon(item.Icon));
+                        floatingButton.Click += _fabClick;
+                        floatingButton.Visibility = ViewStates.Visible;
+                        floatingButton.SetImageResource(GetMenuIcon(item.Icon));
                         
                         break;
                     }
@@ -370,7 +370,7 @@ namespace Shared.Droid.Views
                 // This is an exact type check, so a subclass of TextInputLayout would not get the
                 // error.
                 if (field?.GetType() == typeof(TextInputLayout))
-                    ((TextInputLayout) field).Error = model.LocalizedMessage;
+                    field.Error = model.LocalizedMessage;
             }
 
             if (Context != null)
@@ -402,9 +402,9 @@ namespace Shared.Droid.Views
             // This is declared before the adapter callback so the click lambda can dismiss the
             // dialog once Show has assigned it.
             AlertDialog alertDialog = null;
-            var v = this.BindingInflate(Resource.Layout.view_dialog, null);
+            var dialogView = this.BindingInflate(Resource.Layout.view_dialog, null);
             
-            var recyclerView = v.FindViewById<MvvmCross.DroidX.RecyclerView.MvxRecyclerView>(Resource.Id.MvxRecycler);
+            var recyclerView = dialogView.FindViewById<MvvmCross.DroidX.RecyclerView.MvxRecyclerView>(Resource.Id.MvxRecycler);
             recyclerView.SetLayoutManager(new AndroidX.RecyclerView.Widget.LinearLayoutManager(this.Context, AndroidX.RecyclerView.Widget.LinearLayoutManager.Vertical, false));
             recyclerView.OverScrollMode = OverScrollMode.Never;
             
@@ -432,7 +432,7 @@ namespace Shared.Droid.Views
                     }
                 }));
                 
-                dialog.SetView(v);
+                dialog.SetView(dialogView);
                 
                 // Only when you have more than 1 button!
                 var cancel = model.Buttons.FirstOrDefault(x => x.Type == InteractionButtonType.Cancel);
@@ -442,7 +442,7 @@ namespace Shared.Droid.Views
             else if (model.TextFields?.Any() == true)
             {
                 recyclerView.SetAdapter(new DialogDefinitionAdapter((IMvxAndroidBindingContext) BindingContext, model.TextFields));
-                dialog.SetView(v);
+                dialog.SetView(dialogView);
                 // Text fields use the list view, while the buttons still use the standard dialog
                 // slots.
                 dialog = GetButtons(dialog, model);
