@@ -176,13 +176,13 @@ namespace Shared.Droid.Views.Components
 
             if (attrs != null)
             {
-                var a = context.ObtainStyledAttributes(attrs, Resource.Styleable.dtp_StyledButton, 0, 0);
+                var typedArray = context.ObtainStyledAttributes(attrs, Resource.Styleable.dtp_StyledButton, 0, 0);
                 // Each of these setters calls Update, so the button is styled twice here. The last
                 // call applies both values.
-                Rounded = a.GetBoolean(Resource.Styleable.dtp_StyledButton_isRounded, true);
-                ButtonType = (ButtonType)a.GetInt(Resource.Styleable.dtp_StyledButton_buttonType, 0);
+                Rounded = typedArray.GetBoolean(Resource.Styleable.dtp_StyledButton_isRounded, true);
+                ButtonType = (ButtonType)typedArray.GetInt(Resource.Styleable.dtp_StyledButton_buttonType, 0);
                 // The typed array must be recycled after use. Read all values before this call.
-                a.Recycle();
+                typedArray.Recycle();
             }
         }
 
@@ -229,7 +229,7 @@ namespace Shared.Droid.Views.Components
             // API 23 and up puts the ripple in the foreground over the plain shape. API 21–22 has
             // no view foreground, so the ripple wraps the shape as background. Older versions fall
             // back to a pressed/focused state list.
-            if ((int) Android.OS.Build.VERSION.SdkInt >= 23)
+            if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.M)
             {
                 Foreground = ContextHelper.GetDrawable(Resource.Drawable.ripple_dark);
                 Background = shape;
@@ -289,7 +289,7 @@ namespace Shared.Droid.Views.Components
                 ? DrawableHelper.GetRoundRectangle(ContextHelper.ConvertToPx(5, ComplexUnitType.Dip), color)
                 : DrawableHelper.GetRectangle(color);
 
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 23)
+            if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.M)
             {
                 Foreground = ContextHelper.GetDrawable(Resource.Drawable.ripple_dark);
                 Background = shape;
