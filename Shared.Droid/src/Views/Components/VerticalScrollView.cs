@@ -59,7 +59,7 @@ namespace Shared.Droid.Views.Components
 
         public interface IVerticalScrollListener
         {
-            void ScrollChanged(int i);
+            void ScrollChanged(int scrollY);
         }
     }
 }

@@ -80,12 +80,12 @@ namespace Shared.Droid.Views.Components.Calendar
                 EventsContainer = new LinearLayout(calendarHeaderView.Context) {
                     Clickable = true,
                     Orientation = Orientation.Vertical,
-                    LayoutParameters = new FrameLayout.LayoutParams(0, -1)
+                    LayoutParameters = new FrameLayout.LayoutParams(0, FrameLayout.LayoutParams.MatchParent)
                 };
                 calendarHeaderView._eventsScrollViewContainer.AddView(EventsContainer);
 
                 Border = new View(calendarHeaderView.Context) {
-                    LayoutParameters = new FrameLayout.LayoutParams(1, -1)
+                    LayoutParameters = new FrameLayout.LayoutParams(1, FrameLayout.LayoutParams.MatchParent)
                 };
                 Border.SetBackgroundColor(ContextHelper.GetColor(Resource.Color.gray_light));
                 calendarHeaderView._container.AddView(Border);
@@ -539,11 +539,11 @@ namespace Shared.Droid.Views.Components.Calendar
         }
 
         /// <summary>
-        /// i is the vertical scroll offset of the event rows. While they are scrolled, labels and
+        /// scrollY is the vertical scroll offset of the event rows. While they are scrolled, labels and
         /// borders get elevation so a shadow shows over the rows.
         /// </summary>
-        public void ScrollChanged(int i) {
-            if (i == 0) {
+        public void ScrollChanged(int scrollY) {
+            if (scrollY == 0) {
                 //Reset everything
                 foreach (HeaderItem item in _headerItems) {
                     if (item.View != null) {
@@ -554,7 +554,7 @@ namespace Shared.Droid.Views.Components.Calendar
                 }
             } else {
                 //Fake a elevation shadow on everything
-                float elevation = i / 2;
+                float elevation = scrollY / 2;
                 if (elevation > ContextHelper.ConvertToPx(3, ComplexUnitType.Dip)) {
                     elevation = ContextHelper.ConvertToPx(3, ComplexUnitType.Dip);
                 }
