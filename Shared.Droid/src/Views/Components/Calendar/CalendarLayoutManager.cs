@@ -19,9 +19,9 @@ namespace Shared.Droid.Views.Components.Calendar {
         #region Ctor
         protected CalendarLayoutManager(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        public CalendarLayoutManager(Context p0, int p1, bool p2) : base(p0, p1, p2) { }
+        public CalendarLayoutManager(Context context, int orientation, bool reverseLayout) : base(context, orientation, reverseLayout) { }
 
-        public CalendarLayoutManager(Context p0) : base(p0) { }
+        public CalendarLayoutManager(Context context) : base(context) { }
 
         #endregion
 
