@@ -124,10 +124,10 @@ public class ColumnView : RelativeLayout
         {
             // Each lane gets 55dp, and the column never drops below 100dp. With 3 lanes the width
             // is 165dp plus ExtraWidth; with 1 lane or none it is 100dp plus ExtraWidth.
-            var dd = (int) ContextHelper.ConvertToPx(55, ComplexUnitType.Dip) * _curLaneCount;
-            if (dd > ContextHelper.ConvertToPx(100, ComplexUnitType.Dip))
+            var lanesWidth = (int) ContextHelper.ConvertToPx(55, ComplexUnitType.Dip) * _curLaneCount;
+            if (lanesWidth > ContextHelper.ConvertToPx(100, ComplexUnitType.Dip))
             {
-                return dd + ExtraWidth;
+                return lanesWidth + ExtraWidth;
             }
 
             return ContextHelper.ConvertToPx(100, ComplexUnitType.Dip) + ExtraWidth;
@@ -205,11 +205,11 @@ public class ColumnView : RelativeLayout
             // For example, StartStep 38 gives 9:30, and an end step of 44 gives 11:00.
             int endingStep = timeObject.TimeViewData.StartStep + timeObject.TimeViewData.StepCount;
 
-            int curHour = timeObject.TimeViewData.StartStep / 4;
-            int curMinute = (timeObject.TimeViewData.StartStep - (4 * curHour)) * 15;
+            int curHour = timeObject.TimeViewData.StartStep / CalendarManager.StepsForOneHour;
+            int curMinute = (timeObject.TimeViewData.StartStep - (CalendarManager.StepsForOneHour * curHour)) * 15;
 
-            int endHour = endingStep / 4;
-            int endMinute = (endingStep - (4 * endHour)) * 15;
+            int endHour = endingStep / CalendarManager.StepsForOneHour;
+            int endMinute = (endingStep - (CalendarManager.StepsForOneHour * endHour)) * 15;
 
             string timeString;
 
@@ -264,7 +264,7 @@ public class ColumnView : RelativeLayout
         {
             List<TimeView> reorderedTimeViewObjects = new List<TimeView>();
             List<SortedSet<TimeView>> sortedSetList = new List<SortedSet<TimeView>>();
-            int tLanes = 0;
+            int maxLanes = 0;
 
             // A slot already placed in an earlier cluster is skipped, so each slot belongs to
             // exactly one cluster.
@@ -276,9 +276,9 @@ public class ColumnView : RelativeLayout
                         new SortedSet<TimeView>(GetConflictingTimes(timeObject, timeobjects, null));
 
                     int curLanes = CalculateLanes(sortedSet);
-                    if (curLanes > tLanes)
+                    if (curLanes > maxLanes)
                     {
-                        tLanes = curLanes;
+                        maxLanes = curLanes;
                     }
 
                     reorderedTimeViewObjects.AddRange(sortedSet);
@@ -288,7 +288,7 @@ public class ColumnView : RelativeLayout
 
             // The widest cluster sets _curLaneCount before SetXPos runs, because GetColumnWidth,
             // and therefore every lane width, depends on it.
-            _curLaneCount = tLanes;
+            _curLaneCount = maxLanes;
             
             foreach (var sortedSet in sortedSetList)
             {
@@ -301,9 +301,9 @@ public class ColumnView : RelativeLayout
         /// overlapping timeObject directly. The same list is passed into each recursive call, so a
         /// slot is visited only once.
         /// </summary>
-        private List<TimeView> GetConflictingTimes(TimeView timeObject, IEnumerable<TimeView> list, List<TimeView> list2)
+        private List<TimeView> GetConflictingTimes(TimeView timeObject, IEnumerable<TimeView> list, List<TimeView> collected)
         {
-            List<TimeView> conflictingTimes = list2 ?? new List<TimeView>();
+            List<TimeView> conflictingTimes = collected ?? new List<TimeView>();
             conflictingTimes.Add(timeObject);
 
             foreach (var timeView in list)
@@ -333,8 +333,8 @@ public class ColumnView : RelativeLayout
                 }
             }
 
-            int tLanes = 0;
-            for (int i = 0; i < 96; i++) //time blocks
+            int maxLanes = 0;
+            for (int i = 0; i < CalendarManager.TotalSteps; i++) //time blocks
             {
                 int curLanes = 0;
                 using (var enumerator = sortedSet.GetEnumerator())
@@ -342,23 +342,23 @@ public class ColumnView : RelativeLayout
                     bool[] usedLanes = null;
                     while (enumerator.MoveNext())
                     {
-                        var obj = enumerator.Current;
+                        var timeView = enumerator.Current;
 
-                        if (obj != null && obj.IsOutsideTime(i))
+                        if (timeView != null && timeView.CoversStep(i))
                         {
                             if (usedLanes == null) //Initialize if not yet created
                             {
-                                usedLanes = new bool[96];
+                                usedLanes = new bool[CalendarManager.TotalSteps];
                             }
 
                             curLanes++;
-                            if (obj.Lane == 0)
+                            if (timeView.Lane == 0)
                             {
-                                for (int j = 0; j < 96; j++)
+                                for (int j = 0; j < CalendarManager.TotalSteps; j++)
                                 {
                                     if (!usedLanes[j])
                                     {
-                                        obj.Lane = j + 1;
+                                        timeView.Lane = j + 1;
                                         usedLanes[j] = true;
                                         break;
                                     }
@@ -366,19 +366,19 @@ public class ColumnView : RelativeLayout
                             }
                             else
                             {
-                                usedLanes[obj.Lane - 1] = true;
+                                usedLanes[timeView.Lane - 1] = true;
                             }
                         }
                     }
 
-                    if (curLanes > tLanes)
+                    if (curLanes > maxLanes)
                     {
-                        tLanes = curLanes;
+                        maxLanes = curLanes;
                     }
                 }
             }
 
-            return tLanes;
+            return maxLanes;
         }
 
         private void SetXPos(SortedSet<TimeView> timeViews, bool animate)
@@ -391,30 +391,30 @@ public class ColumnView : RelativeLayout
 
             while (enumerator.MoveNext())
             {
-                TimeView t = (TimeView) enumerator.Current;
+                TimeView timeView = enumerator.Current;
 
-                if (t?.Container?.LayoutParameters != null && lanes != 0)
+                if (timeView?.Container?.LayoutParameters != null && lanes != 0)
                 {
                     // All slots in a cluster share the column width evenly, and lane N starts at
                     // width * (N - 1). For example, a 300px column with 3 lanes puts lane 2 at x =
                     // 100.
                     int width = (int) GetColumnWidth() / lanes;
-                    t.Container.LayoutParameters.Width = width;
+                    timeView.Container.LayoutParameters.Width = width;
 
                     if (animate)
                     {
-                        t.Container.Animate().SetDuration(150)
-                            .X(width * (t.Lane - 1)).Start();
+                        timeView.Container.Animate().SetDuration(150)
+                            .X(width * (timeView.Lane - 1)).Start();
                     }
                     else
                     {
-                        t.Container.SetX(width * (t.Lane - 1));
+                        timeView.Container.SetX(width * (timeView.Lane - 1));
                     }
                 }
             }
         }
 
-        public void ExpandView(List<TimeView> list, ColumnIdentifier identifier, float f)
+        public void ExpandView(List<TimeView> list, ColumnIdentifier identifier, float dy)
         {
             TimeView timeview = GetTimeObject(list, identifier);
 
@@ -425,7 +425,7 @@ public class ColumnView : RelativeLayout
             }
 
             var layoutParams = timeview.Container.LayoutParameters;
-            float height = layoutParams.Height + f;
+            float height = layoutParams.Height + dy;
 
             // Resizing can never shrink a slot below one step.
             if (height < CalendarManager.StepHeight + BottomPadding + TopPadding)
@@ -435,10 +435,10 @@ public class ColumnView : RelativeLayout
 
             // When growing past the end of the day, the duration is clamped to the steps remaining
             // after StartStep, so the slot stops at step 96.
-            if (f >= 0 && timeview.TimeViewData.StartStep + HeightToStepCount(height) >= 96)
+            if (dy >= 0 && timeview.TimeViewData.StartStep + HeightToStepCount(height) >= CalendarManager.TotalSteps)
             {
-                int stepsBefore = 96 - timeview.TimeViewData.StartStep;
-                height = stepsBefore * CalendarManager.StepHeight + BottomPadding + TopPadding;
+                int stepsLeft = CalendarManager.TotalSteps - timeview.TimeViewData.StartStep;
+                height = stepsLeft * CalendarManager.StepHeight + BottomPadding + TopPadding;
             }
 
             int combinedSteps = HeightToStepCount(height);
@@ -465,11 +465,11 @@ public class ColumnView : RelativeLayout
             // Rounding is half-up only when strictly above half a step; exactly half a step rounds
             // down. For example, with StepHeight 20 a body of 55px gives 3 steps, and 50px gives
             // 2.
-            bool rest = height % CalendarManager.StepHeight - CalendarManager.StepHeight / 2f > 0;
+            bool roundUp = height % CalendarManager.StepHeight - CalendarManager.StepHeight / 2f > 0;
 
             height /= CalendarManager.StepHeight;
 
-            return rest ? (int) (height + 1) : (int) height;
+            return roundUp ? (int) (height + 1) : (int) height;
         }
 
         public int ExpandViewToFinalPosition(List<TimeView> list, ColumnIdentifier identifier)
@@ -526,7 +526,7 @@ public class ColumnView : RelativeLayout
             }
         }
 
-        public void DragView(List<TimeView> list, ColumnIdentifier identifier, float f)
+        public void DragView(List<TimeView> list, ColumnIdentifier identifier, float dy)
         {
             if (list.Count == 0)
             {
@@ -539,21 +539,21 @@ public class ColumnView : RelativeLayout
 
             // TopPadding is added back so the position is measured from the slot body, which lines
             // up with the step grid.
-            float newYpos = timeObject.Container.GetY() + f + TopPadding;
+            float newYpos = timeObject.Container.GetY() + dy + TopPadding;
             int newStartSteps = HeightToStartStep(newYpos);
             int endSteps = timeObject.TimeViewData.StepCount + newStartSteps;
 
             // A slot dragged upward is clamped at step 0.
-            if (f < 0 && newStartSteps <= 0)
+            if (dy < 0 && newStartSteps <= 0)
             {
                 newStartSteps = 0;
                 newYpos = 0;
             }
 
             // A slot dragged downward is clamped so that start + duration ends exactly at step 96.
-            if (f > 0 && endSteps >= 96)
+            if (dy > 0 && endSteps >= CalendarManager.TotalSteps)
             {
-                newStartSteps = 96 - timeObject.TimeViewData.StepCount;
+                newStartSteps = CalendarManager.TotalSteps - timeObject.TimeViewData.StepCount;
                 newYpos = newStartSteps * CalendarManager.StepHeight;
             }
 
@@ -582,11 +582,11 @@ public class ColumnView : RelativeLayout
         {
             // Same half-up rounding as HeightToStepCount, applied to a start position. Negative
             // positions clamp to step 0.
-            bool rest = (height % CalendarManager.StepHeight) - (CalendarManager.StepHeight / 2f) > 0 &&
+            bool roundUp = (height % CalendarManager.StepHeight) - (CalendarManager.StepHeight / 2f) > 0 &&
                         !((height % CalendarManager.StepHeight) == CalendarManager.StepHeight);
             int start = (int) (height / CalendarManager.StepHeight);
 
-            if (rest)
+            if (roundUp)
             {
                 start += 1;
             }
@@ -606,11 +606,11 @@ public class ColumnView : RelativeLayout
                 return;
             }
 
-            Android.Views.View v = timeObject.Container.FindViewById(Resource.Id.iv_background);
+            Android.Views.View backgroundView = timeObject.Container.FindViewById(Resource.Id.iv_background);
 
-            if (v != null)
+            if (backgroundView != null)
             {
-                v.Background.SetColorFilter(null);
+                backgroundView.Background.SetColorFilter(null);
             }
 
             // Like ExpandViewToFinalPosition, the position is snapped to the nearest step before
@@ -667,33 +667,33 @@ public class ColumnView : RelativeLayout
             // Old containers are detached from any parent before new ones are inflated, because an
             // Android view that still has a parent cannot be added to another layout.
             TimeEventsLayout?.RemoveAllViews();
-            foreach (var obj in timeobjects)
+            foreach (var timeView in timeobjects)
             {
-                (obj.Container?.Parent as ViewGroup)?.RemoveView(obj.Container);
-                obj.Container = null;
+                (timeView.Container?.Parent as ViewGroup)?.RemoveView(timeView.Container);
+                timeView.Container = null;
             }
 
-            foreach (var t in timeobjects)
+            foreach (var timeView in timeobjects)
             {
-                RelativeLayout i = (RelativeLayout) LayoutInflater.From(Context)
+                RelativeLayout container = (RelativeLayout) LayoutInflater.From(Context)
                     .Inflate(Resource.Layout.view_calendar_time_event, null);
-            var expandView = i.FindViewById(Resource.Id.rl_ts_expandview);
+            var expandView = container.FindViewById(Resource.Id.rl_ts_expandview);
 
-                expandView.Tag = t.ColumnIdentifier;
+                expandView.Tag = timeView.ColumnIdentifier;
                 expandView.SetOnTouchListener(touchListener);
-                i.Tag = t.ColumnIdentifier;
-                i.SetOnTouchListener(touchListener);
+                container.Tag = timeView.ColumnIdentifier;
+                container.SetOnTouchListener(touchListener);
 
-                t.Container = i;
-                t.ExpandView = expandView;
-                t.Background = i.FindViewById(Resource.Id.iv_background);
-                t.SetTextLabel();
-                t.SetElevation();
+                timeView.Container = container;
+                timeView.ExpandView = expandView;
+                timeView.Background = container.FindViewById(Resource.Id.iv_background);
+                timeView.SetTextLabel();
+                timeView.SetElevation();
 
-                TimeEventsLayout?.AddView(i);
+                TimeEventsLayout?.AddView(container);
                 // reorder is false here because lanes are computed once for all slots after the
                 // loop.
-                SetYPos(timeobjects, t, false, false);
+                SetYPos(timeobjects, timeView, false, false);
             }
 
             OrderInLanes(timeobjects, false);

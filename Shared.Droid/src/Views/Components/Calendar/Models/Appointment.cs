@@ -17,24 +17,24 @@ public class Appointment : IComparable<Appointment>
     /// <summary>
     /// Start step is excluded and end step included; all-day events never count.
     /// </summary>
-    public bool IsInTimeSlotsTime(int i)
+    public bool IsInTimeSlotsTime(int step)
     {
         if (Event.AllDay) return false;
 
         // Minutes round down to the step, e.g. 09:40 gives 9*4 + 2 = 38.
-        int start = (Event.StartDateTime.Hour * 4) +
+        int start = (Event.StartDateTime.Hour * CalendarManager.StepsForOneHour) +
                     (Event.StartDateTime.Minute / 15);
-        int end = (Event.EndDateTime.Hour * 4) + (Event.EndDateTime.Minute /
+        int end = (Event.EndDateTime.Hour * CalendarManager.StepsForOneHour) + (Event.EndDateTime.Minute /
             15);
 
-        return i > start && i <= end;
+        return step > start && step <= end;
     }
 
     public int GetStepsDuration()
     {
-        int start = (Event.StartDateTime.Hour * 4) +
+        int start = (Event.StartDateTime.Hour * CalendarManager.StepsForOneHour) +
                     (Event.StartDateTime.Minute / 15);
-        int end = (Event.EndDateTime.Hour * 4) + (Event.EndDateTime.Minute / 15);
+        int end = (Event.EndDateTime.Hour * CalendarManager.StepsForOneHour) + (Event.EndDateTime.Minute / 15);
 
         // An event ending before it starts, or crossing midnight, gives a negative or too short
         // count.
@@ -43,7 +43,7 @@ public class Appointment : IComparable<Appointment>
 
     public int GetStartStep()
     {
-        return (Event.StartDateTime.Hour * 4) + (Event.StartDateTime.Minute / 15);
+        return (Event.StartDateTime.Hour * CalendarManager.StepsForOneHour) + (Event.StartDateTime.Minute / 15);
     }
 
     /// <summary>
@@ -60,9 +60,9 @@ public class Appointment : IComparable<Appointment>
     /// <summary>
     /// Strict comparisons: events that only touch end to start do not overlap.
     /// </summary>
-    public bool IsWithinThisTime(Appointment apn)
+    public bool IsWithinThisTime(Appointment other)
     {
-        return apn.Event.EndDateTime.TimeOfDay > Event.StartDateTime.TimeOfDay &&
-               apn.Event.StartDateTime.TimeOfDay < Event.EndDateTime.TimeOfDay;
+        return other.Event.EndDateTime.TimeOfDay > Event.StartDateTime.TimeOfDay &&
+               other.Event.StartDateTime.TimeOfDay < Event.EndDateTime.TimeOfDay;
     }
 }

@@ -155,10 +155,10 @@ public class TimeView : Java.Lang.Object, IComparable<TimeView>
     /// </summary>
     public bool IsExistingTime(List<TimeView> list, DateTime date)
     {
-        foreach (TimeView container in list)
-            if (date.Date == container.TimeViewData.Date.StartDateTime.Date &&
-                TimeViewData.StartStep == container.TimeViewData.StartStep &&
-                TimeViewData.StepCount == container.TimeViewData.StepCount)
+        foreach (TimeView timeView in list)
+            if (date.Date == timeView.TimeViewData.Date.StartDateTime.Date &&
+                TimeViewData.StartStep == timeView.TimeViewData.StartStep &&
+                TimeViewData.StepCount == timeView.TimeViewData.StepCount)
                 return true;
         return false;
     }
@@ -183,26 +183,26 @@ public class TimeView : Java.Lang.Object, IComparable<TimeView>
     /// A zero-length slot counts only at its start step; otherwise steps in the half-open range
     /// [start, end) return true.
     /// </summary>
-    public bool IsOutsideTime(int i)
+    public bool CoversStep(int step)
     {
         bool ret = true;
-        if (TimeViewData.StepCount == 0 && i == TimeViewData.StartStep) return true;
+        if (TimeViewData.StepCount == 0 && step == TimeViewData.StartStep) return true;
 
-        if (i < TimeViewData.StartStep ||
-            i >= TimeViewData.EndSteps)
+        if (step < TimeViewData.StartStep ||
+            step >= TimeViewData.EndSteps)
             ret = false;
 
         return ret;
     }
 
-    public int IsSameTime(TimeView timeObject)
+    public int CompareTime(TimeView timeObject)
     {
         return TimeViewData.CompareTo(timeObject.TimeViewData);
     }
 
     public int CompareTo(TimeView? other)
     {
-        return IsSameTime(other!);
+        return CompareTime(other!);
     }
 
     public enum ViewState
@@ -220,11 +220,11 @@ public class TimeViewData : IComparable<TimeViewData>
     public CalendarDay? CalendarDay { get; set; }
     public EventDate? Date { get; set; }
 
-    public TimeViewData(CalendarDay day, int startstep, int stepcount)
+    public TimeViewData(CalendarDay day, int startStep, int stepCount)
     {
         CalendarDay = day;
-        StartStep = startstep;
-        StepCount = stepcount;
+        StartStep = startStep;
+        StepCount = stepCount;
     }
 
     public int StartStep { get; set; }
@@ -237,20 +237,20 @@ public class TimeViewData : IComparable<TimeViewData>
     /// </summary>
     public long GetStartTime()
     {
-        int batchh = Math.Clamp(StartStep / 4, 0, 23);
-        int batchminute = Math.Clamp((StartStep % 4) * 15, 0, 59);
+        int hour = Math.Clamp(StartStep / CalendarManager.StepsForOneHour, 0, 23);
+        int minute = Math.Clamp((StartStep % CalendarManager.StepsForOneHour) * 15, 0, 59);
         var startDateTime = new DateTime(CalendarDay.DateTime.Year, CalendarDay.DateTime.Month,
-            CalendarDay.DateTime.Day, batchh == 24 ? 0 : batchh, batchminute, 0);
+            CalendarDay.DateTime.Day, hour == 24 ? 0 : hour, minute, 0);
 
         return startDateTime.ToUnixTimestampMilliseconds();
     }
 
     public DateTime GetStartDateTime()
     {
-        int batchh = Math.Clamp(StartStep / 4, 0, 23);
-        int batchminute = Math.Clamp((StartStep % 4) * 15, 0, 59);
+        int hour = Math.Clamp(StartStep / CalendarManager.StepsForOneHour, 0, 23);
+        int minute = Math.Clamp((StartStep % CalendarManager.StepsForOneHour) * 15, 0, 59);
         var startDateTime = new DateTime(CalendarDay.DateTime.Year, CalendarDay.DateTime.Month,
-            CalendarDay.DateTime.Day, batchh == 24 ? 0 : batchh, batchminute, 0);
+            CalendarDay.DateTime.Day, hour == 24 ? 0 : hour, minute, 0);
 
         return startDateTime;
     }
@@ -261,21 +261,21 @@ public class TimeViewData : IComparable<TimeViewData>
     /// </summary>
     public long GetEndTime()
     {
-        int batchh = Math.Clamp((StartStep + StepCount) / 4, 0, 24);
-        int batchminute = Math.Clamp(((StartStep + StepCount) % 4) * 15, 0, 59);
+        int hour = Math.Clamp((StartStep + StepCount) / CalendarManager.StepsForOneHour, 0, 24);
+        int minute = Math.Clamp(((StartStep + StepCount) % CalendarManager.StepsForOneHour) * 15, 0, 59);
         var endDateTime = new DateTime(CalendarDay.DateTime.Year, CalendarDay.DateTime.Month,
             CalendarDay.DateTime.Day,
-            batchh == 24 ? 0 : batchh, batchminute, 0).AddDays(batchh / 24);
+            hour == 24 ? 0 : hour, minute, 0).AddDays(hour / 24);
         return endDateTime.ToUnixTimestampMilliseconds();
     }
 
     public DateTime GetEndDateTime()
     {
-        int batchh = Math.Clamp((StartStep + StepCount) / 4, 0, 24);
-        int batchminute = Math.Clamp(((StartStep + StepCount) % 4) * 15, 0, 59);
+        int hour = Math.Clamp((StartStep + StepCount) / CalendarManager.StepsForOneHour, 0, 24);
+        int minute = Math.Clamp(((StartStep + StepCount) % CalendarManager.StepsForOneHour) * 15, 0, 59);
         var endDateTime = new DateTime(CalendarDay.DateTime.Year, CalendarDay.DateTime.Month,
             CalendarDay.DateTime.Day,
-            batchh == 24 ? 0 : batchh, batchminute, 0).AddDays(batchh / 24);
+            hour == 24 ? 0 : hour, minute, 0).AddDays(hour / 24);
         return endDateTime;
     }
 
@@ -318,24 +318,24 @@ public class TimeViewData : IComparable<TimeViewData>
     /// <summary>
     /// True when the two slots on the same date overlap or one contains the other.
     /// </summary>
-    public bool IsInTime(TimeViewData timeSlotTimes)
+    public bool IsInTime(TimeViewData other)
     {
-        var inTimeSlotsTime = timeSlotTimes.StartStep + timeSlotTimes.StepCount;
+        var otherEndStep = other.StartStep + other.StepCount;
         var inTimeSlot = true;
 
-        if (timeSlotTimes.CalendarDay.DateTime.Date != CalendarDay.DateTime.Date) return false;
+        if (other.CalendarDay.DateTime.Date != CalendarDay.DateTime.Date) return false;
 
         // rhs within lhs and not equal to lhs end time
-        if (StartStep >= timeSlotTimes.StartStep && StartStep < inTimeSlotsTime) return true;
+        if (StartStep >= other.StartStep && StartStep < otherEndStep) return true;
 
         // lhs within rhs and not equal to rhs end timeSlot
-        if (StartStep + StepCount > timeSlotTimes.StartStep && StartStep + StepCount <= inTimeSlotsTime) return true;
+        if (StartStep + StepCount > other.StartStep && StartStep + StepCount <= otherEndStep) return true;
 
         // lhs within rhs
-        if (timeSlotTimes.StartStep <= StartStep && inTimeSlotsTime >= StartStep + StepCount) return true;
+        if (other.StartStep <= StartStep && otherEndStep >= StartStep + StepCount) return true;
 
-        if (StartStep > timeSlotTimes.StartStep ||
-            StartStep + StepCount < (timeSlotTimes.StartStep + timeSlotTimes.StepCount))
+        if (StartStep > other.StartStep ||
+            StartStep + StepCount < (other.StartStep + other.StepCount))
             inTimeSlot = false;
 
         return inTimeSlot;
@@ -353,9 +353,9 @@ public class TimeViewData : IComparable<TimeViewData>
     /// <summary>
     /// Never returns 0; equal starts sort this slot after the other.
     /// </summary>
-    public int CompareTo(TimeViewData timeSlotTimes)
+    public int CompareTo(TimeViewData other)
     {
-        if (StartStep < timeSlotTimes.StartStep)
+        if (StartStep < other.StartStep)
             return -1;
         return 1;
     }
