@@ -183,17 +183,17 @@ namespace Shared.Droid.Views.Components.Calendar {
 
             foreach (var item in appointments)
             {
-                var vw = item.View;
-                vw.LayoutParameters = new RelativeLayout.LayoutParams((int)columnWidth, (int)(item.GetStepsDuration() * HourHeight / StepsForOneHour));
+                var view = item.View;
+                view.LayoutParameters = new RelativeLayout.LayoutParams((int)columnWidth, (int)(item.GetStepsDuration() * HourHeight / StepsForOneHour));
 
                 var x = (item.AppointmentLane - 1) * columnWidth;
-                vw.SetX(x);
+                view.SetX(x);
 
                 // Start steps below zero are clamped to the top of the day.
                 var y = (item.GetStartStep() <= 0 ? 0 : item.GetStartStep()) * HourHeight / StepsForOneHour;
-                vw.SetY(y);
+                view.SetY(y);
 
-                viewGroup.AddView(vw);
+                viewGroup.AddView(view);
             }
         }
 

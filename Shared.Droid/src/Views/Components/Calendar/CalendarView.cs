@@ -67,7 +67,7 @@ namespace Shared.Droid.Views.Components.Calendar
                 {
                     Adapter.LocalEvents = _localEvents;
                     // Only all-day events go to the header; timed events are drawn in the columns.
-                    CalendarHeaderView.SetEvents(_localEvents.Where(x => x.AllDay == true).ToList());
+                    CalendarHeaderView.SetEvents(_localEvents.Where(x => x.AllDay).ToList());
                     Adapter.NotifyDataSetChanged();
                 }
             }
@@ -184,7 +184,7 @@ namespace Shared.Droid.Views.Components.Calendar
             CreateTimeViews();
 
             CalendarHeaderView.Setup(CalendarDays);
-            CalendarHeaderView.SetEvents(this.LocalEvents.Where(x => x.AllDay == true).ToList());
+            CalendarHeaderView.SetEvents(this.LocalEvents.Where(x => x.AllDay).ToList());
 
             // Initial vertical scroll goes to the first timed date of the first day, falling back
             // to the current hour.
@@ -219,15 +219,15 @@ namespace Shared.Droid.Views.Components.Calendar
 
                     // Each hour has four 15-minute slots; a start of 09:40 gives 9*4 + 40/15 = 36
                     // + 2 = 38.
-                    var startSlot = (date.StartDateTime.Hour * 4) + (date.StartDateTime.Minute / 15);
-                    int columnSize;
+                    var startSlot = (date.StartDateTime.Hour * CalendarManager.StepsForOneHour) + (date.StartDateTime.Minute / 15);
+                    int slotCount;
                     if (date.EndDateTime.HasValue)
                     {
                         // Slot count runs up to the end time's slot, so 09:40 to 11:15 gives 45 -
                         // 38 = 7 slots, and an end at the next midnight counts as step 96. The end
                         // is rounded down to its quarter, and an end on the same quarter as the
                         // start yields zero.
-                        columnSize = ((date.EndDateTime.Value.Date - date.StartDateTime.Date).Days * 96) + (date.EndDateTime.Value.Hour * 4) + (date.EndDateTime.Value.Minute / 15) - startSlot;
+                        slotCount = ((date.EndDateTime.Value.Date - date.StartDateTime.Date).Days * CalendarManager.TotalSteps) + (date.EndDateTime.Value.Hour * CalendarManager.StepsForOneHour) + (date.EndDateTime.Value.Minute / 15) - startSlot;
 
                     }
                     else if (date.StartDateTime.Hour < 24)
@@ -235,13 +235,13 @@ namespace Shared.Droid.Views.Components.Calendar
                         // With no end time the slot lasts one hour, e.g. a start slot of 38 gives
                         // 42 - 38 = 4. DateTime.Hour is always below 24, so this branch always
                         // runs and the fallback below is never reached.
-                        columnSize = ((date.StartDateTime.Hour + 1) * 4) + (date.StartDateTime.Minute / 15) - startSlot;
+                        slotCount = ((date.StartDateTime.Hour + 1) * CalendarManager.StepsForOneHour) + (date.StartDateTime.Minute / 15) - startSlot;
                     }
                     else
                     {
-                        columnSize = 4;
+                        slotCount = CalendarManager.StepsForOneHour;
                     }
-                    var timeViewData = new TimeViewData(CalendarDays[columnIndex], startSlot, columnSize)
+                    var timeViewData = new TimeViewData(CalendarDays[columnIndex], startSlot, slotCount)
                     {
                         Date = new EventDate()
                         {
