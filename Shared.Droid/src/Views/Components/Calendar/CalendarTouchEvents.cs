@@ -18,7 +18,7 @@ namespace Shared.Droid.Views.Components.Calendar
         /// Step count given to blocks created by a tap. It starts at 4 (one hour) and afterwards
         /// follows the last size the user resized a block to.
         /// </summary>
-        private int _lastStepCount = 4;
+        private int _lastStepCount = CalendarManager.StepsForOneHour;
         private float _topMargin = ContextHelper.ConvertToPx(50, ComplexUnitType.Dip);
         private float _bottomMargin = ContextHelper.ConvertToPx(90, ComplexUnitType.Dip);
         private float _dragDistance = ContextHelper.ConvertToPx(6, ComplexUnitType.Dip);
@@ -29,15 +29,15 @@ namespace Shared.Droid.Views.Components.Calendar
             _calendarView = calendarView;
         }
 
-        public TimeView AddTime(ColumnView columnView, int startstep, ColumnIdentifier columnIdentifier, CalendarDay day, int stepcount, bool copyToAll = false)
+        public TimeView AddTime(ColumnView columnView, int startStep, ColumnIdentifier columnIdentifier, CalendarDay day, int stepCount, bool copyToAll = false)
         {
-            var timeViewData = new TimeViewData(day, startstep, stepcount);
+            var timeViewData = new TimeViewData(day, startStep, stepCount);
 
             // The day holds 96 quarter-hour steps. A block that would run past midnight is trimmed
-            // so it ends at step 96. With startstep 94 and stepcount 4, StepCount becomes 2.
-            if (timeViewData.EndSteps > 96)
+            // so it ends at step 96. With startStep 94 and stepCount 4, StepCount becomes 2.
+            if (timeViewData.EndSteps > CalendarManager.TotalSteps)
             {
-                timeViewData.StepCount = 96 - startstep;
+                timeViewData.StepCount = CalendarManager.TotalSteps - startStep;
             }
 
             timeViewData.Date = new EventDate { StartDateTime = timeViewData.GetStartDateTime(), EndDateTime = timeViewData.GetEndDateTime() };
@@ -90,11 +90,11 @@ namespace Shared.Droid.Views.Components.Calendar
             ColumnIdentifier identifier = null;
             CalendarDay day = null;
 
-            var tempidentifier = view?.Tag as ColumnIdentifier;
+            var tagIdentifier = view?.Tag as ColumnIdentifier;
 
-            if (tempidentifier != null)
+            if (tagIdentifier != null)
             {
-                identifier = tempidentifier;
+                identifier = tagIdentifier;
                 day = _calendarView.CalendarDays[identifier.ColumnIndex];
             }
 
@@ -119,11 +119,11 @@ namespace Shared.Droid.Views.Components.Calendar
             ColumnIdentifier identifier = null;
             CalendarDay day = null;
 
-            var tempidentifier = view?.Tag as ColumnIdentifier;
+            var tagIdentifier = view?.Tag as ColumnIdentifier;
 
-            if (tempidentifier != null)
+            if (tagIdentifier != null)
             {
-                identifier = tempidentifier;
+                identifier = tagIdentifier;
                 day = _calendarView.CalendarDays[identifier.ColumnIndex];
             }
 
@@ -160,9 +160,9 @@ namespace Shared.Droid.Views.Components.Calendar
 
                     _calendarView.ShowMenu(timeView);
 
-                    foreach (var startStepView in CalendarManager.TimeEvents.Where(startStepView => startStepView != timeView))
+                    foreach (var otherView in CalendarManager.TimeEvents.Where(otherView => otherView != timeView))
                     {
-                        startStepView.SetStateDefault();
+                        otherView.SetStateDefault();
                     }
 
                     return true;
@@ -183,7 +183,7 @@ namespace Shared.Droid.Views.Components.Calendar
             return AddTime(columnView, start, identifier, day, _lastStepCount);
         }
 
-        public void ExpandView(View view, float y)
+        public void ExpandView(View view, float dy)
         {
             // These handlers cast Tag without a check, so the view must carry a ColumnIdentifier
             // tag.
@@ -195,7 +195,7 @@ namespace Shared.Droid.Views.Components.Calendar
                 Console.WriteLine("ColumnView is null");
                 return;
             }
-            columnView.ExpandView(CalendarManager.TimeEvents, identifier, y);
+            columnView.ExpandView(CalendarManager.TimeEvents, identifier, dy);
         }
 
         public void ExpandViewToFinalPosition(View view)
@@ -208,14 +208,14 @@ namespace Shared.Droid.Views.Components.Calendar
                 Console.WriteLine("ColumnView is null");
                 return;
             }
-            int sC = columnView.ExpandViewToFinalPosition(CalendarManager.TimeEvents, identifier);
+            int stepCount = columnView.ExpandViewToFinalPosition(CalendarManager.TimeEvents, identifier);
             // Only a positive result is kept, so a failed or zero resize never makes new blocks
             // zero-length.
-            if (sC > 0)
-                _lastStepCount = sC;
+            if (stepCount > 0)
+                _lastStepCount = stepCount;
         }
 
-        public void DragView(View view, float f)
+        public void DragView(View view, float dy)
         {
             ColumnIdentifier identifier = (ColumnIdentifier)view.Tag;
 
@@ -226,7 +226,7 @@ namespace Shared.Droid.Views.Components.Calendar
                 return;
             }
 
-            columnView.DragView(CalendarManager.TimeEvents, identifier, f);
+            columnView.DragView(CalendarManager.TimeEvents, identifier, dy);
         }
 
         public void DragViewToFinalPosition(View view)
@@ -309,18 +309,18 @@ namespace Shared.Droid.Views.Components.Calendar
             // hour if y falls in the last third of that hour. Example with HourHeight 100: y 250
             // gives 10 steps, rounded down to 8; 250 % 100 = 50 is not above 67, so the result is
             // 8 (2:00). y 280 gives 8 + 2 = 10 (2:30).
-            var mtemp = (int)(y / (CalendarManager.HourHeight / 4f));
-            mtemp -= mtemp % 4;
+            var startStep = (int)(y / (CalendarManager.HourHeight / CalendarManager.StepsForOneHour));
+            startStep -= startStep % CalendarManager.StepsForOneHour;
 
             var modulo = y % CalendarManager.HourHeight;
 
             if (modulo > CalendarManager.HourHeight * 0.67f)
             {
-                mtemp += 2;
+                startStep += 2;
             }
 
             // A negative y would give a negative step, so the result is clamped to 0.
-            return mtemp >= 0 ? mtemp : 0;
+            return startStep >= 0 ? startStep : 0;
         }
 
         public void CreateTimeViews(ColumnView columnView)

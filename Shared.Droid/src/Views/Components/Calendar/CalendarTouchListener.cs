@@ -15,21 +15,21 @@ namespace Shared.Droid.Views.Components.Calendar
         {
             void ExpandViewToFinalPosition(View view);
 
-            void AddTime(View view, float f);
+            void AddTime(View view, float y);
 
-            void DragView(View view, float f);
+            void DragView(View view, float dy);
 
-            TimeView AddTimeLongPress(View view, float f);
+            TimeView AddTimeLongPress(View view, float y);
 
             void DragViewToFinalPosition(View view);
 
-            void DragViewAndScroll(View view, float f, float f2);
+            void DragViewAndScroll(View view, float rawY, float y);
 
-            void ExpandView(View view, float f);
+            void ExpandView(View view, float dy);
 
             bool IsActiveTimeView(View view);
 
-            void ExpandViewAndScroll(View view, float f);
+            void ExpandViewAndScroll(View view, float rawY);
         }
 
         public interface IScroll
@@ -243,7 +243,7 @@ namespace Shared.Droid.Views.Components.Calendar
         /// edge-scroll every 50 ms with the last coordinates. It reposts itself until the next
         /// Move, Up or Cancel removes it.
         /// </summary>
-        private void OnMoveDelay(View view, float y, float y2, bool isExpand)
+        private void OnMoveDelay(View view, float rawY, float y, bool isExpand)
         {
             _moveHandler = new Handler();
             _moveRunnable = new Java.Lang.Runnable(
@@ -251,14 +251,14 @@ namespace Shared.Droid.Views.Components.Calendar
                 {
                     if (isExpand)
                     {
-                        _touchListener.ExpandViewAndScroll(view, y);
+                        _touchListener.ExpandViewAndScroll(view, rawY);
                     }
                     else
                     {
-                        _touchListener.DragViewAndScroll(view, y, y2);
+                        _touchListener.DragViewAndScroll(view, rawY, y);
                     }
 
-                    OnMoveDelay(view, y, y2, isExpand);
+                    OnMoveDelay(view, rawY, y, isExpand);
                 });
 
             _moveHandler.PostDelayed(_moveRunnable, 50);
