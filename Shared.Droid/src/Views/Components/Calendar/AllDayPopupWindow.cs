@@ -18,79 +18,79 @@ namespace Shared.Droid.Views.Components.Calendar;
 /// </summary>
 public class AllDayPopupWindow
 {
-    private readonly CalendarHeaderView _calendarView;
+    private readonly CalendarHeaderView _headerView;
     private readonly ViewGroup _listPopupView;
     private readonly View _anchor;
     private readonly float _padding = ContextHelper.ConvertToPx(24, ComplexUnitType.Dip);
     private readonly float _popUpHeightDense = ContextHelper.ConvertToPx(36, ComplexUnitType.Dip);
     public ListPopupWindow ListPopupWindow;
 
-    public AllDayPopupWindow(CalendarHeaderView calendarView,
+    public AllDayPopupWindow(CalendarHeaderView headerView,
         View anchor,
-        Action Delete, Action CopyToAll)
+        Action onDelete, Action onCopyToAll)
     {
-        _calendarView = calendarView;
-        ListPopupWindow = new ListPopupWindow(_calendarView.Context);
+        _headerView = headerView;
+        ListPopupWindow = new ListPopupWindow(_headerView.Context);
 
-        var ll = new LinearLayout(_calendarView.Context);
-        ll.Orientation = Orientation.Horizontal;
-        ll.LayoutParameters =
+        var buttonRow = new LinearLayout(_headerView.Context);
+        buttonRow.Orientation = Orientation.Horizontal;
+        buttonRow.LayoutParameters =
             new LinearLayout.LayoutParams(
                 ViewGroup.LayoutParams.MatchParent,
                 ViewGroup.LayoutParams.MatchParent);
-        ll.SetGravity(GravityFlags.CenterHorizontal);
+        buttonRow.SetGravity(GravityFlags.CenterHorizontal);
 
         var delete =
-            LayoutInflater.From(_calendarView.Context).Inflate(Resource.Layout.view_calendar_timeview_popup, null);
+            LayoutInflater.From(_headerView.Context).Inflate(Resource.Layout.view_calendar_timeview_popup, null);
         delete!.LayoutParameters =
             new LinearLayout.LayoutParams(
                 ViewGroup.LayoutParams.WrapContent,
                 ViewGroup.LayoutParams.MatchParent);
         delete.FindViewById<TextView>(Resource.Id.text)!.Text = "Delete".Localize();
-        ll.AddView(delete);
+        buttonRow.AddView(delete);
         delete.Click += (s, e) =>
         {
             // A detached anchor means the entry is already gone, so the click is ignored and the
             // popup stays open.
             if (anchor.Parent == null) return;
 
-            Delete.Invoke();
+            onDelete.Invoke();
             Dismiss();
         };
 
         // Copying only makes sense with several dates, so with one date the popup holds just the
         // Delete button.
-        if (_calendarView.Dates.Count > 1)
+        if (_headerView.Dates.Count > 1)
         {
             // A 1px wide black divider between the two buttons, inset 4dp at top and bottom.
             var viewParams = new LinearLayout.LayoutParams(1, ViewGroup.LayoutParams.MatchParent);
             viewParams.SetMargins(0, (int)ContextHelper.ConvertToPx(4, ComplexUnitType.Dip), 0,
                 (int)ContextHelper.ConvertToPx(4, ComplexUnitType.Dip));
 
-            var view = new View(_calendarView.Context);
+            var view = new View(_headerView.Context);
             view.SetBackgroundColor(Color.Black);
             view.LayoutParameters = viewParams;
-            ll.AddView(view);
+            buttonRow.AddView(view);
 
 
             var copy =
-                LayoutInflater.From(_calendarView.Context).Inflate(Resource.Layout.view_calendar_timeview_popup, null);
+                LayoutInflater.From(_headerView.Context).Inflate(Resource.Layout.view_calendar_timeview_popup, null);
             copy!.LayoutParameters =
                 new LinearLayout.LayoutParams(
                     ViewGroup.LayoutParams.WrapContent,
                     ViewGroup.LayoutParams.MatchParent);
             copy.FindViewById<TextView>(Resource.Id.text)!.Text = "CopyToAllDates".Localize();
-            ll.AddView(copy);
+            buttonRow.AddView(copy);
             copy.Click += (s, e) =>
             {
                 if (anchor.Parent == null) return;
 
-                CopyToAll.Invoke();
+                onCopyToAll.Invoke();
                 Dismiss();
             };
         }
 
-        _listPopupView = ll;
+        _listPopupView = buttonRow;
         _anchor = anchor;
     }
 
@@ -167,8 +167,7 @@ public class AllDayPopupWindow
     {
         // The offset counts from the anchor's start, so half the width difference centres the
         // popup over the entry.
-        var xPos = (_anchor.Width - listPopupWindowWidth) / 2f;
-        return (int)xPos;
+        return (int)((_anchor.Width - listPopupWindowWidth) / 2f);
     }
 
     private int GetVerticalOffset()

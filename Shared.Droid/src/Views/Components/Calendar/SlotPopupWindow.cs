@@ -24,9 +24,9 @@ public class SlotPopupWindow
     private readonly CalendarView _calendarView;
     private readonly ViewGroup _listPopupView;
     private readonly TimeView _timeObject;
-    private readonly float _mKeylineHorizontal1 = ContextHelper.ConvertToPx(24, ComplexUnitType.Dip);
-    private readonly float _mKeylineHorizontal3 = ContextHelper.ConvertToPx(16, ComplexUnitType.Dip);
-    private readonly float _mPopUpHeightDense = ContextHelper.ConvertToPx(36, ComplexUnitType.Dip);
+    private readonly float _keylineHorizontal1 = ContextHelper.ConvertToPx(24, ComplexUnitType.Dip);
+    private readonly float _keylineHorizontal3 = ContextHelper.ConvertToPx(16, ComplexUnitType.Dip);
+    private readonly float _popUpHeightDense = ContextHelper.ConvertToPx(36, ComplexUnitType.Dip);
     public ListPopupWindow ListPopupWindow;
 
     public SlotPopupWindow(CalendarView calendarView, TimeView timeObject)
@@ -35,13 +35,13 @@ public class SlotPopupWindow
         ListPopupWindow = new ListPopupWindow(_calendarView.Context);
 
         _timeObject = timeObject;
-        var ll = new LinearLayout(_calendarView.Context);
-        ll.Orientation = Orientation.Horizontal;
-        ll.LayoutParameters =
+        var buttonRow = new LinearLayout(_calendarView.Context);
+        buttonRow.Orientation = Orientation.Horizontal;
+        buttonRow.LayoutParameters =
             new LinearLayout.LayoutParams(
                 ViewGroup.LayoutParams.MatchParent,
                 ViewGroup.LayoutParams.MatchParent);
-        ll.SetGravity(GravityFlags.CenterHorizontal);
+        buttonRow.SetGravity(GravityFlags.CenterHorizontal);
 
         var delete =
             LayoutInflater.From(_calendarView.Context).Inflate(Resource.Layout.view_calendar_timeview_popup, null);
@@ -50,7 +50,7 @@ public class SlotPopupWindow
                 ViewGroup.LayoutParams.WrapContent,
                 ViewGroup.LayoutParams.MatchParent);
         delete.FindViewById<TextView>(Resource.Id.text)!.Text = "Delete".Localize();
-        ll.AddView(delete);
+        buttonRow.AddView(delete);
         delete.Click += (s, e) =>
         {
             // A slot whose container has no parent was already removed, so nothing is deleted
@@ -83,7 +83,7 @@ public class SlotPopupWindow
             var view = new View(_calendarView.Context);
             view.SetBackgroundColor(Color.Black);
             view.LayoutParameters = viewParams;
-            ll.AddView(view);
+            buttonRow.AddView(view);
 
 
             var copy =
@@ -93,7 +93,7 @@ public class SlotPopupWindow
                     ViewGroup.LayoutParams.WrapContent,
                     ViewGroup.LayoutParams.MatchParent);
             copy.FindViewById<TextView>(Resource.Id.text)!.Text = "CopyToAllDates".Localize();
-            ll.AddView(copy);
+            buttonRow.AddView(copy);
             copy.Click += (s, e) =>
             {
                 // Matched on hour and minute only, since the copy target ignores the date; both
@@ -119,7 +119,7 @@ public class SlotPopupWindow
             };
         }
 
-        _listPopupView = ll;
+        _listPopupView = buttonRow;
     }
 
 
@@ -136,7 +136,7 @@ public class SlotPopupWindow
         ListPopupWindow.PromptPosition =
             ListPopupWindow.PositionPromptBelow; //Specifies whether popup should be displayed above or below the anchor view and its prompt.
         ListPopupWindow.Width = width; //content width including padding
-        ListPopupWindow.Height = (int)_mPopUpHeightDense; //content height including padding
+        ListPopupWindow.Height = (int)_popUpHeightDense; //content height including padding
         ListPopupWindow.HorizontalOffset = GetHorizontalOffset(width); //model padding for beautiful position
         ListPopupWindow.VerticalOffset = GetVerticalOffset();
         ListPopupWindow.Modal = false; //false to support touch outside for dismissing
@@ -154,12 +154,12 @@ public class SlotPopupWindow
     /// </summary>
     private int GetWidth()
     {
-        int widthHeightSpec = MeasureSpec.MakeMeasureSpec((int)_mPopUpHeightDense, MeasureSpecMode.Exactly);
+        int widthHeightSpec = MeasureSpec.MakeMeasureSpec((int)_popUpHeightDense, MeasureSpecMode.Exactly);
 
         int widthSpec = 0;
         if ((int)Build.VERSION.SdkInt < 21)
         {
-            widthHeightSpec = MeasureSpec.MakeMeasureSpec((int)_mPopUpHeightDense, MeasureSpecMode.AtMost);
+            widthHeightSpec = MeasureSpec.MakeMeasureSpec((int)_popUpHeightDense, MeasureSpecMode.AtMost);
             //From Android Lollipop onwards the width can be WrapContent,
             //So we need to explicitly calculate the width by adding the widths of the children for older OS
             float toMeasureWidth = 0f;
@@ -170,9 +170,9 @@ public class SlotPopupWindow
                 if (view.GetChildAt(0) is not TextView textView) continue;
 
                 // Each button is its text width plus 24dp on both sides.
-                float textViewWidth = textView.Paint!.MeasureText(textView.Text) + 2f * _mKeylineHorizontal1;
+                float textViewWidth = textView.Paint!.MeasureText(textView.Text) + 2f * _keylineHorizontal1;
                 textView.SetWidth((int)textViewWidth);
-                textView.SetHeight((int)_mPopUpHeightDense);
+                textView.SetHeight((int)_popUpHeightDense);
                 toMeasureWidth += textViewWidth;
             }
 
@@ -188,20 +188,20 @@ public class SlotPopupWindow
     /// </summary>
     private int GetHorizontalOffset(int listPopupWindowWidth)
     {
-        int[] results = new int[2];
-        int[] container = new int[2];
-        _calendarView.Recycler.GetLocationOnScreen(results);
-        _timeObject.Container.GetLocationOnScreen(container);
+        int[] recyclerLocation = new int[2];
+        int[] containerLocation = new int[2];
+        _calendarView.Recycler.GetLocationOnScreen(recyclerLocation);
+        _timeObject.Container.GetLocationOnScreen(containerLocation);
 
         //OverLapping the anchorView (timeObjectContainer)
         var nettoOffset = (listPopupWindowWidth - _timeObject.Container.MeasuredWidth) / 2;
         // The sign is flipped, so a wider popup shifts left and a narrower one right, centred
         // over the slot.
         nettoOffset = -nettoOffset;
-        var startPos = container[0] + nettoOffset;
-        var minMarginStartPos = results[0] + _mKeylineHorizontal3;
-        var endPos = container[0] + listPopupWindowWidth + nettoOffset;
-        var maxMarginEndPos = results[0] + _calendarView.Recycler.MeasuredWidth - _mKeylineHorizontal3;
+        var startPos = containerLocation[0] + nettoOffset;
+        var minMarginStartPos = recyclerLocation[0] + _keylineHorizontal3;
+        var endPos = containerLocation[0] + listPopupWindowWidth + nettoOffset;
+        var maxMarginEndPos = recyclerLocation[0] + _calendarView.Recycler.MeasuredWidth - _keylineHorizontal3;
 
         // Too far left: the offset grows by the overshoot so the start lands on the 16dp margin.
         if (startPos < minMarginStartPos)
