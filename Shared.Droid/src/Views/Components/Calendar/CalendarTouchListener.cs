@@ -55,12 +55,12 @@ namespace Shared.Droid.Views.Components.Calendar
         private bool _isExpanding;
 
         private readonly IScroll _scrollListener;
-        private readonly ICalendarTouchEvents _touchListener;
+        private readonly ICalendarTouchEvents _touchEvents;
 
-        public CalendarTouchListener(ICalendarTouchEvents touchListener, IScroll listener)
+        public CalendarTouchListener(ICalendarTouchEvents touchEvents, IScroll listener)
         {
             _scrollListener = listener;
-            _touchListener = touchListener;
+            _touchEvents = touchEvents;
 
             _moveMax = (int)ContextHelper.ConvertToPx(50, ComplexUnitType.Dip);
         }
@@ -87,7 +87,7 @@ namespace Shared.Droid.Views.Components.Calendar
 
                     // A press on the expand handle of the active block starts a resize. Parent
                     // scrolling is locked for the whole gesture.
-                    if (_touchListener.IsActiveTimeView(v) && v.Id == Resource.Id.rl_ts_expandview)
+                    if (_touchEvents.IsActiveTimeView(v) && v.Id == Resource.Id.rl_ts_expandview)
                     {
                         _isExpanding = true;
                         _scrollListener.SetScrollable(false);
@@ -115,24 +115,24 @@ namespace Shared.Droid.Views.Components.Calendar
                     if (!_isExpanding && pressTime < 300)
                     {
                         _scrollListener.SetScrollable(false);
-                        _touchListener.AddTime(v, e.GetY());
+                        _touchEvents.AddTime(v, e.GetY());
                         v.PerformHapticFeedback(FeedbackConstants.LongPress);
                     }
 
-                    if (_touchListener.IsActiveTimeView(v))
+                    if (_touchEvents.IsActiveTimeView(v))
                     {
                         if (_isExpanding)
                         {
-                            _touchListener.ExpandViewToFinalPosition(v);
+                            _touchEvents.ExpandViewToFinalPosition(v);
                         }
                         else
                         {
-                            _touchListener.DragViewToFinalPosition(v);
+                            _touchEvents.DragViewToFinalPosition(v);
                         }
                     }
                     else if (_onDownEventAdded)
                     {
-                        _touchListener.DragViewToFinalPosition(_activeItem.Container);
+                        _touchEvents.DragViewToFinalPosition(_activeItem.Container);
                     }
 
                     UnPress(v);
@@ -149,7 +149,7 @@ namespace Shared.Droid.Views.Components.Calendar
                 case MotionEventActions.Move:
                     CancelOnMoveDelay();
 
-                    if (_touchListener.IsActiveTimeView(v))
+                    if (_touchEvents.IsActiveTimeView(v))
                     {
                         if (!_isExpanding)
                         {
@@ -165,16 +165,16 @@ namespace Shared.Droid.Views.Components.Calendar
                                 _scrollListener.SetScrollable(false);
                                 // Drag and resize take the change in raw Y since the last event,
                                 // so _lastRawY has to be updated after each call.
-                                _touchListener.DragView(v, e.RawY - _lastRawY);
-                                _touchListener.DragViewAndScroll(v, e.RawY, e.GetY());
+                                _touchEvents.DragView(v, e.RawY - _lastRawY);
+                                _touchEvents.DragViewAndScroll(v, e.RawY, e.GetY());
                                 OnMoveDelay(v, e.RawY, e.GetY(), false);
                                 _lastRawY = e.RawY;
                             }
                         }
                         else
                         {
-                            _touchListener.ExpandView(v, e.RawY - _lastRawY);
-                            _touchListener.ExpandViewAndScroll(v, e.RawY);
+                            _touchEvents.ExpandView(v, e.RawY - _lastRawY);
+                            _touchEvents.ExpandViewAndScroll(v, e.RawY);
                             OnMoveDelay(v, e.RawY, e.GetY(), true);
                             _lastRawY = e.RawY;
                         }
@@ -182,8 +182,8 @@ namespace Shared.Droid.Views.Components.Calendar
                     else if (_onDownEventAdded)
                     {
                         _scrollListener.SetScrollable(false);
-                        _touchListener.DragView(_activeItem.Container, e.RawY - _lastRawY);
-                        _touchListener.DragViewAndScroll(_activeItem.Container, e.RawY, e.GetY());
+                        _touchEvents.DragView(_activeItem.Container, e.RawY - _lastRawY);
+                        _touchEvents.DragViewAndScroll(_activeItem.Container, e.RawY, e.GetY());
                         OnMoveDelay(_activeItem.Container, e.RawY, e.GetY(), false);
                         _lastRawY = e.RawY;
                     }
@@ -195,15 +195,15 @@ namespace Shared.Droid.Views.Components.Calendar
 
                     if (_isExpanding)
                     {
-                        _touchListener.ExpandViewToFinalPosition(v);
+                        _touchEvents.ExpandViewToFinalPosition(v);
                     }
                     else if (_onDownEventAdded)
                     {
-                        _touchListener.DragViewToFinalPosition(_activeItem.Container);
+                        _touchEvents.DragViewToFinalPosition(_activeItem.Container);
                     }
                     else
                     {
-                        _touchListener.DragViewToFinalPosition(v);
+                        _touchEvents.DragViewToFinalPosition(v);
                     }
 
                     UnPress(v);
@@ -228,7 +228,7 @@ namespace Shared.Droid.Views.Components.Calendar
                     () =>
                     {
                         view.PerformHapticFeedback(FeedbackConstants.VirtualKey);
-                        _activeItem = _touchListener.AddTimeLongPress(view, y);
+                        _activeItem = _touchEvents.AddTimeLongPress(view, y);
                         _onDownEventAdded = true;
                     }
             );
@@ -251,11 +251,11 @@ namespace Shared.Droid.Views.Components.Calendar
                 {
                     if (isExpand)
                     {
-                        _touchListener.ExpandViewAndScroll(view, rawY);
+                        _touchEvents.ExpandViewAndScroll(view, rawY);
                     }
                     else
                     {
-                        _touchListener.DragViewAndScroll(view, rawY, y);
+                        _touchEvents.DragViewAndScroll(view, rawY, y);
                     }
 
                     OnMoveDelay(view, rawY, y, isExpand);
