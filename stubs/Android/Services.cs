@@ -901,16 +901,6 @@ namespace Xamarin.Spanny
     }
 }
 
-namespace SpannyXamarin
-{
-    /// <summary>
-    /// The older Spanny package namespace; helpers over Xamarin.Spanny.Spanny.
-    /// </summary>
-    public static class SpannyExtensions
-    {
-    }
-}
-
 namespace Microsoft.AppCenter
 {
     public class ErrorAttachmentLog

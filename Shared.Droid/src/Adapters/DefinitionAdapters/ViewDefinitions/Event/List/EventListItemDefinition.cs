@@ -9,7 +9,6 @@ using MvvmCross.Plugin.Color;
 using MvvmCross.Plugin.Color.Platforms.Android.Binding;
 using MvvmCross.Plugin.Visibility;
 using Shared.Droid.Converters;
-using SpannyXamarin;
 
 namespace Shared.Droid.Adapters.DefinitionAdapters.ViewDefinitions.Event.List
 {
