@@ -18,14 +18,14 @@ public class SpaceDefinition : DefinitionBaseAdapter.ViewHolder
 
         if (DataContext is int margin)
         {
-            // Width -1 means match parent; the dp height is converted to pixels and truncated,
+            // The width matches the parent; the dp height is converted to pixels and truncated,
             // e.g. 10 dp is 30 px at density 3.
-            ItemView.LayoutParameters = new ViewGroup.LayoutParams(-1, (int)ContextHelper.ConvertToPx(margin, ComplexUnitType.Dip));
+            ItemView.LayoutParameters = new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, (int)ContextHelper.ConvertToPx(margin, ComplexUnitType.Dip));
         }
         else
         {
             //Default
-            ItemView.LayoutParameters = new ViewGroup.LayoutParams(-1, (int)ContextHelper.ConvertToPx(10, ComplexUnitType.Dip));
+            ItemView.LayoutParameters = new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, (int)ContextHelper.ConvertToPx(10, ComplexUnitType.Dip));
         }
     }
 }
