@@ -74,9 +74,9 @@ namespace Shared.Droid.Adapters.DefinitionAdapters.ViewDefinitions
             _publisherAdView = publisherAdView;
         }
 
-        public override void OnAdFailedToLoad(LoadAdError p0)
+        public override void OnAdFailedToLoad(LoadAdError error)
         {
-            base.OnAdFailedToLoad(p0);
+            base.OnAdFailedToLoad(error);
             // The count is checked before it is raised. Failures 1 to 4 each start a reload, and
             // the fifth failure hides the view. For example, after four reloads _failCount is 4,
             // and 4 > 3 holds.
@@ -90,7 +90,7 @@ namespace Shared.Droid.Adapters.DefinitionAdapters.ViewDefinitions
             _failCount++;
             try
             {
-                Console.WriteLine(p0?.ToString());
+                Console.WriteLine(error?.ToString());
                 if (_publisherAdView == null)
                 {
                     return;
