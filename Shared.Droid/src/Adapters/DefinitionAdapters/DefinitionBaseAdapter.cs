@@ -93,10 +93,10 @@ namespace Shared.Droid.Adapters.DefinitionAdapters
         /// </summary>
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
         {
-            var v = (ViewHolder) holder;
+            var viewHolder = (ViewHolder) holder;
 
-            v.DataContext = Definitions[position].Data;
-            v.Initialize();
+            viewHolder.DataContext = Definitions[position].Data;
+            viewHolder.Initialize();
         }
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)

@@ -41,12 +41,12 @@ namespace Shared.Droid.Adapters.DefinitionAdapters
             // keeps a click from firing the callback more than once.
             if(holder is DialogButtonDefinition definition)
             {
-                definition.Click -= S_Click;
-                definition.Click += S_Click;
+                definition.Click -= Button_Click;
+                definition.Click += Button_Click;
             }
         }
 
-        private void S_Click(object sender, EventArgs e)
+        private void Button_Click(object sender, EventArgs e)
         {
             // _click is null when the text-field constructor was used, so clicks are then ignored.
             _click?.Invoke((DialogButtonDefinition)sender);

@@ -42,8 +42,8 @@ public class PlusOptionsDefinitionAdapter : DefinitionBaseAdapter
         for (var i = 0; i < EventTypePlusItems.Count(); i++)
         {
             {
-                var s = EventTypePlusItems.ToList()[i];
-                Definitions.Add(new Definition(ViewType.PlusOptionsCheckBox, s));
+                var item = EventTypePlusItems.ToList()[i];
+                Definitions.Add(new Definition(ViewType.PlusOptionsCheckBox, item));
 
                 if (EventTypePlusItems.Count() > 1)
                     if (i >= 0 && i < EventTypePlusItems.Count() - 1)

@@ -22,7 +22,7 @@ namespace Shared.Droid.Adapters.DefinitionAdapters.ViewDefinitions.AddressBook
             var avatar = itemView.FindViewById<ImageLoadingView>(Resource.Id.AvatarView);
             var name = itemView.FindViewById<TextView>(Resource.Id.NameTextView);
             var email = itemView.FindViewById<TextView>(Resource.Id.EmailTextView);
-            var accesory = itemView.FindViewById<ImageView>(Resource.Id.AccessoryView);
+            var accessory = itemView.FindViewById<ImageView>(Resource.Id.AccessoryView);
             // Detaching before attaching keeps exactly one click handler, so a tap runs the row
             // command once.
             ItemView.Click -= ItemView_Click;
@@ -38,7 +38,7 @@ namespace Shared.Droid.Adapters.DefinitionAdapters.ViewDefinitions.AddressBook
                 set.Bind(avatar).For(x => x.Text).To(vm => vm.AvatarText).OneWay();
                 set.Bind(name).For(x => x.Text).To(vm => vm.Name).OneWay();
                 set.Bind(email).For(x => x.Text).To(vm => vm.EmailAddress).OneWay();
-                set.Bind(accesory).For(x => x.BindDrawableId()).To(vm => vm).WithConversion<RowAccessoryViewImageConverter>().OneWay();
+                set.Bind(accessory).For(x => x.BindDrawableId()).To(vm => vm).WithConversion<RowAccessoryViewImageConverter>().OneWay();
 
                 set.Apply();
             });

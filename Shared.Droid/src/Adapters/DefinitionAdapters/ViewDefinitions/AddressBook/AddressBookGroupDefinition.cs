@@ -19,7 +19,7 @@ namespace Shared.Droid.Adapters.DefinitionAdapters.ViewDefinitions.AddressBook
         {
             var label = itemView.FindViewById<TextView>(Resource.Id.LabelTextView);
             var sublabel = itemView.FindViewById<TextView>(Resource.Id.SubLabelTextView);
-            var accesory = itemView.FindViewById<ImageView>(Resource.Id.AccessoryView);
+            var accessory = itemView.FindViewById<ImageView>(Resource.Id.AccessoryView);
 
             // Removing the handler first keeps one subscription per view, so a tap fires the
             // command once.
@@ -34,7 +34,7 @@ namespace Shared.Droid.Adapters.DefinitionAdapters.ViewDefinitions.AddressBook
                 set.Bind(sublabel).For(x => x.Text).To(vm => vm.AmountOfContacts).OneWay();
                 // The accessory converter gets the DataContext captured when the bindings are
                 // made, not a bound source path.
-                set.Bind(accesory).For(x => x.BindDrawableId()).WithConversion<RowAccessoryViewImageConverter>(DataContext);
+                set.Bind(accessory).For(x => x.BindDrawableId()).WithConversion<RowAccessoryViewImageConverter>(DataContext);
 
                 set.Apply();
             });

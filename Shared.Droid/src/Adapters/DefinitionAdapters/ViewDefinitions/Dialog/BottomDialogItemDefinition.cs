@@ -19,8 +19,8 @@ namespace Shared.Droid.Adapters.DefinitionAdapters.ViewDefinitions.Dialog
 
         public BottomDialogItemDefinition(Android.Views.View itemView, IMvxAndroidBindingContext context) : base(itemView, context)
         {
-            var label = itemView.FindViewById(Resource.Id.LabelContainer);
-            var textField = itemView.FindViewById<TextView>(Resource.Id.Label);
+            var labelContainer = itemView.FindViewById(Resource.Id.LabelContainer);
+            var label = itemView.FindViewById<TextView>(Resource.Id.Label);
 
             // Removing before adding keeps the handler from being attached twice to the same view.
             ItemView.Click -= ItemView_Click;
@@ -29,7 +29,7 @@ namespace Shared.Droid.Adapters.DefinitionAdapters.ViewDefinitions.Dialog
             this.DelayBind(() =>
             {
                 var set = this.CreateBindingSet<BottomDialogItemDefinition, InteractionButtonModel>();
-                set.Bind(textField).For(x => x.Text).To(c => c.Label).OneWay();
+                set.Bind(label).For(x => x.Text).To(c => c.Label).OneWay();
                 set.Apply();
             });
         }
