@@ -109,20 +109,20 @@ namespace Shared.Droid.Adapters.RecyclerAdapters
                 if (!(BindingContext.DataContext is EventParticipantModel participant) || Model == null)
                     return;
 
-                if (Model.Delete == true)
+                if (Model.Delete)
                 {
-                    if (((EventParticipantModel)BindingContext.DataContext).AddCommand != null &&
-                    ((EventParticipantModel)BindingContext.DataContext).AddCommand.CanExecute(participant))
+                    if (participant.AddCommand != null &&
+                    participant.AddCommand.CanExecute(participant))
                     {
-                        ((EventParticipantModel)BindingContext.DataContext).AddCommand.Execute(participant);
+                        participant.AddCommand.Execute(participant);
                     }
                 }
-                else if(Model.Delete != true)
+                else if(!Model.Delete)
                 {
-                    if (((EventParticipantModel)BindingContext.DataContext).RemoveCommand != null &&
-                    ((EventParticipantModel)BindingContext.DataContext).RemoveCommand.CanExecute(participant))
+                    if (participant.RemoveCommand != null &&
+                    participant.RemoveCommand.CanExecute(participant))
                     {
-                        ((EventParticipantModel)BindingContext.DataContext).RemoveCommand.Execute(participant);
+                        participant.RemoveCommand.Execute(participant);
                     }
                 }
 
