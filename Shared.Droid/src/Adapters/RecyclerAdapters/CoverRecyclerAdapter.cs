@@ -48,13 +48,13 @@ namespace Shared.Droid.Adapters.RecyclerAdapters
             var bindingContext = new MvxAndroidBindingContext(parent.Context, this.BindingContext.LayoutInflaterHolder);
 
             if (viewType == 0)
-            {   var view2 = bindingContext.BindingInflate(Resource.Layout.item_eventstep_preview_background, parent, false);
-                return new ViewHolder(view2, bindingContext);
+            {   var itemView = bindingContext.BindingInflate(Resource.Layout.item_eventstep_preview_background, parent, false);
+                return new ViewHolder(itemView, bindingContext);
             }
             else
             {
-                var view2 = bindingContext.BindingInflate(Resource.Layout.item_eventstep_preview_custom, parent, false);
-                return new CustomPictureHolder(view2, bindingContext);
+                var itemView = bindingContext.BindingInflate(Resource.Layout.item_eventstep_preview_custom, parent, false);
+                return new CustomPictureHolder(itemView, bindingContext);
             }
         }
 
@@ -84,8 +84,8 @@ namespace Shared.Droid.Adapters.RecyclerAdapters
         {
             public CustomPictureHolder(View itemView, IMvxAndroidBindingContext context) : base(itemView, context)
             {
-                var text = ItemView.FindViewById<TextView>(Resource.Id.tv_label);
-                text.Text = "Upload".Localize();
+                var label = ItemView.FindViewById<TextView>(Resource.Id.tv_label);
+                label.Text = "Upload".Localize();
                 // This holder is given the binding context as its data context, not an item model.
                 this.DataContext = context;
             }

@@ -47,8 +47,8 @@ namespace Shared.Droid.Adapters.RecyclerAdapters
             // Each holder gets its own binding context so its bindings follow its own item.
             var bindingContext = new MvxAndroidBindingContext(parent.Context, this.BindingContext.LayoutInflaterHolder);
 
-            var view2 = InflateViewForHolder(parent, viewType, bindingContext);
-            return new ViewHolder(view2, bindingContext);
+            var itemView = InflateViewForHolder(parent, viewType, bindingContext);
+            return new ViewHolder(itemView, bindingContext);
         }
 
         /// <summary>
@@ -95,11 +95,11 @@ namespace Shared.Droid.Adapters.RecyclerAdapters
             {
                 // The pattern check skips the removal when the holder is not yet bound to a
                 // location model.
-                if (this.BindingContext.DataContext is EventLocationModel m)
+                if (this.BindingContext.DataContext is EventLocationModel location)
                 {
                     // The model is passed to its own RemoveCommand; nothing happens when that
                     // command is null.
-                    m.RemoveCommand?.Execute(m);
+                    location.RemoveCommand?.Execute(location);
                 }
                
             }
