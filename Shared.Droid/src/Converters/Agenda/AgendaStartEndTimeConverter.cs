@@ -18,7 +18,7 @@ namespace Shared.Droid.Converters.Agenda
         protected override Java.Lang.ICharSequence Convert(EventOccurrenceView value, Type targetType, object parameter, CultureInfo culture)
         {
             var normalText = new CustomTypefaceSpan(FontHelper.GetTypeFace(FontHelper.FontName.DtpFontMedium), "999999".ToColor(), ContextHelper.GetDimension(Resource.Dimension.text_xsmall));
-            var muttedText = new CustomTypefaceSpan(FontHelper.GetTypeFace(FontHelper.FontName.DtpFontMedium), "d8d8d8".ToColor(), ContextHelper.GetDimension(Resource.Dimension.text_xsmall));
+            var mutedText = new CustomTypefaceSpan(FontHelper.GetTypeFace(FontHelper.FontName.DtpFontMedium), "d8d8d8".ToColor(), ContextHelper.GetDimension(Resource.Dimension.text_xsmall));
 
             var spanny = new Spanny();
             // An item that starts before and ends after the day fills the whole day, so it is
@@ -31,7 +31,7 @@ namespace Shared.Droid.Converters.Agenda
             {
                 if (value.IsStartingBeforeDate)
                 {
-                    spanny.Append("00:00", muttedText);
+                    spanny.Append("00:00", mutedText);
                 }
                 else
                 {
@@ -41,7 +41,7 @@ namespace Shared.Droid.Converters.Agenda
                 spanny.Append(" - ", normalText);
                 if (value.IsEndingAfterDate)
                 {
-                    spanny.Append("00:00", muttedText);
+                    spanny.Append("00:00", mutedText);
                 }
                 else
                 {
