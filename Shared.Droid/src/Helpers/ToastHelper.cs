@@ -53,8 +53,8 @@ namespace Shared.Droid.Helpers
             Toast toast = new Toast(context);
             // 65 dp converted to pixels, used as the vertical offset from the top edge. For
             // example, at density 2.0 this is 130 px.
-            float px50 = TypedValue.ApplyDimension(ComplexUnitType.Dip,65, context.Resources?.DisplayMetrics);
-            toast.SetGravity(GravityFlags.CenterHorizontal | GravityFlags.Top, 0, (int)px50);
+            float topOffset = TypedValue.ApplyDimension(ComplexUnitType.Dip,65, context.Resources?.DisplayMetrics);
+            toast.SetGravity(GravityFlags.CenterHorizontal | GravityFlags.Top, 0, (int)topOffset);
             toast.Duration = ToastLength.Short;
             toast.View = toastView;
             toast.Show();
@@ -90,8 +90,8 @@ namespace Shared.Droid.Helpers
             toastView!.FindViewById<TextView>(Resource.Id.tv_message)!.Text = message;
             Toast toast = new Toast(context);
             
-            float px50 = TypedValue.ApplyDimension(ComplexUnitType.Dip,65, context.Resources?.DisplayMetrics);
-            toast.SetGravity(GravityFlags.CenterHorizontal | GravityFlags.Top, 0, (int)px50);
+            float topOffset = TypedValue.ApplyDimension(ComplexUnitType.Dip,65, context.Resources?.DisplayMetrics);
+            toast.SetGravity(GravityFlags.CenterHorizontal | GravityFlags.Top, 0, (int)topOffset);
             toast.Duration = ToastLength.Long;
             toast.View = toastView;
             toast.Show();
