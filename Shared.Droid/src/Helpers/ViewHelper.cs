@@ -16,7 +16,7 @@ namespace Shared.Droid.Helpers
 
             if (activity != null)
             {
-                InputMethodManager? imm = (InputMethodManager)v.Context?.GetSystemService("input_method")!;
+                InputMethodManager? imm = (InputMethodManager)v.Context?.GetSystemService(Android.Content.Context.InputMethodService)!;
                 imm.HideSoftInputFromWindow(((View)v.Parent!).WindowToken, 0);
             }
         }
