@@ -20,17 +20,17 @@ namespace Shared.Droid.Presenter
     /// </summary>
     public class BottomBarAdapter : FragmentStatePagerAdapter
     {
-        private readonly FragmentManager _fm;
+        private readonly FragmentManager _fragmentManager;
         public List<BottomBarTabInfo> FragmentsInfo { get; set; }
 
         /// <summary>
         /// With BehaviorResumeOnlyCurrentFragment only the visible tab reaches RESUMED, and the
         /// other loaded tabs stay at STARTED.
         /// </summary>
-        public BottomBarAdapter(FragmentManager fm, List<BottomBarTabInfo> fragmentsInfo) : base(fm,
+        public BottomBarAdapter(FragmentManager fragmentManager, List<BottomBarTabInfo> fragmentsInfo) : base(fragmentManager,
             FragmentStatePagerAdapter.BehaviorResumeOnlyCurrentFragment)
         {
-            _fm = fm;
+            _fragmentManager = fragmentManager;
             FragmentsInfo = fragmentsInfo;
         }
 
@@ -46,7 +46,7 @@ namespace Shared.Droid.Presenter
             var clazz = Java.Lang.Class.FromType(info.FragmentType);
             // The fragment is created through the manager's FragmentFactory by Java class name, so
             // FragmentType must map to a registered Java class.
-            var fragment = _fm.FragmentFactory.Instantiate(clazz.ClassLoader, clazz.Name);
+            var fragment = _fragmentManager.FragmentFactory.Instantiate(clazz.ClassLoader, clazz.Name);
 
             if (!(fragment is IMvxFragmentView view))
             {
@@ -90,8 +90,7 @@ namespace Shared.Droid.Presenter
 
             var viewModelLoader = Mvx.IoCProvider.Resolve<IMvxViewModelLoader>();
             // Loaded with no saved state and no navigation arguments beyond the request bundle.
-            var viewModel = viewModelLoader.LoadViewModel(request, null, null);
-            return viewModel;
+            return viewModelLoader.LoadViewModel(request, null, null);
         }
     }
 
@@ -149,7 +148,7 @@ namespace Shared.Droid.Presenter
             int iconResourceId = 0,
             Type activityHostViewModelType = null,
             int bottomBarContentId = 0,
-            int fragmentContentId = 16908290,
+            int fragmentContentId = Android.Resource.Id.Content,
             bool addToBackStack = false,
             int enterAnimation = Int32.MinValue,
             int exitAnimation = Int32.MinValue,
