@@ -29,12 +29,12 @@ public class MyFirebaseMessagingService : FirebaseMessagingService
     // new process.
     private static int _count;
 
-    public override void OnNewToken(string p0)
+    public override void OnNewToken(string token)
     {
-        base.OnNewToken(p0);
+        base.OnNewToken(token);
 
         // Stored under the "DTPFBM" preferences share so other code can read the latest token.
-        Preferences.Set("FireBaseToken", p0, "DTPFBM");
+        Preferences.Set("FireBaseToken", token, "DTPFBM");
     }
 
     public override void OnMessageReceived(RemoteMessage message)
