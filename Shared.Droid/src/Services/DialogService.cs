@@ -46,10 +46,10 @@ namespace Shared.Droid.Services
             });
         }
 
-        public void OnSuccess(Java.Lang.Object p0)
+        public void OnSuccess(Java.Lang.Object result)
         {
             // The listener receives a plain Java object, and JavaCast rebinds it to ReviewInfo.
-            var reviewInfo = p0.JavaCast<ReviewInfo>();
+            var reviewInfo = result.JavaCast<ReviewInfo>();
             _reviewManager.LaunchReviewFlow(Platform.CurrentActivity, reviewInfo);
         }
 
