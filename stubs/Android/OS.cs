@@ -9,8 +9,10 @@ namespace Android.OS
     public enum BuildVersionCodes
     {
         Base = 1,
+        Lollipop = 21,
         M = 23,
         N = 24,
+        O = 26,
         R = 30,
         Tiramisu = 33
     }

@@ -98,7 +98,7 @@ public class MyFirebaseMessagingService : FirebaseMessagingService
 
         // From API 33 posting needs the POST_NOTIFICATIONS runtime permission. Without it the
         // message is dropped silently.
-        if (((int) Build.VERSION.SdkInt) >= 33)
+        if (Build.VERSION.SdkInt >= BuildVersionCodes.Tiramisu)
         {
             if (CheckSelfPermission(Android.Manifest.Permission.PostNotifications) !=
                 Android.Content.PM.Permission.Granted)
@@ -118,7 +118,7 @@ public class MyFirebaseMessagingService : FirebaseMessagingService
         var notificationManager = NotificationManager.FromContext(Application.Context);
 
         // Set the importance level
-        if (((int) Build.VERSION.SdkInt) >= 26)
+        if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
         {
             // The channel is recreated on every notification. Creating an existing channel id
             // again does not change its importance, vibration or lights settings.

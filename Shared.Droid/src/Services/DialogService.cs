@@ -28,7 +28,7 @@ namespace Shared.Droid.Services
         public void ReviewDialog()
         {
             // The in-app review prompt is skipped entirely below API 21.
-            if (((int) Build.VERSION.SdkInt) < 21)
+            if (Build.VERSION.SdkInt < BuildVersionCodes.Lollipop)
             {
                 return;
             }
