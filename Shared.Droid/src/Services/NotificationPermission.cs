@@ -10,6 +10,6 @@ namespace Shared.Droid.Services
         /// Covers only POST_NOTIFICATIONS, and requests it at runtime.
         /// </summary>
         public override (string androidPermission, bool isRuntime)[] RequiredPermissions =>
-            new[]{ (global::Android.Manifest.Permission.PostNotifications, true)}.ToList().ToArray();
+            new[]{ (global::Android.Manifest.Permission.PostNotifications, true)};
     }
 }
