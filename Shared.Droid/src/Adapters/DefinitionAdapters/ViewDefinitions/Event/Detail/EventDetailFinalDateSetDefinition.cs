@@ -64,33 +64,33 @@ namespace Shared.Droid.Adapters.DefinitionAdapters.ViewDefinitions.Event.Detail
 				MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<DefinitionBaseAdapter.ViewHolder, EventCompletedModel> set = this.CreateBindingSet<DefinitionBaseAdapter.ViewHolder, EventCompletedModel>();
 				// HasDates hides the whole date block; the CompletedDateModel bindings still run,
 				// so that model is read even when hidden.
-				set.Bind(dateContainer).For((View x) => x.Visibility).To((EventCompletedModel vm) => vm.HasDates).WithConversion<MvvmCross.Plugin.Visibility.MvxVisibilityValueConverter>(null).OneWay();
-				set.Bind(multipleDateBackgroundImageView).For((ImageView x) => x.Visibility).To((EventCompletedModel vm) => vm.CompletedDateModel.Multiple).WithConversion<MvvmCross.Plugin.Visibility.MvxVisibilityValueConverter>(null).OneWay();
+				set.Bind(dateContainer).For(x => x.Visibility).To(vm => vm.HasDates).WithConversion<MvvmCross.Plugin.Visibility.MvxVisibilityValueConverter>().OneWay();
+				set.Bind(multipleDateBackgroundImageView).For(x => x.Visibility).To(vm => vm.CompletedDateModel.Multiple).WithConversion<MvvmCross.Plugin.Visibility.MvxVisibilityValueConverter>().OneWay();
 				// The same Multiple flag drives the stacked background image, this container's
 				// background and the "more" text, so all three switch together.
-				set.Bind(dateTextContainer).For((LinearLayout x) => x.Background).To((EventCompletedModel vm) => vm.CompletedDateModel.Multiple).WithConversion<FinalDateSetMultipleBackgroundConverter>(null).OneWay();
-				set.Bind(dayTextView).For((TextView x) => x.Text).To((EventCompletedModel vm) => vm.CompletedDateModel.Day).OneWay();
-				set.Bind(monthTextView).For((TextView x) => x.Text).To((EventCompletedModel vm) => vm.CompletedDateModel.Month).OneWay();
-				set.Bind(dateTitleTextView).For((TextView x) => x.Text).To((EventCompletedModel vm) => vm.CompletedDateModel.TitleLabel).OneWay();
-				set.Bind(dateSubTitleTextView).For((TextView x) => x.Text).To((EventCompletedModel vm) => vm.CompletedDateModel.SubTitleLabel).OneWay();
+				set.Bind(dateTextContainer).For(x => x.Background).To(vm => vm.CompletedDateModel.Multiple).WithConversion<FinalDateSetMultipleBackgroundConverter>().OneWay();
+				set.Bind(dayTextView).For(x => x.Text).To(vm => vm.CompletedDateModel.Day).OneWay();
+				set.Bind(monthTextView).For(x => x.Text).To(vm => vm.CompletedDateModel.Month).OneWay();
+				set.Bind(dateTitleTextView).For(x => x.Text).To(vm => vm.CompletedDateModel.TitleLabel).OneWay();
+				set.Bind(dateSubTitleTextView).For(x => x.Text).To(vm => vm.CompletedDateModel.SubTitleLabel).OneWay();
 				// TextFormatted is used so the converter's styled (underlined) text survives;
 				// binding Text would drop the spans.
-				set.Bind(multipleDayTextView).For((TextView x) => x.TextFormatted).To((EventCompletedModel vm) => vm.CompletedDateModel.MoreLabel).WithConversion<ToUnderScoreConverter>(null).OneWay();
-				set.Bind(multipleDayTextView).For((TextView x) => x.Visibility).To((EventCompletedModel vm) => vm.CompletedDateModel.Multiple).WithConversion<MvvmCross.Plugin.Visibility.MvxVisibilityValueConverter>(null).OneWay();
-				set.Bind(locationContainer).For((View x) => x.Visibility).To((EventCompletedModel vm) => vm.HasLocations).WithConversion<MvvmCross.Plugin.Visibility.MvxVisibilityValueConverter>(null).OneWay();
-				set.Bind(multipleLocationBackgroundImageView).For((ImageView x) => x.Visibility).To((EventCompletedModel vm) => vm.CompletedLocationModel.Multiple).WithConversion<MvvmCross.Plugin.Visibility.MvxVisibilityValueConverter>(null).OneWay();
+				set.Bind(multipleDayTextView).For(x => x.TextFormatted).To(vm => vm.CompletedDateModel.MoreLabel).WithConversion<ToUnderScoreConverter>().OneWay();
+				set.Bind(multipleDayTextView).For(x => x.Visibility).To(vm => vm.CompletedDateModel.Multiple).WithConversion<MvvmCross.Plugin.Visibility.MvxVisibilityValueConverter>().OneWay();
+				set.Bind(locationContainer).For(x => x.Visibility).To(vm => vm.HasLocations).WithConversion<MvvmCross.Plugin.Visibility.MvxVisibilityValueConverter>().OneWay();
+				set.Bind(multipleLocationBackgroundImageView).For(x => x.Visibility).To(vm => vm.CompletedLocationModel.Multiple).WithConversion<MvvmCross.Plugin.Visibility.MvxVisibilityValueConverter>().OneWay();
 				// HideImage is true when the location has no image, hence the inverted HasImage.
-				set.Bind(locationImageView).For((ImageLoadingView x) => x.HideImage).To((EventCompletedModel vm) => vm.CompletedLocationModel.HasImage).WithConversion<InvertBoolConverter>(null).OneWay();
-				set.Bind(locationImageView).For((ImageLoadingView x) => x.ImagePath).To((EventCompletedModel vm) => vm.CompletedLocationModel.Url).OneWay();
-				set.Bind(locationTitleTextView).For((TextView x) => x.Text).To((EventCompletedModel vm) => vm.CompletedLocationModel.TitleLabel).OneWay();
-				set.Bind(locationSubTitleTextView).For((TextView x) => x.Text).To((EventCompletedModel vm) => vm.CompletedLocationModel.SubTitleLabel).OneWay();
-				set.Bind(multipleLocationTextView).For((TextView x) => x.TextFormatted).To((EventCompletedModel vm) => vm.CompletedLocationModel.MoreLabel).WithConversion<ToUnderScoreConverter>(null).OneWay();
-				set.Bind(multipleLocationTextView).For((TextView x) => x.Visibility).To((EventCompletedModel vm) => vm.CompletedLocationModel.Multiple).WithConversion<MvvmCross.Plugin.Visibility.MvxVisibilityValueConverter>(null).OneWay();
-				set.Bind(addToCalendarButton).For((Shared.Droid.Views.Components.StyledButton x) => x.Text).To((EventCompletedModel vm) => vm.AddToCalendarLabel).OneWay();
+				set.Bind(locationImageView).For(x => x.HideImage).To(vm => vm.CompletedLocationModel.HasImage).WithConversion<InvertBoolConverter>().OneWay();
+				set.Bind(locationImageView).For(x => x.ImagePath).To(vm => vm.CompletedLocationModel.Url).OneWay();
+				set.Bind(locationTitleTextView).For(x => x.Text).To(vm => vm.CompletedLocationModel.TitleLabel).OneWay();
+				set.Bind(locationSubTitleTextView).For(x => x.Text).To(vm => vm.CompletedLocationModel.SubTitleLabel).OneWay();
+				set.Bind(multipleLocationTextView).For(x => x.TextFormatted).To(vm => vm.CompletedLocationModel.MoreLabel).WithConversion<ToUnderScoreConverter>().OneWay();
+				set.Bind(multipleLocationTextView).For(x => x.Visibility).To(vm => vm.CompletedLocationModel.Multiple).WithConversion<MvvmCross.Plugin.Visibility.MvxVisibilityValueConverter>().OneWay();
+				set.Bind(addToCalendarButton).For(x => x.Text).To(vm => vm.AddToCalendarLabel).OneWay();
 				// Binds by property name because CompatBackgroundTintList is not a plain View
 				// property; the tint follows the model's BackgroundColor instead of replacing the
 				// item's background drawable.
-				set.Bind(this.ItemView).For("CompatBackgroundTintList").To((EventCompletedModel vm) => vm.BackgroundColor).WithConversion<MvvmCross.Plugin.Color.MvxNativeColorValueConverter>(null)
+				set.Bind(this.ItemView).For("CompatBackgroundTintList").To(vm => vm.BackgroundColor).WithConversion<MvvmCross.Plugin.Color.MvxNativeColorValueConverter>()
 					.OneWay();
 				set.Apply();
 			});
