@@ -73,7 +73,7 @@ namespace Shared.Droid.Adapters.RecyclerAdapters
                     var set = this.CreateBindingSet<ViewHolder, EventSelectCoverModel>();
 
                     set.Bind(image).For(x => x.ImagePath).To(vm => vm.Url);
-                    set.Bind(selectedOverlay).For(x => x.Visibility).To(vm => vm.Selected).WithConversion<MvvmCross.Plugin.Visibility.MvxVisibilityValueConverter>(null);
+                    set.Bind(selectedOverlay).For(x => x.Visibility).To(vm => vm.Selected).WithConversion<MvvmCross.Plugin.Visibility.MvxVisibilityValueConverter>();
 
                     set.Apply();
                 });

@@ -81,7 +81,7 @@ namespace Shared.Droid.Adapters.RecyclerAdapters
                     set.Bind(ImageView).For(x => x.ImagePath).To(vm => vm.ImageUrl);
                     // HasImage is inverted so the image is hidden when the location has none,
                     // leaving the icon set above in view.
-                    set.Bind(ImageView).For(x => x.HideImage).To(m => m.HasImage).WithConversion<Converters.InvertBoolConverter>(null);
+                    set.Bind(ImageView).For(x => x.HideImage).To(m => m.HasImage).WithConversion<Converters.InvertBoolConverter>();
 
 
                     set.Bind(addressLabel).To(vm => vm.Address);
