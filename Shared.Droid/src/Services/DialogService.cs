@@ -28,7 +28,7 @@ namespace Shared.Droid.Services
         public void ReviewDialog()
         {
             // The in-app review prompt is skipped entirely below API 21.
-            if (((int) Build.VERSION.SdkInt) < 21)
+            if (Build.VERSION.SdkInt < BuildVersionCodes.Lollipop)
             {
                 return;
             }
@@ -46,10 +46,10 @@ namespace Shared.Droid.Services
             });
         }
 
-        public void OnSuccess(Java.Lang.Object p0)
+        public void OnSuccess(Java.Lang.Object result)
         {
             // The listener receives a plain Java object, and JavaCast rebinds it to ReviewInfo.
-            var reviewInfo = p0.JavaCast<ReviewInfo>();
+            var reviewInfo = result.JavaCast<ReviewInfo>();
             _reviewManager.LaunchReviewFlow(Platform.CurrentActivity, reviewInfo);
         }
 

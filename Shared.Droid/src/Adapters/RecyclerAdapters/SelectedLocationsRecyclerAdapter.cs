@@ -47,8 +47,8 @@ namespace Shared.Droid.Adapters.RecyclerAdapters
             // Each holder gets its own binding context so its bindings follow its own item.
             var bindingContext = new MvxAndroidBindingContext(parent.Context, this.BindingContext.LayoutInflaterHolder);
 
-            var view2 = InflateViewForHolder(parent, viewType, bindingContext);
-            return new ViewHolder(view2, bindingContext);
+            var itemView = InflateViewForHolder(parent, viewType, bindingContext);
+            return new ViewHolder(itemView, bindingContext);
         }
 
         /// <summary>
@@ -81,7 +81,7 @@ namespace Shared.Droid.Adapters.RecyclerAdapters
                     set.Bind(ImageView).For(x => x.ImagePath).To(vm => vm.ImageUrl);
                     // HasImage is inverted so the image is hidden when the location has none,
                     // leaving the icon set above in view.
-                    set.Bind(ImageView).For(x => x.HideImage).To(m => m.HasImage).WithConversion<Converters.InvertBoolConverter>(null);
+                    set.Bind(ImageView).For(x => x.HideImage).To(m => m.HasImage).WithConversion<Converters.InvertBoolConverter>();
 
 
                     set.Bind(addressLabel).To(vm => vm.Address);
@@ -95,11 +95,11 @@ namespace Shared.Droid.Adapters.RecyclerAdapters
             {
                 // The pattern check skips the removal when the holder is not yet bound to a
                 // location model.
-                if (this.BindingContext.DataContext is EventLocationModel m)
+                if (this.BindingContext.DataContext is EventLocationModel location)
                 {
                     // The model is passed to its own RemoveCommand; nothing happens when that
                     // command is null.
-                    m.RemoveCommand?.Execute(m);
+                    location.RemoveCommand?.Execute(location);
                 }
                
             }
