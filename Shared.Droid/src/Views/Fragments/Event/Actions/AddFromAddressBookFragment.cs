@@ -1,4 +1,3 @@
-using SpannyXamarin;
 using MvvmCross.Binding.BindingContext;
 using Android.Content;
 using Android.OS;

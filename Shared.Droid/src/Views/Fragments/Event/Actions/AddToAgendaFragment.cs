@@ -1,4 +1,3 @@
-using SpannyXamarin;
 using AndroidX.AppCompat.Widget;
 using MvvmCross.Binding.BindingContext;
 using Android.Content;
