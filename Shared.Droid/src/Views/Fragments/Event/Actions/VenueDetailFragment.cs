@@ -165,16 +165,16 @@ namespace Shared.Droid.Views.Fragments.Event.Actions
         {
             get => new MvxCommand(() =>
             {
-                // A null ll means the normal layout is showing, so this tap expands the photo
-                // strip; otherwise ll holds the params captured on the expanding tap and this tap
-                // restores them.
-                if (ll == null)
+                // A null _fullScreenParams means the normal layout is showing, so this tap expands
+                // the photo strip; otherwise _fullScreenParams holds the params captured on the
+                // expanding tap and this tap restores them.
+                if (_fullScreenParams == null)
                 {
-                    ll = _imageContainer!.LayoutParameters;
+                    _fullScreenParams = _imageContainer!.LayoutParameters;
                     // The container takes the whole fragment's measured height so the photos fill
                     // the screen; the other views are hidden below so nothing is pushed under it.
-                    ll.Height = View!.MeasuredHeight;
-                    _imageContainer.LayoutParameters = ll;
+                    _fullScreenParams.Height = View!.MeasuredHeight;
+                    _imageContainer.LayoutParameters = _fullScreenParams;
                     _imageContainer.RequestLayout();
                     ((MvxRecyclerAdapter)_imagesRecyclerView!.Adapter!).NotifyDataSetChanged();
                     _nameLabel!.Visibility = ViewStates.Gone;
@@ -191,8 +191,8 @@ namespace Shared.Droid.Views.Fragments.Event.Actions
 
                 // Restores the fixed strip height of 250 dp, converted to pixels for the current
                 // screen density.
-                ll.Height = (int)250.ConvertToPx(ComplexUnitType.Dip);
-                _imageContainer!.LayoutParameters = ll;
+                _fullScreenParams.Height = (int)250.ConvertToPx(ComplexUnitType.Dip);
+                _imageContainer!.LayoutParameters = _fullScreenParams;
                 _imageContainer.RequestLayout();
                 _nameLabel!.Visibility = ViewStates.Visible;
                 _adresLabel!.Visibility = ViewStates.Visible;
@@ -203,9 +203,9 @@ namespace Shared.Droid.Views.Fragments.Event.Actions
                 _descriptionLabel!.Visibility = ViewStates.Visible;
                 _mapView!.Visibility = ViewStates.Visible;
                 _actionButton!.Visibility = ViewStates.Visible;
-                // Clearing ll makes the next tap expand again, so taps alternate between full
-                // screen and normal view.
-                ll = null;
+                // Clearing _fullScreenParams makes the next tap expand again, so taps alternate
+                // between full screen and normal view.
+                _fullScreenParams = null;
             });
         }
 
@@ -322,9 +322,9 @@ namespace Shared.Droid.Views.Fragments.Event.Actions
         {
             private readonly IScrollStateChanged _listener;
 
-            public RecyclerScrollChanged(IScrollStateChanged llm)
+            public RecyclerScrollChanged(IScrollStateChanged listener)
             {
-                _listener = llm;
+                _listener = listener;
             }
 
             public override void OnScrollStateChanged(RecyclerView recyclerView, int newState)
@@ -342,7 +342,7 @@ namespace Shared.Droid.Views.Fragments.Event.Actions
         /// Holds the image container's layout params only while the photos are shown full screen;
         /// null otherwise.
         /// </summary>
-        private ViewGroup.LayoutParams? ll;
+        private ViewGroup.LayoutParams? _fullScreenParams;
         private VenueGeocode? _geocode;
     }
 }

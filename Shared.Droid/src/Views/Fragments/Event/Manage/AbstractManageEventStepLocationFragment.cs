@@ -44,9 +44,9 @@ namespace Shared.Droid.Views.Fragments.Event.Manage
         {
             private readonly IScrollStateChanged _listener;
 
-            public RecyclerScrollChanged(IScrollStateChanged llm)
+            public RecyclerScrollChanged(IScrollStateChanged listener)
             {
-                _listener = llm;
+                _listener = listener;
             }
 
             public override void OnScrollStateChanged(RecyclerView recyclerView, int newState)
