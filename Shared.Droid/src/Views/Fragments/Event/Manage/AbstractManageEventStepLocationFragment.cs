@@ -222,8 +222,8 @@ namespace Shared.Droid.Views.Fragments.Event.Manage
             });
             // Adapters share the fragment's binding context so item bindings resolve against the
             // same view model.
-            var adapter = new VenueSuggestionsRecyclerAdapter((IMvxAndroidBindingContext)BindingContext);
-            this._suggestionsRecycler.Adapter = adapter;
+            var suggestionsAdapter = new VenueSuggestionsRecyclerAdapter((IMvxAndroidBindingContext)BindingContext);
+            this._suggestionsRecycler.Adapter = suggestionsAdapter;
 
             _searchField.OnFocusChange = SearchFieldFocusChange;
             _addressField.OnFocusChange = AddressFieldFocusChange;
@@ -233,8 +233,8 @@ namespace Shared.Droid.Views.Fragments.Event.Manage
             _addressField.SetOnEditorActionListener(this);
 
             _searchResultRecycler.SetLayoutManager(new LinearLayoutManager(Context, LinearLayoutManager.Vertical, false));
-            var adapter2 = new VenueSearchRecyclerAdapter((IMvxAndroidBindingContext)BindingContext);
-            this._searchResultRecycler.Adapter = adapter2;
+            var searchResultAdapter = new VenueSearchRecyclerAdapter((IMvxAndroidBindingContext)BindingContext);
+            this._searchResultRecycler.Adapter = searchResultAdapter;
             this._searchResultRecycler.AddItemDecoration(new MarginItemDecoration
             {
                 Top = 10,
@@ -247,8 +247,8 @@ namespace Shared.Droid.Views.Fragments.Event.Manage
                 Bottom = 10
             });
 
-            var adapter3 = new SelectedLocationsRecyclerAdapter((IMvxAndroidBindingContext)BindingContext);
-            selectedLocationsRecycler.Adapter = adapter3;
+            var selectedLocationsAdapter = new SelectedLocationsRecyclerAdapter((IMvxAndroidBindingContext)BindingContext);
+            selectedLocationsRecycler.Adapter = selectedLocationsAdapter;
 
             // Focus is cleared and the bottom buttons restored before the command runs, so the
             // keyboard is gone when the new custom location appears.
@@ -265,19 +265,19 @@ namespace Shared.Droid.Views.Fragments.Event.Manage
             set.Bind(this).For(x => x.FromSuggestion).To(vm => vm.FromSuggestion);
             set.Bind(this).For(x => x.AddressVisible).To(vm => vm.AddressVisible);
 
-            set.Bind(adapter3).For(x => x.ItemsSource).To(vm => vm.SelectedLocations);
-            set.Bind(_searchField).For(x => x.Text).To(hm => hm.SearchTerm);
-            set.Bind(_searchField).For(x => x.Hint).To(hm => hm.SearchHint);
-            set.Bind(_addressField).For(x => x.Text).To(hm => hm.Address);
-            set.Bind(_addressField).For(x => x.Hint).To(hm => hm.AddressHint);
+            set.Bind(selectedLocationsAdapter).For(x => x.ItemsSource).To(vm => vm.SelectedLocations);
+            set.Bind(_searchField).For(x => x.Text).To(vm => vm.SearchTerm);
+            set.Bind(_searchField).For(x => x.Hint).To(vm => vm.SearchHint);
+            set.Bind(_addressField).For(x => x.Text).To(vm => vm.Address);
+            set.Bind(_addressField).For(x => x.Hint).To(vm => vm.AddressHint);
             set.Bind(addCustomButton).For(x => x.Text).To(vm => vm.AddLabel);
-            set.Bind(suggestionsTitleLabel).For(x => x.Text).To(hm => hm.EventWhereSuggestionTitleLabel);
-            set.Bind(loadingView).For(x => x.Visibility).To(hm => hm.IsLoadingSuggestions).WithConversion(new MvxVisibilityValueConverter());
+            set.Bind(suggestionsTitleLabel).For(x => x.Text).To(vm => vm.EventWhereSuggestionTitleLabel);
+            set.Bind(loadingView).For(x => x.Visibility).To(vm => vm.IsLoadingSuggestions).WithConversion(new MvxVisibilityValueConverter());
             set.Bind(_suggestionsPagerLeftArrow).For(x => x.Visibility).To(vm => vm.HasSuggestions).WithConversion(new MvxVisibilityValueConverter());
             set.Bind(_suggestionsPagerRightArrow).For(x => x.Visibility).To(vm => vm.HasSuggestions).WithConversion(new MvxVisibilityValueConverter());
             set.Bind(_suggestionsRecycler).For(x => x.Visibility).To(vm => vm.HasSuggestions).WithConversion(new MvxVisibilityValueConverter());
-            set.Bind(adapter).For(x => x.ItemsSource).To(vm => vm.SuggestedVenues);
-            set.Bind(adapter2).For(x => x.ItemsSource).To(vm => vm.SearchItemModels);
+            set.Bind(suggestionsAdapter).For(x => x.ItemsSource).To(vm => vm.SuggestedVenues);
+            set.Bind(searchResultAdapter).For(x => x.ItemsSource).To(vm => vm.SearchItemModels);
 
             set.Apply();
         }
