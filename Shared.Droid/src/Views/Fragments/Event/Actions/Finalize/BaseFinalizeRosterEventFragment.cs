@@ -30,8 +30,8 @@ namespace Shared.Droid.Views.Fragments.Event.Actions.Finalize
 		    var dateLabel = view.FindViewById<TextView>(Resource.Id.DateLabel);
 			var progressBar = view.FindViewById<IconTextProgressBar>(Resource.Id.ProgressBar);
 			var recyclerView = view.FindViewById<MvxRecyclerView>(Resource.Id.MvxRecyclerView);
-			var yesButton = view.FindViewById<StyledButton>(Resource.Id.LeftButton);
-			var noButton = view.FindViewById<StyledButton>(Resource.Id.RightButton);
+			var leftButton = view.FindViewById<StyledButton>(Resource.Id.LeftButton);
+			var rightButton = view.FindViewById<StyledButton>(Resource.Id.RightButton);
 
 			// The adapter takes the fragment's binding context so list items bind against the same
 			// view model.
@@ -55,14 +55,14 @@ namespace Shared.Droid.Views.Fragments.Event.Actions.Finalize
 			
 			// The same button type drives both the title and the styling, so the label and the
 			// look of a wizard button stay in step.
-			set.Bind(yesButton).For( x => x.Text).To( vm => vm.LeftButtonType).WithConversion<WizardButtonTitleConverter>();
-			set.Bind(yesButton).For( x => x.ButtonType).To( vm => vm.LeftButtonType).WithConversion<WizardButtonTypeConverter>();
-			set.Bind(yesButton).For( x => x.BindClick()).To( vm => vm.LeftCommand);
-			set.Bind(yesButton).For( x => x.IsEnabled).To( vm=> vm.LeftButtonEnabled);
-			set.Bind(noButton).For( x => x.Text).To( vm => vm.RightButtonType).WithConversion<WizardButtonTitleConverter>();
-			set.Bind(noButton).For( x => x.ButtonType).To( vm => vm.RightButtonType).WithConversion<WizardButtonTypeConverter>();
-			set.Bind(noButton).For( x => x.BindClick()).To( vm => vm.RightCommand);
-			set.Bind(noButton).For( x => x.IsEnabled).To( vm=> vm.RightButtonEnabled);		
+			set.Bind(leftButton).For( x => x.Text).To( vm => vm.LeftButtonType).WithConversion<WizardButtonTitleConverter>();
+			set.Bind(leftButton).For( x => x.ButtonType).To( vm => vm.LeftButtonType).WithConversion<WizardButtonTypeConverter>();
+			set.Bind(leftButton).For( x => x.BindClick()).To( vm => vm.LeftCommand);
+			set.Bind(leftButton).For( x => x.IsEnabled).To( vm=> vm.LeftButtonEnabled);
+			set.Bind(rightButton).For( x => x.Text).To( vm => vm.RightButtonType).WithConversion<WizardButtonTitleConverter>();
+			set.Bind(rightButton).For( x => x.ButtonType).To( vm => vm.RightButtonType).WithConversion<WizardButtonTypeConverter>();
+			set.Bind(rightButton).For( x => x.BindClick()).To( vm => vm.RightCommand);
+			set.Bind(rightButton).For( x => x.IsEnabled).To( vm=> vm.RightButtonEnabled);		
 			
 			// Sections feed the adapter's item source; changing it replaces the listed options.
 			set.Bind(definitionAdapter).For(x => x.Sections).To(vm => vm.Sections);
