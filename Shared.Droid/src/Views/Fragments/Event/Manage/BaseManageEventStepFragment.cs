@@ -29,8 +29,7 @@ namespace Shared.Droid.Views.Fragments.Event.Manage
         {
             base.OnViewCreated(view, savedInstanceState);
 
-            var buttonContainer = view.FindViewById(Resource.Id.include_buttons);
-            _bottomButtonContainer = buttonContainer;
+            _bottomButtonContainer = view.FindViewById(Resource.Id.include_buttons);
 
             var leftButton = view.FindViewById<StyledButton>(Resource.Id.LeftButton);
             var rightButton = view.FindViewById<StyledButton>(Resource.Id.RightButton);
