@@ -60,7 +60,7 @@ namespace Shared.Droid.Views.Fragments.Event.Manage
             View maskView = view.FindViewById<View>(Resource.Id.MaskView);
 
             TextView titleTextView = view.FindViewById<TextView>(Resource.Id.TitleTextView);
-            TextView organizeTev = view.FindViewById<TextView>(Resource.Id.OrganizerTextView);
+            TextView organizerTextView = view.FindViewById<TextView>(Resource.Id.OrganizerTextView);
 
             // Adds 10 to the left and 10 to the right of every cover item.
             recycler.AddItemDecoration(new MarginItemDecoration
@@ -96,7 +96,7 @@ namespace Shared.Droid.Views.Fragments.Event.Manage
                 .Bind(titleTextView)
                     .For(prop => prop.Text)
                     .To(vm => vm.TitleLabel)
-                .Bind(organizeTev)
+                .Bind(organizerTextView)
                     .For(prop => prop.Text)
                     .To(vm => vm.OrganizeByLabel)
                 .Apply();
