@@ -55,15 +55,15 @@ namespace Shared.Droid.Views.Fragments.Event.Manage
 
             // The adapter reuses this fragment's binding context so item layouts bind against the
             // same MvvmCross context.
-            var source = new CategoryRecyclerAdapter((IMvxAndroidBindingContext)BindingContext);
-            recycler.Adapter = source;
+            var adapter = new CategoryRecyclerAdapter((IMvxAndroidBindingContext)BindingContext);
+            recycler.Adapter = adapter;
 
             var set = this.CreateBindingSet<AbstractManageEventStepCategoryFragment<TViewModel>, TViewModel>();
 
             // Binding happens after the adapter is attached so the first items source update
             // reaches an adapter already on the recycler.
-            set.Bind<CategoryRecyclerAdapter>(source).For(x => x.ItemsSource).To(vm => vm.CategoryModels);
-            set.Bind(source).For(x => x.ItemClick).To(vm => vm.CategorySelectedCommand);
+            set.Bind<CategoryRecyclerAdapter>(adapter).For(x => x.ItemsSource).To(vm => vm.CategoryModels);
+            set.Bind(adapter).For(x => x.ItemClick).To(vm => vm.CategorySelectedCommand);
 
             set.Apply();
         }
