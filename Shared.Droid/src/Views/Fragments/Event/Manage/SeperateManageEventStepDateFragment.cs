@@ -57,17 +57,17 @@ namespace Shared.Droid.Views.Fragments.Event.Manage
             var arrowRight = view.FindViewById<ImageView>(Resource.Id.ArrowRight);
 
             _recycler = view.FindViewById<RecyclerView>(Resource.Id.rv_months);
-            var source = new MonthDatePickerRecyclerAdapter(this);
-            _recycler.SetAdapter(source);
+            var monthsAdapter = new MonthDatePickerRecyclerAdapter(this);
+            _recycler.SetAdapter(monthsAdapter);
             _recycler.SetLayoutManager(_layoutManager);
 
             _eventList = view.FindViewById<FrameLayout>(Resource.Id.eventList);
             var titleLabel = view.FindViewById<TextView>(Resource.Id.TitleLabel);
-            var recycler = view.FindViewById<MvxRecyclerView>(Resource.Id.EventsRecycler);
-            var agendaSource = new MonthViewEventListDefinitionAdapter((IMvxAndroidBindingContext)BindingContext);
+            var eventsRecycler = view.FindViewById<MvxRecyclerView>(Resource.Id.EventsRecycler);
+            var agendaAdapter = new MonthViewEventListDefinitionAdapter((IMvxAndroidBindingContext)BindingContext);
 
-            recycler.SetLayoutManager(new LinearLayoutManager(Context, LinearLayoutManager.Vertical, false));
-            recycler.SetAdapter(agendaSource);
+            eventsRecycler.SetLayoutManager(new LinearLayoutManager(Context, LinearLayoutManager.Vertical, false));
+            eventsRecycler.SetAdapter(agendaAdapter);
 
             // Posted so it runs after layout, when widths are known. The first day cell's width
             // stands in for its height; before any child exists the recycler width is used.
@@ -86,11 +86,11 @@ namespace Shared.Droid.Views.Fragments.Event.Manage
             ViewCompat.SetNestedScrollingEnabled(_recycler, false);
             var set = this.CreateBindingSet<AbstractManageEventStepDateFragment<TViewModel>, TViewModel>();
 
-            set.Bind<MonthDatePickerRecyclerAdapter>(source).For(x => x.CalendarSections).To(vm => vm.CalendarSections);
+            set.Bind<MonthDatePickerRecyclerAdapter>(monthsAdapter).For(x => x.CalendarSections).To(vm => vm.CalendarSections);
             // The title shows the currently browsed agenda day, formatted by the converter; the
             // arrows below move that day back or forward by one.
             set.Bind<TextView>(titleLabel).For(x => x.TextFormatted).To(vm => vm.LocalAgendaDateTime).WithConversion<AgendaHeaderTitleConverter>(null);
-            set.Bind<MonthViewEventListDefinitionAdapter>(agendaSource).For(x => x.Rows).To(vm => vm.LocalAgendaItems);
+            set.Bind<MonthViewEventListDefinitionAdapter>(agendaAdapter).For(x => x.Rows).To(vm => vm.LocalAgendaItems);
             set.Bind(arrowLeft).For(x => x.BindClick()).To(vm => vm.PreviousDayInLocalAgendaCommand);
             set.Bind(arrowRight).For(x => x.BindClick()).To(vm => vm.NextDayInLocalAgendaCommand);
 
