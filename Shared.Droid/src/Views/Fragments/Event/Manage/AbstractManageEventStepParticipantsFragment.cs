@@ -109,7 +109,7 @@ namespace Shared.Droid.Views.Fragments.Event.Manage
                 // The scroll view is locked while search results show, so the page does not scroll
                 // away from the search box.
                 _scrollView.Locked = _searchVisible;
-                if (value == true)
+                if (value)
                 {
                     ScrollToSearchBox();
                 }
