@@ -16,12 +16,12 @@ namespace Shared.Droid.Views.Fragments.Event.Detail
     public class PublicEventFragment : AbstractParticipantEventFragment<PublicEventViewModel>
     {
         /// <summary>
-        /// The cast to BaseViewModel picks its CloseCommand; returning true consumes the press even
+        /// Closes through the view model's CloseCommand; returning true consumes the press even
         /// if that command is null.
         /// </summary>
         public override bool OnBackPressed()
         {
-            ((Zenriria.Core.ViewModels.BaseViewModel)ViewModel).CloseCommand?.Execute();
+            ViewModel.CloseCommand?.Execute();
             return true;
         }
     }
