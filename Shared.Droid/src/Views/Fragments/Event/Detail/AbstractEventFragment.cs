@@ -129,11 +129,11 @@ namespace Shared.Droid.Views.Fragments.Event.Detail
         protected override void OnInteractionRequested(object sender, MvxValueEventArgs<InteractionModel> eventArgs)
         {
             base.OnInteractionRequested(sender, eventArgs);
-            if (eventArgs.Value is InteractionScrollModel p)
+            if (eventArgs.Value is InteractionScrollModel scrollModel)
             {
                 // A negative position means the section has no header in the list, so no scroll
                 // happens.
-                var pos = _adapter.GetSectionHeaderRealPos(p.Section);
+                var pos = _adapter.GetSectionHeaderRealPos(scrollModel.Section);
                 if (pos >= 0)
                 {
                     // The offset leaves the header 100 units, converted to pixels for the screen,

@@ -71,9 +71,9 @@ namespace Shared.Droid.Views.Fragments.Event.Detail
             // The base handler scrolls first, using its own adapter. This handler then scrolls
             // again, using the adapter actually shown.
             base.OnInteractionRequested(sender, eventArgs);
-            if (eventArgs.Value is InteractionScrollModel p)
+            if (eventArgs.Value is InteractionScrollModel scrollModel)
             {
-                var pos = _adapter.GetSectionHeaderRealPos(p.Section);
+                var pos = _adapter.GetSectionHeaderRealPos(scrollModel.Section);
                 if (pos >= 0)
                 {
                     // This uses the same offset of 100 units, converted to pixels, as the base
