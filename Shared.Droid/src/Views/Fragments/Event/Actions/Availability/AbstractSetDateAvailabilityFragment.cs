@@ -55,7 +55,7 @@ public abstract class AbstractSetDateAvailabilityFragment<TViewModel> : BaseFrag
          _remarkTextView.OnBackPressed = ClearFocus;
          // While the remark field has focus the bottom wizard buttons are hidden, so that they do
          // not sit above the soft keyboard. They come back once focus moves to the dummy view.
-         _remarkTextView.OnFocusChange = b => bottomButtons.Visibility = b ? ViewStates.Gone : ViewStates.Visible;
+         _remarkTextView.OnFocusChange = hasFocus => bottomButtons.Visibility = hasFocus ? ViewStates.Gone : ViewStates.Visible;
 
 
          // The yes button gets its type from the YesButtonType binding below. Maybe and no have no
