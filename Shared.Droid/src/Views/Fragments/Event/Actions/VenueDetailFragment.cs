@@ -313,7 +313,7 @@ namespace Shared.Droid.Views.Fragments.Event.Actions
             {
             }
 
-            protected override int HorizontalSnapPreference => -1;
+            protected override int HorizontalSnapPreference => SnapToStart;
         }
 
         private VenueDetailFragment.Scroller? scroller;
