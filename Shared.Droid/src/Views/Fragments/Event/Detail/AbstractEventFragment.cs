@@ -35,7 +35,7 @@ namespace Shared.Droid.Views.Fragments.Event.Detail
         private MvxRecyclerView _recycler;
         private LinearLayoutManager _layoutManager;
         private MvxSubscriptionToken _refreshToken;
-        private MvxSubscriptionToken _scrollchatToken;
+        private MvxSubscriptionToken _scrollChatToken;
 
         protected override int LayoutResource => Resource.Layout.container_mvxrecyclerview;
 
@@ -56,7 +56,7 @@ namespace Shared.Droid.Views.Fragments.Event.Detail
                                _adapter.Refresh();
                            }
                        });
-            _scrollchatToken = Mvx.IoCProvider.Resolve<IMvxMessenger>()
+            _scrollChatToken = Mvx.IoCProvider.Resolve<IMvxMessenger>()
                        .Subscribe<ScrollChatMessageModel>(s =>
                        {
                            // Any failure is swallowed, including a message that arrives before the
@@ -80,7 +80,7 @@ namespace Shared.Droid.Views.Fragments.Event.Detail
         {
             // Unsubscribing before base.OnPause mirrors the subscribe order in OnResume.
             Mvx.IoCProvider.Resolve<IMvxMessenger>().Unsubscribe<RefreshMessage>(_refreshToken);
-            Mvx.IoCProvider.Resolve<IMvxMessenger>().Unsubscribe<ScrollChatMessageModel>(_scrollchatToken);
+            Mvx.IoCProvider.Resolve<IMvxMessenger>().Unsubscribe<ScrollChatMessageModel>(_scrollChatToken);
             base.OnPause();
         }
 
