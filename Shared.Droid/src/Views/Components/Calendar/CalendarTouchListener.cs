@@ -288,7 +288,7 @@ namespace Shared.Droid.Views.Components.Calendar
 
                 // DrawableHotspotChanged needs API 21, so on older versions only the pressed state
                 // is set.
-                if ((int)Build.VERSION.SdkInt >= 21)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                 {
                     view.FindViewById(Resource.Id.iv_background).DrawableHotspotChanged(x, y);
                 }

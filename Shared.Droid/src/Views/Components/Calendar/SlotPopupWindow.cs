@@ -157,7 +157,7 @@ public class SlotPopupWindow
         int widthHeightSpec = MeasureSpec.MakeMeasureSpec((int)_popUpHeightDense, MeasureSpecMode.Exactly);
 
         int widthSpec = 0;
-        if ((int)Build.VERSION.SdkInt < 21)
+        if (Build.VERSION.SdkInt < BuildVersionCodes.Lollipop)
         {
             widthHeightSpec = MeasureSpec.MakeMeasureSpec((int)_popUpHeightDense, MeasureSpecMode.AtMost);
             //From Android Lollipop onwards the width can be WrapContent,

@@ -78,7 +78,7 @@ namespace Shared.Droid.Views.Fragments.Event.Actions
             base.OnCreate(savedInstanceState);
 
             // API 21 is the lowest level that supports shared element transitions.
-            if ((int)Build.VERSION.SdkInt >= 21)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
             {
                 SharedElementEnterTransition = TransitionInflater.From(Activity)
                                                                  .InflateTransition(Android.Resource.Transition.Move);
